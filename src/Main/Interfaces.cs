@@ -1,0 +1,126 @@
+using System.Data;
+
+namespace Sistema_de_Control_de_Bancos
+{
+    public interface IProveedores
+    {
+        void RecuperaRut(string Rut);
+        void RecuperaDig(string Dig);
+        void RecuperaNombre(string Nombre);
+    }
+
+    public interface IPlanDeCuentas
+    {
+        void RecuperaCodigoCuenta(string Codigo);
+
+        void RecuperaNombreCuenta(string Nombre);
+    }
+
+    public interface ICentrosCosto
+    {
+        void RecuperaCodigoCentro(string Codigo);
+
+        void RecuperaNombreCentro(string Nombre);
+    }
+
+    public interface IDocCompra
+    {
+        void RecuperaRutv(string Rut);
+        void RecuperaDc(string Dv);
+        void RecuperaTipo(string Tipo);
+        void RecuperaAfec(string Afec);
+        void RecuperaNro(string Numero);
+    }
+
+    public interface IDoctosPend
+    {
+        void RecuperaCodigoDoc(string Docu);
+        void RecuperaMonto(string Monto);
+        void RecuperaVenci(string Venc);
+    }
+
+    public interface IOc
+    {
+        void RecuperaNumero(string Numero);
+    }
+
+    public interface IDocumentos
+    {
+        void RecuperaCodigoDoc(string Codigo);
+
+        void RecuperaDescri(string Descri);
+    }
+
+    public interface IFecha
+    {
+        void RecuperaFecha(string Fecha);
+    }
+
+    public interface IPpto
+    {
+        void RecuperaCodigo(string Codigo);
+        void RecuperaNombre(string Nombre);
+        void RecuperaCc(string Cc);
+    }
+
+    public interface IDocCalce
+    {
+        void RecuperaDocCalce(DataTable Datos);
+    }
+
+    public interface IPersonal
+    {
+        void RecuperaRut(string Rut);
+        void RecuperaDig(string Dig);
+        void RecuperaNombre(string Nombre);
+    }
+
+    public interface Iilas
+    {
+        void RecuperaIla(long[] IlasDev);
+    }
+
+    public interface IRetiros
+    {
+        void RecuperaRetiros(DataTable DtRetiro);
+    }
+
+    public interface IAyudasProd
+    {
+        void RecuperaCodigoP(string Codigo);
+        void RecuperaNombreP(string Nombre);
+    }
+
+    public interface ISaldosBce
+    {
+        void RecuperaSaldo(long Saldo);
+        void RecuperaCuentas(DataTable Dt);
+    }
+
+    public interface IRliMayor
+    {
+        void RecuperaRliFecha(string Fecha);
+        void RecuperaRliComp(string Comprob);
+        void RecuperaRliGlosa(string Glosa);
+        void RecuperaRliCuenta(string Cuenta);
+        void RecuperaRliMonto(long[] Montos);
+    }
+
+    public interface Iusuar
+    {
+        void RecupAut (bool Ok);
+    }
+
+    public interface IAyudasVarias
+    {
+        void RecuperaCodigoV(string Codigo);
+        void RecuperaNombreV(string Nombre);
+    }
+
+    public interface IAfijo
+    {
+        void RecuperaAfCodigo(int Codigo);
+        void RecuperaAfCuenta(int Cuenta);
+        void RecuperaAfCc(int Cc);
+    }
+}
