@@ -249,7 +249,7 @@ namespace Sistema_de_Control_de_Bancos {
                 ClassParametros.ArchivoParametros = ArchivoParametros;
                 ClassParametros.ConexionDatos = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + ClassParametros.CarpetaDatos + @"\" + ClassParametros.ArchivoDatos;
                 ClassParametros.ConexionParametros = ConexionUsuario;
-                ClassParametros.CodigoCliente = 0;
+                ClassParametros.CodigoCliente = CodigoCliente;
                 ClassParametros.ConexionSqlServer = @"Data Source=" + SqlServidor + ";Initial Catalog=" + SqlBaseDatos + ";Integrated Security=false;Connection timeout=30;Trusted_Connection=false;User Id=<usuario>;Password=<clave>";
                 ClassParametros.CarpetaFolderdialog = UltimoFolder;
                 ClassParametros.BaseDatosDefecto = BdDefecto.Trim();

@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using CrystalDecisions.Windows.Forms;
 
 namespace Sistema_de_Control_de_Bancos
 {

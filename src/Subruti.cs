@@ -8,8 +8,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Net;
 using System.Text.RegularExpressions;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 
 namespace Sistema_de_Control_de_Bancos
 {

@@ -972,5 +972,77 @@ namespace Sistema_de_Control_de_Bancos
         }
 
 
+
+        public void LlenaCeroNulo(string[] Campos, int Fila, ref DataTable Tabla)
+        {
+            LlenaCeroNulo(Campos, Fila, ref Tabla, false);
+        }
+
+        public string mesp(int Numero)
+        {// dos digitos con cero a la izquierda
+            return Numero.ToString().PadLeft(2, '0');
+        }
+
+        public string validarut(int Rut)
+        {// digito verificador del rut, modulo 11
+            int Suma = 0;
+            int Factor = 2;
+            for (int Resto = Math.Abs(Rut); Resto > 0; Resto = Resto / 10)
+            {
+                Suma = Suma + (Resto % 10) * Factor;
+                Factor = Factor == 7 ? 2 : Factor + 1;
+            }
+            int Digito = 11 - (Suma % 11);
+            if (Digito == 11)
+            {
+                return "0";
+            }
+            if (Digito == 10)
+            {
+                return "K";
+            }
+            return Digito.ToString();
+        }
+
+        public string ConexionExcel(string Archivo)
+        {
+            if (Archivo.Trim().ToUpper().EndsWith(".XLSX"))
+            {
+                return "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + Archivo + ";Extended Properties='Excel 12.0 Xml;HDR=YES'";
+            }
+            return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Archivo + ";Extended Properties='Excel 8.0;HDR=YES'";
+        }
+
+        public void ConexionSqlServer(string Servidor, string BaseDatos)
+        {
+            ClassParametros.ConexionSqlServer = @"Data Source=" + Servidor + ";Initial Catalog=" + BaseDatos + ";Integrated Security=false;Connection timeout=30;Trusted_Connection=false;User Id=<usuario>;Password=<clave>";
+        }
+
+        public void ConexionOdbc(string Carpeta)
+        {
+            ClassParametros.ConexionOdbcDbf = "Driver={Microsoft dBase Driver (*.dbf)};DriverID=277;Dbq=" + Carpeta;
+        }
+
+        public bool Compro(int Posicion)
+        {// el cliente compro el modulo: '1' en esa posicion del COMPRO de su registro
+            bool Compro = false;
+            int Codigo;
+            if (int.TryParse(ClassParametros.ClienteAlvevik, out Codigo))
+            {
+                DataRow[] Fila = ClieAlvevik().Select("COD=" + Codigo.ToString());
+                if (Fila.Length > 0)
+                {
+                    string Cadena = Fila[0]["COMPRO"].ToString().Trim();
+                    Compro = Cadena.Length > Posicion && Cadena.Substring(Posicion, 1) == "1";
+                }
+            }
+            return Compro;
+        }
+
+        public bool Compro(string Modulo)
+        {
+            return Compro((int)Enum.Parse(typeof(Compró), Modulo));
+        }
+
     }
 }

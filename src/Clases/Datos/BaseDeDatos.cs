@@ -278,7 +278,7 @@ namespace Sistema_de_Control_de_Bancos
         private DataTable VerTablas()
         {
             DataTable Result = new DataTable();
-            switch (ClassParametros.ConexionDefecto)
+            switch (ClassParametros.BaseDatosDefecto)
             {
                 case "Access":
                     OleDbConnection MCn;

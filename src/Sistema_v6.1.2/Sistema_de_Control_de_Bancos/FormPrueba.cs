@@ -8,10 +8,7 @@ using System.Net;
 using System.Text;
 
 using System.Drawing.Drawing2D;
-using CrystalDecisions;
-using CrystalDecisions.Windows.Forms;
 using System.Linq;
-using CrystalDecisions.CrystalReports.Engine;
 
 
 namespace Sistema_de_Control_de_Bancos

@@ -39,6 +39,38 @@ namespace Sistema_de_Control_de_Bancos
             }
             return SB.ToString();
         }
+
+        /// <summary>
+        /// Devuelve la definicion de la tabla: Campo, Tipo, Largo, "NO" si no acepta nulos, Titulo
+        /// </summary>
+        /// <param name="Tabla"></param>
+        /// <returns></returns>
+        public string[,] Campos(string Tabla)
+        {
+            string[,] Tb = new string[0, 5];
+            switch (Tabla)
+            {
+                case "CARPETAS":
+                    Tb = new string[,] {
+                        { "CARPETADATOS", "CARACTER", "255", "", "Carpeta Datos" },
+                        { "BASEDATOS", "CARACTER", "100", "", "Base de Datos" },
+                        { "BDDEFECTO", "CARACTER", "20", "", "Bd Defecto" },
+                        { "CONEXDEFECTO", "CARACTER", "255", "", "Conexion Defecto" },
+                        { "CONEXION", "CARACTER", "255", "", "Conexion" },
+                        { "SQLSERVIDOR", "CARACTER", "100", "", "Servidor Sql" },
+                        { "SQLBASEDATOS", "CARACTER", "100", "", "Base Datos Sql" },
+                        { "DATOSORIGEN", "CARACTER", "255", "", "Datos Origen" },
+                        { "CODIGOEMPRESA", "ENTERO", "", "", "Codigo Empresa" },
+                        { "RUTEMPRESA", "ENTERO", "", "", "Rut Empresa" } };
+                    break;
+                case "ULTIMOSINGRESOS":
+                    Tb = new string[,] {
+                        { "DATOSORIGEN", "CARACTER", "255", "", "Datos Origen" },
+                        { "CARPETADIALOG", "CARACTER", "255", "", "Carpeta" } };
+                    break;
+            }
+            return Tb;
+        }
         #endregion
 
         #region Utilesdo por general

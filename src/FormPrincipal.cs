@@ -1,0 +1,95 @@
+using System;
+using System.Windows.Forms;
+
+namespace Sistema_de_Control_de_Bancos
+{
+    public class FormPrincipal : Form, IProveedores
+    {
+        private MenuStrip menuStrip1;
+        private ToolStripMenuItem configuracionToolStripMenuItem;
+        private ToolStripMenuItem empresaToolStripMenuItem;
+
+        public FormPrincipal()
+        {
+            InitializeComponent();
+            ClassParametros.AnoTrabajo = DateTime.Now.Year;
+            MuestraEmpresa();
+        }
+
+        private void MuestraEmpresa()
+        {
+            Text = "Sistema de Control de Bancos";
+            if (ClassParametros.RutCliente > 0)
+            {
+                Text = Text + " - " + ClassParametros.RutCliente.ToString("n0") + "-" + ClassParametros.DigCliente + " " + ClassParametros.RazonSocialCliente;
+            }
+        }
+
+        private void configuracionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormConfiguracion Frm = new FormConfiguracion();
+            Frm.Show();
+        }
+
+        private void empresaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormAyudaEmpresas Frm = new FormAyudaEmpresas();
+            Frm.Show(this);
+        }
+
+        public void RecuperaRut(string Rut)
+        {
+            ClassInicioSesion Ini = new ClassInicioSesion();
+            Ini.RutEmpresa_ = Convert.ToInt32(Rut);
+            Ini.Graba("RUTEMPRESA");
+            MuestraEmpresa();
+        }
+
+        public void RecuperaDig(string Dig)
+        {
+        }
+
+        public void RecuperaNombre(string Nombre)
+        {
+        }
+
+        private void InitializeComponent()
+        {
+            this.menuStrip1 = new MenuStrip();
+            this.configuracionToolStripMenuItem = new ToolStripMenuItem();
+            this.empresaToolStripMenuItem = new ToolStripMenuItem();
+            this.menuStrip1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new ToolStripItem[] {
+            this.configuracionToolStripMenuItem,
+            this.empresaToolStripMenuItem});
+            this.menuStrip1.Name = "menuStrip1";
+            // 
+            // configuracionToolStripMenuItem
+            // 
+            this.configuracionToolStripMenuItem.Name = "configuracionToolStripMenuItem";
+            this.configuracionToolStripMenuItem.Text = "Configuración";
+            this.configuracionToolStripMenuItem.Click += new EventHandler(this.configuracionToolStripMenuItem_Click);
+            // 
+            // empresaToolStripMenuItem
+            // 
+            this.empresaToolStripMenuItem.Name = "empresaToolStripMenuItem";
+            this.empresaToolStripMenuItem.Text = "Empresa";
+            this.empresaToolStripMenuItem.Click += new EventHandler(this.empresaToolStripMenuItem_Click);
+            // 
+            // FormPrincipal
+            // 
+            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.Controls.Add(this.menuStrip1);
+            this.MainMenuStrip = this.menuStrip1;
+            this.Name = "FormPrincipal";
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Sistema_de_Control_de_Bancos.Tests
+{
+    public class InicioTests
+    {
+        [Fact]
+        public void PrimerInicioCreaLosParametrosYElSegundoLosLee()
+        {
+            Ayuda.Inicio();
+            Assert.True(File.Exists(Ayuda.Parametros));
+            DataTable Dt = new Subruti().Tabla("CARPETAS", "", Ayuda.Conexion(Ayuda.ParametrosUsuario));
+            Assert.Equal(1, Dt.Rows.Count);
+            Assert.Equal(@"C:\Bancos\sisconta", Dt.Rows[0]["CARPETADATOS"].ToString().Trim());
+            Assert.Equal(0, new Subruti().Tabla("ULTIMOSINGRESOS", "", Ayuda.Conexion(Ayuda.ParametrosUsuario)).Rows.Count);
+            Assert.Equal("Access", ClassParametros.BaseDatosDefecto);
+            using (FormPrincipal Principal = new FormPrincipal())
+            {
+                Assert.Equal(DateTime.Now.Year, ClassParametros.AnoTrabajo);
+                Assert.Equal("Sistema de Control de Bancos", Principal.Text);
+            }
+
+            ClassInicioSesion Ini = new ClassInicioSesion();
+            Ini.CodigoCliente_ = 7;
+            Ini.Graba("CODIGOEMPRESA");
+            new ClassInicioSesion();
+            Assert.Equal(7, ClassParametros.CodigoCliente);
+        }
+
+        [Fact]
+        public void ConfiguracionCreaLaBaseAccessListaSusTablasYGuardaLaBaseDefecto()
+        {
+            Ayuda.Inicio();
+            using (FormConfiguracion Conf = new FormConfiguracion())
+            {
+                Ayuda.Pulsa(Conf, "btnCrearBdAccess");
+                Assert.True(File.Exists(Ayuda.Datos));
+                Assert.True(new ClassBaseDatos().Graba("CREATE TABLE Monedas (MonCodigo DOUBLE)"));
+
+                Ayuda.Entra(Conf, "tabPage6");
+                DataTable Tablas = (DataTable)Ayuda.Campo<DataGridView>(Conf, "dataGridView3").DataSource;
+                Assert.Equal("Monedas", Tablas.Rows[0]["TABLE_NAME"]);
+
+                Ayuda.Entra(Conf, "tabPage4");
+                Ayuda.Campo<ComboBox>(Conf, "cmbBdDefecto").SelectedValue = "SqlServer";
+                Ayuda.Pulsa(Conf, "btnGuardarConf");
+            }
+            new ClassInicioSesion();
+            Assert.Equal("SqlServer", ClassParametros.BaseDatosDefecto);
+        }
+
+        [Theory]
+        [InlineData(12345678, "5")]
+        [InlineData(6, "K")]
+        [InlineData(14, "0")]
+        public void ValidarutDaElDigitoModulo11(int Rut, string Digito)
+        {
+            Assert.Equal(Digito, new Subruti().validarut(Rut));
+        }
+
+        [Fact]
+        public void MespLlenaConCeroADosDigitos()
+        {
+            Assert.Equal("03", new Subruti().mesp(3));
+            Assert.Equal("12", new Subruti().mesp(12));
+        }
+    }
+}
