@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -47,6 +49,29 @@ namespace Sistema_de_Control_de_Bancos.Tests
         public static void Pulsa(object Formulario, string Boton)
         {
             Evento(Campo<Control>(Formulario, Boton), "OnClick");
+        }
+
+        // Closes each MessageBox the program shows, as the user's Enter would, and keeps its text.
+        public static List<string> Mensajes = new List<string>();
+
+        public static Timer CierraMensajes()
+        {
+            Mensajes.Clear();
+            Timer Reloj = new Timer();
+            Reloj.Interval = 50;
+            Reloj.Tick += delegate
+            {
+                foreach (Form F in new List<Form>(Application.OpenForms.Cast<Form>()))
+                {
+                    if (F.GetType().Name == "MessageBoxForm")
+                    {
+                        Mensajes.Add(Convert.ToString(F.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(F)));
+                        F.Close();
+                    }
+                }
+            };
+            Reloj.Start();
+            return Reloj;
         }
 
         public static void Entra(object Formulario, string Control)

@@ -53,6 +53,29 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Assert.Equal("SqlServer", ClassParametros.BaseDatosDefecto);
         }
 
+        [Fact]
+        public void CrearTablasCreaLasTablasDefinidasYReponeUnaColumnaQuitada()
+        {
+            Ayuda.Inicio();
+            using (Timer Reloj = Ayuda.CierraMensajes())
+            using (FormConfiguracion Conf = new FormConfiguracion())
+            {
+                Ayuda.Pulsa(Conf, "btnCrearBdAccess");
+                Ayuda.Pulsa(Conf, "btnTablasAccess");
+                DataGridView Grilla = Ayuda.Campo<DataGridView>(Conf, "dataGridView3");
+                Assert.Equal(35, ((DataTable)Grilla.DataSource).Rows.Count);
+                // the 7 tables of the list whose fields appear nowhere in the code can't be created
+                Assert.Equal(7, Ayuda.Mensajes.Count);
+
+                ClassBaseDatos Bd = new ClassBaseDatos();
+                Assert.True(Bd.Graba("ALTER TABLE Clientes DROP COLUMN CNombreRs"));
+                Ayuda.Pulsa(Conf, "btnTablasAccess");
+                Assert.False(Bd.SiFaltanCampos("Clientes"));
+                Assert.Equal(35, ((DataTable)Grilla.DataSource).Rows.Count);
+                Assert.Equal(14, Ayuda.Mensajes.Count);
+            }
+        }
+
         [Theory]
         [InlineData(12345678, "5")]
         [InlineData(6, "K")]
