@@ -109,6 +109,8 @@ namespace Sistema_de_Control_de_Bancos {
                 {
 
                     HDescripcion = dt.Rows[0]["HDescripcion"].ToString();
+                    HManana = Convert.ToBoolean(dt.Rows[0]["HManana"]);
+                    HTarde = Convert.ToBoolean(dt.Rows[0]["HTarde"]);
                     HManHoraDesde= dt.Rows[0]["HManHoraDesde"].ToString();
                     HManMinuDesde= dt.Rows[0]["HManMinuDesde"].ToString();
 

@@ -197,6 +197,7 @@ namespace Sistema_de_Control_de_Bancos
             DataTable rT;
             string SQL = "SELECT * FROM " + Tabla + Were + " ORDER BY TbSucursal";
             rT = abd.TablaConFiltro(Tabla, SQL);
+            Llenaclase(rT, 0);
         }
         public DataTable RecupCbo() //devuelve solo el codigo y la descripcion
         {
@@ -229,7 +230,7 @@ namespace Sistema_de_Control_de_Bancos
         {
             ClassBaseDatos abd = new ClassBaseDatos();
             abd.ValidaBd("Transbank");
-            int[] Largo = new int[7];
+            int[] Largo = new int[10];
             if (Dt.Rows.Count > 0)
             {
                 int.TryParse(Dt.Rows[Reg]["TbCtaEfec"].ToString(), out Largo[0]);
@@ -239,6 +240,9 @@ namespace Sistema_de_Control_de_Bancos
                 int.TryParse(Dt.Rows[Reg]["TbCtaTComision"].ToString(), out Largo[4]);
                 int.TryParse(Dt.Rows[Reg]["TbCtaMercadoP"].ToString(), out Largo[5]);
                 int.TryParse(Dt.Rows[Reg]["TbCtaGiftcard"].ToString(), out Largo[6]);
+                int.TryParse(Dt.Rows[Reg]["TbCtaCredito"].ToString(), out Largo[7]);
+                int.TryParse(Dt.Rows[Reg]["TbCtaClieFact"].ToString(), out Largo[8]);
+                int.TryParse(Dt.Rows[Reg]["TbCtaClieBole"].ToString(), out Largo[9]);
 
             }
             TbCtaEfec = Largo[0];
@@ -248,6 +252,9 @@ namespace Sistema_de_Control_de_Bancos
             TbCtaTComision = Largo[4];
             TbCtaMercadoP = Largo[5];
             TbCtaGiftcard = Largo[6];
+            TbCtaCredito = Largo[7];
+            TbCtaClieFact = Largo[8];
+            TbCtaClieBole = Largo[9];
        }
     }
 }

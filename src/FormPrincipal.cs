@@ -8,6 +8,8 @@ namespace Sistema_de_Control_de_Bancos
         private MenuStrip menuStrip1;
         private ToolStripMenuItem configuracionToolStripMenuItem;
         private ToolStripMenuItem empresaToolStripMenuItem;
+        private ToolStripMenuItem empresasToolStripMenuItem;
+        private ToolStripMenuItem comunasToolStripMenuItem;
 
         public FormPrincipal()
         {
@@ -37,6 +39,18 @@ namespace Sistema_de_Control_de_Bancos
             Frm.Show(this);
         }
 
+        private void empresasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormEmpresas Frm = new FormEmpresas();
+            Frm.Show();
+        }
+
+        private void comunasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormComunas Frm = new FormComunas();
+            Frm.Show();
+        }
+
         public void RecuperaRut(string Rut)
         {
             ClassInicioSesion Ini = new ClassInicioSesion();
@@ -58,6 +72,8 @@ namespace Sistema_de_Control_de_Bancos
             this.menuStrip1 = new MenuStrip();
             this.configuracionToolStripMenuItem = new ToolStripMenuItem();
             this.empresaToolStripMenuItem = new ToolStripMenuItem();
+            this.empresasToolStripMenuItem = new ToolStripMenuItem();
+            this.comunasToolStripMenuItem = new ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -65,7 +81,9 @@ namespace Sistema_de_Control_de_Bancos
             // 
             this.menuStrip1.Items.AddRange(new ToolStripItem[] {
             this.configuracionToolStripMenuItem,
-            this.empresaToolStripMenuItem});
+            this.empresaToolStripMenuItem,
+            this.empresasToolStripMenuItem,
+            this.comunasToolStripMenuItem});
             this.menuStrip1.Name = "menuStrip1";
             // 
             // configuracionToolStripMenuItem
@@ -79,6 +97,18 @@ namespace Sistema_de_Control_de_Bancos
             this.empresaToolStripMenuItem.Name = "empresaToolStripMenuItem";
             this.empresaToolStripMenuItem.Text = "Empresa";
             this.empresaToolStripMenuItem.Click += new EventHandler(this.empresaToolStripMenuItem_Click);
+            // 
+            // empresasToolStripMenuItem
+            // 
+            this.empresasToolStripMenuItem.Name = "empresasToolStripMenuItem";
+            this.empresasToolStripMenuItem.Text = "Empresas";
+            this.empresasToolStripMenuItem.Click += new EventHandler(this.empresasToolStripMenuItem_Click);
+            // 
+            // comunasToolStripMenuItem
+            // 
+            this.comunasToolStripMenuItem.Name = "comunasToolStripMenuItem";
+            this.comunasToolStripMenuItem.Text = "Comunas";
+            this.comunasToolStripMenuItem.Click += new EventHandler(this.comunasToolStripMenuItem_Click);
             // 
             // FormPrincipal
             // 

@@ -2,7 +2,8 @@
 // Compiled with the program, these types take the place of Mono's (warning CS0436).
 // Only the members the program calls. An Access file (.mdb) is one SQLite database at the
 // path the code names; the Access SQL the code sends is translated where SQLite differs
-// (AccessSql below). The work itself is handed on to Mono.Data.Sqlite.
+// (AccessSql below). An Excel workbook is read into an in-memory SQLite database (OleDbExcel.cs).
+// The work itself is handed on to Mono.Data.Sqlite.
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -47,8 +48,10 @@ namespace System.Data.OleDb
             if (archivo.Length == 0 || !File.Exists(archivo))
                 throw new OleDbException("No se encuentra el archivo '" + archivo + "'.");
             AccessSql.Registra();
-            Sqlite = new SqliteConnection("Data Source=" + archivo + ";Version=3");
+            bool excel = Valor(cadena, "Extended Properties").IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0;
+            Sqlite = new SqliteConnection("Data Source=" + (excel ? ":memory:" : archivo) + ";Version=3");
             Sqlite.Open();
+            if (excel) LibroExcel.Carga(archivo, Valor(cadena, "Extended Properties"), Sqlite);
             estado = ConnectionState.Open;
         }
 

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Security;
+using System.Text;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -28,6 +31,41 @@ namespace Sistema_de_Control_de_Bancos.Tests
         public static string Conexion(string Archivo)
         {
             return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Archivo;
+        }
+
+        // Writes a one-sheet .xlsx workbook: strings as inline text, numbers as numbers.
+        public static void Libro(string Archivo, string Hoja, params object[][] Filas)
+        {
+            StringBuilder Sb = new StringBuilder("<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>");
+            foreach (object[] Fila in Filas)
+            {
+                Sb.Append("<row>");
+                foreach (object Valor in Fila)
+                {
+                    if (Valor is string)
+                        Sb.Append("<c t=\"inlineStr\"><is><t>" + SecurityElement.Escape((string)Valor) + "</t></is></c>");
+                    else
+                        Sb.Append("<c><v>" + Convert.ToString(Valor, System.Globalization.CultureInfo.InvariantCulture) + "</v></c>");
+                }
+                Sb.Append("</row>");
+            }
+            Sb.Append("</sheetData></worksheet>");
+            string R = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            string Partes = "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">";
+            using (ZipArchive Zip = ZipFile.Open(Archivo, ZipArchiveMode.Create))
+            {
+                Escribe(Zip, "[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
+                Escribe(Zip, "_rels/.rels", Partes + "<Relationship Id=\"rId1\" Type=\"" + R + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
+                Escribe(Zip, "xl/workbook.xml", "<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"" + R + "\"><sheets><sheet name=\"" + Hoja + "\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
+                Escribe(Zip, "xl/_rels/workbook.xml.rels", Partes + "<Relationship Id=\"rId1\" Type=\"" + R + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
+                Escribe(Zip, "xl/worksheets/sheet1.xml", Sb.ToString());
+            }
+        }
+
+        static void Escribe(ZipArchive Zip, string Nombre, string Texto)
+        {
+            using (StreamWriter W = new StreamWriter(Zip.CreateEntry(Nombre).Open()))
+                W.Write(Texto);
         }
 
         public static string ParametrosUsuario

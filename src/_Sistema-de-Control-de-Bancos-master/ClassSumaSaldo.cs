@@ -160,6 +160,7 @@ namespace Sistema_de_Control_de_Bancos
         public void LlenaClase(ref DataTable Dt, int Regis, string Mes)
         {
             //Lee el registro y llena la clase propiedades
+            PctCliente = Convert.ToInt32(Dt.Rows[Regis]["PctCliente"].ToString());
             PctEmpresa = Convert.ToInt32(Dt.Rows[Regis]["PctEmpresa"].ToString());
             PctAño = Convert.ToInt32(Dt.Rows[Regis]["PctAño"].ToString());
             PCTCODI = Convert.ToInt32(Dt.Rows[Regis]["PCTCODI"].ToString());
