@@ -1,0 +1,39 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Sistema_de_Control_de_Bancos.Tests
+{
+    public class FormPrincipalTests
+    {
+        [Fact]
+        public void EmpresaEligeLaEmpresaDeTrabajoYElSiguienteInicioLaRecuerda()
+        {
+            Ayuda.Inicio();
+            new ADOX.Catalog().Create(Ayuda.Conexion(Ayuda.Datos));
+            ClassEmpresas Emp = new ClassEmpresas();
+            Emp.EmRut_ = 76086428;
+            Emp.EmDv_ = "5";
+            Emp.EmNombreRs_ = "Comercial Andes";
+            Assert.True(Emp.Graba());
+
+            using (FormPrincipal Principal = new FormPrincipal())
+            {
+                Principal.Show();
+                Ayuda.Campo<ToolStripMenuItem>(Principal, "empresaToolStripMenuItem").PerformClick();
+                FormAyudaEmpresas Ayudante = (FormAyudaEmpresas)Principal.OwnedForms.Single();
+                TextBox Nombre = Ayuda.Campo<TextBox>(Ayudante, "texNombre");
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Nombre, new object[] { new KeyPressEventArgs('a') });
+                DataGridView Grilla = Ayuda.Campo<DataGridView>(Ayudante, "dataGridView1");
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grilla, new object[] { new DataGridViewCellEventArgs(0, 0) });
+
+                Assert.Equal(76086428, ClassParametros.RutCliente);
+                Assert.Equal("Comercial Andes", ClassParametros.RazonSocialCliente.Trim());
+                Assert.Contains("76.086.428-5 Comercial Andes", Principal.Text);
+            }
+            new ClassInicioSesion();
+            Assert.Equal(76086428, ClassParametros.RutCliente);
+        }
+    }
+}
