@@ -126,6 +126,7 @@ namespace Sistema_de_Control_de_Bancos
                 if (Tabladb.Rows.Count > 0)
                 {
                     CcFamNombre = Tabladb.Rows[0]["CcFamNombre"].ToString();
+                    Int32.TryParse(Tabladb.Rows[0]["CcGranFamCodigo"].ToString(), out CcGranFamCodigo);
                 }
                 else
                 {
@@ -468,7 +469,7 @@ namespace Sistema_de_Control_de_Bancos
             StringBuilder SbW = new StringBuilder(" where EmRut=" + EmRut);
             if (!Todas)
             {
-                SbW.Append(" and EmDesde=" + EmDesde);
+                SbW.Append(ClassParametros.BaseDatosDefecto == TipoBd.SqlServer.ToString() ? " and EmDesde='" + new ClassBaseDatos().ConvfechaAno(EmDesde) + "'" : " and EmDesde=#" + new ClassBaseDatos().ConvfechaAno(EmDesde) + "#");
             }
             return SbW.ToString();
         }

@@ -84,7 +84,7 @@ namespace Sistema_de_Control_de_Bancos
                 OCmd.Transaction = Tran;
 
 
-                Sql.Append(M.SqlGraba(Tabla, ISqlStr(Tabla), InsUpd, Were));
+                Sql.Append(M.SqlGraba(Tabla, ISqlStr(Tabla), InsUpd, Were, true));
                 try
                 {
                     OCmd.CommandText = Sql.ToString();
@@ -204,7 +204,7 @@ namespace Sistema_de_Control_de_Bancos
 
             WereLlena(false);
             ClassBaseDatos Tb = new ClassBaseDatos();
-            Elimino = Tb.EliminaRegistro(Tabla, M.SqlGraba(Tabla, ISqlStr(Tabla), InsUpd, Were));
+            Elimino = Tb.EliminaRegistro(Tabla, Were);
             if (Elimino)
                 MessageBox.Show("Eliminación exitosa");
             else

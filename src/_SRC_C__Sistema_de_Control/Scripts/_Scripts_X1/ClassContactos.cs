@@ -145,10 +145,10 @@ namespace Sistema_de_Control_de_Bancos
         public bool EliminaContacto()
         {
             bool xOk = true;
+            ExisteRegistro();
             if (Were.ToString().Trim().Length > 2)
             {
                 string Tabla = "Contactos";
-                ExisteRegistro();
                 Subruti xSs = new Subruti();
                 ClassBaseDatos bd = new ClassBaseDatos();
                 xOk = bd.EliminaRegistro(Tabla, Were);
