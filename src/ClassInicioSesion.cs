@@ -257,6 +257,7 @@ namespace Sistema_de_Control_de_Bancos {
                 ClassParametros.DigCliente = Sub.validarut(RutEmpresa);
                 ClassParametros.RazonSocialCliente = RazonSocialCliente;
                 ClassParametros.ConexionDbf = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + CarpetaDatosAccess + @";Extended Properties=dBASE IV";
+                ClassParametros.ConexionCliente = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + CarpetaDatosAccess + @"\" + CodigoCliente + @";Extended Properties=dBASE IV";
             }
             else
             {

@@ -10,11 +10,13 @@ namespace Sistema_de_Control_de_Bancos
         private ToolStripMenuItem empresaToolStripMenuItem;
         private ToolStripMenuItem empresasToolStripMenuItem;
         private ToolStripMenuItem comunasToolStripMenuItem;
+        private ToolStripTextBox clienteToolStripTextBox;
 
         public FormPrincipal()
         {
             InitializeComponent();
             ClassParametros.AnoTrabajo = DateTime.Now.Year;
+            clienteToolStripTextBox.Text = ClassParametros.CodigoCliente.ToString();
             MuestraEmpresa();
         }
 
@@ -51,6 +53,17 @@ namespace Sistema_de_Control_de_Bancos
             Frm.Show();
         }
 
+        private void clienteToolStripTextBox_Leave(object sender, EventArgs e)
+        {
+            int Codigo;
+            if (int.TryParse(clienteToolStripTextBox.Text, out Codigo))
+            {
+                ClassInicioSesion Ini = new ClassInicioSesion();
+                Ini.CodigoCliente_ = Codigo;
+                Ini.Graba("CODIGOEMPRESA");
+            }
+        }
+
         public void RecuperaRut(string Rut)
         {
             ClassInicioSesion Ini = new ClassInicioSesion();
@@ -74,6 +87,7 @@ namespace Sistema_de_Control_de_Bancos
             this.empresaToolStripMenuItem = new ToolStripMenuItem();
             this.empresasToolStripMenuItem = new ToolStripMenuItem();
             this.comunasToolStripMenuItem = new ToolStripMenuItem();
+            this.clienteToolStripTextBox = new ToolStripTextBox();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -83,7 +97,8 @@ namespace Sistema_de_Control_de_Bancos
             this.configuracionToolStripMenuItem,
             this.empresaToolStripMenuItem,
             this.empresasToolStripMenuItem,
-            this.comunasToolStripMenuItem});
+            this.comunasToolStripMenuItem,
+            this.clienteToolStripTextBox});
             this.menuStrip1.Name = "menuStrip1";
             // 
             // configuracionToolStripMenuItem
@@ -109,6 +124,12 @@ namespace Sistema_de_Control_de_Bancos
             this.comunasToolStripMenuItem.Name = "comunasToolStripMenuItem";
             this.comunasToolStripMenuItem.Text = "Comunas";
             this.comunasToolStripMenuItem.Click += new EventHandler(this.comunasToolStripMenuItem_Click);
+            // 
+            // clienteToolStripTextBox
+            // 
+            this.clienteToolStripTextBox.Name = "clienteToolStripTextBox";
+            this.clienteToolStripTextBox.ToolTipText = "Código cliente";
+            this.clienteToolStripTextBox.Leave += new EventHandler(this.clienteToolStripTextBox_Leave);
             // 
             // FormPrincipal
             // 

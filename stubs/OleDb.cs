@@ -2,7 +2,8 @@
 // Compiled with the program, these types take the place of Mono's (warning CS0436).
 // Only the members the program calls. An Access file (.mdb) is one SQLite database at the
 // path the code names; the Access SQL the code sends is translated where SQLite differs
-// (AccessSql below). An Excel workbook is read into an in-memory SQLite database (OleDbExcel.cs).
+// (AccessSql below). An Excel workbook (OleDbExcel.cs) or a dBASE folder (OleDbDbf.cs) is read into an
+// in-memory SQLite database.
 // The work itself is handed on to Mono.Data.Sqlite.
 using System.Collections;
 using System.Collections.Generic;
@@ -20,6 +21,7 @@ namespace System.Data.OleDb
         string cadena = "";
         ConnectionState estado = ConnectionState.Closed;
         internal SqliteConnection Sqlite;
+        internal CarpetaDbf Dbf;
 
         public OleDbConnection() { }
         public OleDbConnection(string connectionString) { cadena = connectionString ?? ""; }
@@ -44,14 +46,16 @@ namespace System.Data.OleDb
         public override void Open()
         {
             if (estado == ConnectionState.Open) throw new InvalidOperationException("La conexión ya está abierta.");
-            string archivo = Origen(cadena);
-            if (archivo.Length == 0 || !File.Exists(archivo))
+            string archivo = Origen(cadena), propiedades = Valor(cadena, "Extended Properties");
+            bool excel = propiedades.IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0;
+            bool dbase = propiedades.IndexOf("dBASE", StringComparison.OrdinalIgnoreCase) >= 0;
+            if (!dbase && (archivo.Length == 0 || !File.Exists(archivo)))
                 throw new OleDbException("No se encuentra el archivo '" + archivo + "'.");
             AccessSql.Registra();
-            bool excel = Valor(cadena, "Extended Properties").IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0;
-            Sqlite = new SqliteConnection("Data Source=" + (excel ? ":memory:" : archivo) + ";Version=3");
+            Sqlite = new SqliteConnection("Data Source=" + (excel || dbase ? ":memory:" : archivo) + ";Version=3");
             Sqlite.Open();
-            if (excel) LibroExcel.Carga(archivo, Valor(cadena, "Extended Properties"), Sqlite);
+            if (excel) LibroExcel.Carga(archivo, propiedades, Sqlite);
+            if (dbase) Dbf = new CarpetaDbf(archivo, Sqlite);
             estado = ConnectionState.Open;
         }
 
@@ -59,6 +63,7 @@ namespace System.Data.OleDb
         {
             if (Sqlite != null) Sqlite.Dispose();
             Sqlite = null;
+            Dbf = null;
             estado = ConnectionState.Closed;
         }
 
@@ -166,7 +171,12 @@ namespace System.Data.OleDb
         public override int ExecuteNonQuery()
         {
             using (SqliteCommand Cmd = Comando())
-                try { return Cmd.ExecuteNonQuery(); }
+                try
+                {
+                    int filas = Cmd.ExecuteNonQuery();
+                    if (conexion.Dbf != null) conexion.Dbf.Guarda(CommandText);
+                    return filas;
+                }
                 catch (SqliteException ex) { throw new OleDbException(ex.Message); }
         }
 

@@ -276,6 +276,7 @@ namespace Sistema_de_Control_de_Bancos
             this.btnElimina.TabIndex = 17;
             this.btnElimina.Text = "Elimina";
             this.btnElimina.UseVisualStyleBackColor = true;
+            this.btnElimina.Click += new System.EventHandler(this.btnElimina_Click);
             // 
             // btnSalir
             // 

@@ -19,7 +19,7 @@ namespace Sistema_de_Control_de_Bancos
         private void FormComunas_Load(object sender, EventArgs e)
         {
             Ciu = new ClassCiudades();
-            MuestraDatos();
+            HabilitaCampos();
         }
 
         private void MuestraDatos()
@@ -227,6 +227,13 @@ namespace Sistema_de_Control_de_Bancos
             ActualizaClase();
         }
 
+        private void btnElimina_Click(object sender, EventArgs e)
+        {
+            ActualizaClase();
+            Ciu.Elimina();
+            MuestraDatos();
+        }
+
         private void btnSalir_Click(object sender, EventArgs e)
         {
             Close();
@@ -261,7 +268,7 @@ namespace Sistema_de_Control_de_Bancos
                     {
                         BCiudades.C_CiuComCodigo = D1.Rows[j]["comuna"].ToString();
                         BCiudades.C_CiuComNombre = D1.Rows[j]["comunaNombre"].ToString();
-                        BCiudades.C_CiuCiuCodigo = D1.Rows[j]["comuna"].ToString().Trim().Substring(0, 3);
+                        BCiudades.C_CiuCiuCodigo = D1.Rows[j]["comuna"].ToString().Trim().Substring(0, D1.Rows[j]["comuna"].ToString().Trim().Length - 2);
                         
                     }
                     else if (new string[3] { Tablas.Comuna.ToString(), Tablas.Ciudad.ToString(), Tablas.Region.ToString() }[i] == Tablas.Ciudad.ToString())
@@ -270,7 +277,7 @@ namespace Sistema_de_Control_de_Bancos
                         {
                             BCiudades.C_CiuCiuCodigo = D1.Rows[j]["provincia"].ToString();
                             BCiudades.C_CiuCiuNombre = D1.Rows[j]["provinciaNombre"].ToString();
-                            BCiudades.C_CiuRegCodigo = D1.Rows[j]["provincia"].ToString().Trim().Substring(0, 2);
+                            BCiudades.C_CiuRegCodigo = D1.Rows[j]["provincia"].ToString().Trim().Substring(0, D1.Rows[j]["provincia"].ToString().Trim().Length - 1);
                         }
                         else { GrabaEst = false; }
                     }

@@ -198,6 +198,24 @@ namespace Sistema_de_Control_de_Bancos
             Existe = Grabar.Graba(Sql.ToString());
             return Existe;
         }
+        public bool Elimina()
+        {
+            InsUpd = TipoGrabacion.DELETE.ToString();
+            switch (Tabla)
+            {
+                case "Ciudad":
+                    Were = " WHERE Ciudad='" + Escapa(CiuCiuCodigo) + "'";
+                    break;
+                case "Region":
+                    Were = " WHERE Region='" + Escapa(CiuRegCodigo) + "'";
+                    break;
+                case "Comuna":
+                    Were = " WHERE Comuna='" + Escapa(CiuComCodigo) + "'";
+                    break;
+            }
+            ClassBaseDatos Eliminar = new ClassBaseDatos();
+            return Eliminar.EliminaRegistro(Tabla, Were);
+        }
         
         string[,] ISqlStr(string Cual)
         {
