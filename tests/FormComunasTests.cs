@@ -164,7 +164,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
                 Assert.Equal(2, Ayuda.Campo<ComboBox>(Frm, "cboCiudad").Items.Count);
                 Elige(Frm, "cboCiudad", "Santiago");
                 Ayuda.Pulsa(Frm, "btnAyudaComuna");
-                Assert.Equal(1, Ayuda.Campo<ComboBox>(Frm, "cboComuna").Items.Count);
+                Assert.Single(Ayuda.Campo<ComboBox>(Frm, "cboComuna").Items);
                 Elige(Frm, "cboComuna", "Santiago");
 
                 Assert.Equal("13|Metropolitana", Lee(Frm, "texREgionCodigo") + "|" + Lee(Frm, "texRegionNombre"));
