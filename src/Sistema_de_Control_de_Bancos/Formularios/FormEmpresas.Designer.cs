@@ -1555,7 +1555,7 @@ namespace Sistema_de_Control_de_Bancos
             this.texRut.Size = new System.Drawing.Size(76, 20);
             this.texRut.TabIndex = 0;
             this.texRut.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.texRut.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Numero_KeyPress);
+            this.texRut.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.texRut_KeyPress);
             // 
             // texDv
             // 

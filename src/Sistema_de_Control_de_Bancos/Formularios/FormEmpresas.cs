@@ -368,7 +368,7 @@ namespace Sistema_de_Control_de_Bancos
 
                     texAccTr.Text = Convert.ToDouble(Emp.EmAccTr_).ToString(); 
                     texPpm.Text = Convert.ToDouble(Emp.EmPpm_).ToString();
-                    comboMesLab.SelectedValue = Emp.EmMesLab_;
+                    comboMesLab.SelectedValue = Emp.EmMesLab_.ToString();
                     texActEc.Text = Convert.ToInt32(Emp.EmActEc_).ToString().ToString();
 
                     checkIvaProp.Checked = Convert.ToBoolean(Emp.EmIvaProp_);
@@ -525,7 +525,6 @@ namespace Sistema_de_Control_de_Bancos
 
         private void comboCiudad_Leave(object sender, EventArgs e)
         {
-            label19.Text = comboCiudad.SelectedValue.ToString();
             ClassCiudades cc = new ClassCiudades();
             cc.LlenaCombo(ref comboComuna, Tablas.Comuna.ToString(), comboCiudad.SelectedValue.ToString());
         }
