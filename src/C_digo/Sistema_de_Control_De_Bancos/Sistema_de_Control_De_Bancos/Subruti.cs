@@ -149,7 +149,7 @@ namespace Sistema_de_Control_de_Bancos {
                 ClassParametros.ConUsuario = false;
             }
 
-            if (ClassParametros.Milra.Length > 0) {
+            if (ClassParametros.Milra != null && ClassParametros.Milra.Length > 0) {
                 bOk = true;
             }
             return bOk;
