@@ -10,6 +10,7 @@ namespace Sistema_de_Control_de_Bancos
         private ToolStripMenuItem empresaToolStripMenuItem;
         private ToolStripMenuItem empresasToolStripMenuItem;
         private ToolStripMenuItem comunasToolStripMenuItem;
+        private ToolStripMenuItem recibosyPagosToolStripMenuItem;
         private ToolStripTextBox clienteToolStripTextBox;
 
         public FormPrincipal()
@@ -53,6 +54,12 @@ namespace Sistema_de_Control_de_Bancos
             Frm.Show();
         }
 
+        private void recibosyPagosToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormRecibosyPagos Frm = new FormRecibosyPagos();
+            Frm.Show();
+        }
+
         private void clienteToolStripTextBox_Leave(object sender, EventArgs e)
         {
             int Codigo;
@@ -87,6 +94,7 @@ namespace Sistema_de_Control_de_Bancos
             this.empresaToolStripMenuItem = new ToolStripMenuItem();
             this.empresasToolStripMenuItem = new ToolStripMenuItem();
             this.comunasToolStripMenuItem = new ToolStripMenuItem();
+            this.recibosyPagosToolStripMenuItem = new ToolStripMenuItem();
             this.clienteToolStripTextBox = new ToolStripTextBox();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -98,6 +106,7 @@ namespace Sistema_de_Control_de_Bancos
             this.empresaToolStripMenuItem,
             this.empresasToolStripMenuItem,
             this.comunasToolStripMenuItem,
+            this.recibosyPagosToolStripMenuItem,
             this.clienteToolStripTextBox});
             this.menuStrip1.Name = "menuStrip1";
             // 
@@ -124,6 +133,12 @@ namespace Sistema_de_Control_de_Bancos
             this.comunasToolStripMenuItem.Name = "comunasToolStripMenuItem";
             this.comunasToolStripMenuItem.Text = "Comunas";
             this.comunasToolStripMenuItem.Click += new EventHandler(this.comunasToolStripMenuItem_Click);
+            // 
+            // recibosyPagosToolStripMenuItem
+            // 
+            this.recibosyPagosToolStripMenuItem.Name = "recibosyPagosToolStripMenuItem";
+            this.recibosyPagosToolStripMenuItem.Text = "Recibos y Pagos";
+            this.recibosyPagosToolStripMenuItem.Click += new EventHandler(this.recibosyPagosToolStripMenuItem_Click);
             // 
             // clienteToolStripTextBox
             // 

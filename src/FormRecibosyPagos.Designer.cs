@@ -483,6 +483,7 @@ namespace Sistema_de_Control_de_Bancos
             this.btnElimina.TabIndex = 55;
             this.btnElimina.Text = "Elimina";
             this.btnElimina.UseVisualStyleBackColor = true;
+            this.btnElimina.Click += new System.EventHandler(this.btnElimina_Click);
             // 
             // BtnGraba
             // 
@@ -736,6 +737,7 @@ namespace Sistema_de_Control_de_Bancos
             this.dataGridView2.RowHeadersVisible = false;
             this.dataGridView2.Size = new System.Drawing.Size(823, 219);
             this.dataGridView2.TabIndex = 0;
+            this.dataGridView2.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView2_CellClick);
             // 
             // panel3
             // 
@@ -773,6 +775,7 @@ namespace Sistema_de_Control_de_Bancos
             this.btnElimReci.TabIndex = 55;
             this.btnElimReci.Text = "Elimina";
             this.btnElimReci.UseVisualStyleBackColor = true;
+            this.btnElimReci.Click += new System.EventHandler(this.btnElimReci_Click);
             // 
             // btnGrabaRec
             // 

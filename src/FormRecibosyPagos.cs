@@ -39,6 +39,7 @@ namespace Sistema_de_Control_de_Bancos
                 case("Recibos"):
                     maskedTextFecRec.Text = Fecha;
                     ActAño(maskedTextFecRec.Text);
+                    Cbt.cbtTipo_ = 1;
                     break;
                 default:                   
                     break;
@@ -360,7 +361,7 @@ namespace Sistema_de_Control_de_Bancos
             }
             else
             {
-                maskedTextTotChRec.Text = Monto[0].ToString();
+                maskedTextTotChRec.Text = Monto[1].ToString();
                 dataGridView2.DataSource = Tabla;
                 dataGridView2.DefaultCellStyle.Alignment = DataGridViewContentAlignment.BottomLeft;
                 this.dataGridView2.ColumnHeadersDefaultCellStyle.ForeColor = Color.BlueViolet;
@@ -495,6 +496,7 @@ namespace Sistema_de_Control_de_Bancos
         private void maskedTextFecRec_Leave(object sender, EventArgs e)
         {
             ActAño(maskedTextFecRec.Text);
+            Cbt.cbtTipo_ = 1;
         }
 
         private void maskedTextNroRec_Leave(object sender, EventArgs e)
@@ -612,6 +614,7 @@ namespace Sistema_de_Control_de_Bancos
         private void btnElimLinRec_Click(object sender, EventArgs e)
         {
             Cbt.EliminaLinea(Cbt.cbtLinea_);
+            NuevaLinea = true;
             Limpia(true);
             Muestra(true);
         }
@@ -619,8 +622,23 @@ namespace Sistema_de_Control_de_Bancos
         private void btnElimLinea_Click(object sender, EventArgs e)
         {
             Cbt.EliminaLinea(Cbt.cbtLinea_);
+            NuevaLinea = true;
             Limpia(false);
             Muestra(false);
+        }
+
+        private void btnElimina_Click(object sender, EventArgs e)
+        {
+            ClassBaseDatos Bd = new ClassBaseDatos();
+            Bd.EliminaRegistro(Tablas.Comprobantes.ToString(), " WHERE cbtEmpresa=" + Cbt.cbtEmpresa_ + " AND cbtAño=" + Cbt.cbtAño_ + " AND cbtTipo=2 AND cbtNumero=" + maskedTextNro.Text);
+            maskedTextNro_Leave(new object(), new EventArgs());
+        }
+
+        private void btnElimReci_Click(object sender, EventArgs e)
+        {
+            ClassBaseDatos Bd = new ClassBaseDatos();
+            Bd.EliminaRegistro(Tablas.Comprobantes.ToString(), " WHERE cbtEmpresa=" + Cbt.cbtEmpresa_ + " AND cbtAño=" + Cbt.cbtAño_ + " AND cbtTipo=1 AND cbtNumero=" + maskedTextNroRec.Text);
+            maskedTextNroRec_Leave(new object(), new EventArgs());
         }
 
         private void btnNroNvoRec_Click(object sender, EventArgs e)
@@ -649,6 +667,21 @@ namespace Sistema_de_Control_de_Bancos
                 maskedTextMontoDoc.Text = dataGridView1.Rows[e.RowIndex].Cells["cbtDebe"].Value.ToString();
                 comboTipoDoc.SelectedValue = dataGridView1.Rows[e.RowIndex].Cells["cbtDocuTipo"].Value.ToString();
                 comboConcepto.SelectedValue = dataGridView1.Rows[e.RowIndex].Cells["cbtConcepto"].Value.ToString();
+            }
+        }
+
+        private void dataGridView2_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                NuevaLinea = false;
+                btnElimLinRec.Enabled = true;
+                Cbt.cbtLinea_ = Convert.ToInt32(dataGridView2.Rows[e.RowIndex].Cells["cbtLinea"].Value.ToString());
+                maskedTextNroDocRec.Text = dataGridView2.Rows[e.RowIndex].Cells["cbtDocum"].Value.ToString();
+                maskedTextRutRec.Text = dataGridView2.Rows[e.RowIndex].Cells["cbtRut"].Value.ToString();
+                maskedTextMontoDocRec.Text = dataGridView2.Rows[e.RowIndex].Cells["cbtHaber"].Value.ToString();
+                cmboTipoDocRec.SelectedValue = dataGridView2.Rows[e.RowIndex].Cells["cbtDocuTipo"].Value.ToString();
+                cmboConcepRec.SelectedValue = dataGridView2.Rows[e.RowIndex].Cells["cbtConcepto"].Value.ToString();
             }
         }
     }

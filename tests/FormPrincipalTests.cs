@@ -24,7 +24,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
                 Ayuda.Campo<ToolStripMenuItem>(Principal, "empresaToolStripMenuItem").PerformClick();
                 FormAyudaEmpresas Ayudante = (FormAyudaEmpresas)Principal.OwnedForms.Single();
                 TextBox Nombre = Ayuda.Campo<TextBox>(Ayudante, "texNombre");
-                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Nombre, new object[] { new KeyPressEventArgs('a') });
+                Nombre.Text = "comercial ax";
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Nombre, new object[] { new KeyPressEventArgs('\b') });
                 DataGridView Grilla = Ayuda.Campo<DataGridView>(Ayudante, "dataGridView1");
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grilla, new object[] { new DataGridViewCellEventArgs(0, 0) });
 

@@ -35,6 +35,10 @@ namespace Sistema_de_Control_de_Bancos
         {
             CualBusca = CualFiltro.Rut.ToString();
             string Filtro = texRut.Text.Trim() + e.KeyChar.ToString();
+            if (e.KeyChar == (char)Keys.Back)
+            {
+                Filtro = Filtro.Substring(0, Math.Max(Filtro.Length - 2, 0));
+            }
             MuestraClientes(Filtro);
         }
 
@@ -137,6 +141,10 @@ namespace Sistema_de_Control_de_Bancos
         {
             CualBusca = CualFiltro.Nombre.ToString();
             string Filtro = texNombre.Text.Trim() + e.KeyChar.ToString();
+            if (e.KeyChar == (char)Keys.Back)
+            {
+                Filtro = Filtro.Substring(0, Math.Max(Filtro.Length - 2, 0));
+            }
             TextInfo ti = new CultureInfo("es-CL", false).TextInfo;
             Filtro = ti.ToUpper(Filtro);
             MuestraClientes(Filtro);

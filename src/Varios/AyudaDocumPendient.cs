@@ -31,6 +31,10 @@ namespace Sistema_de_Control_de_Bancos
         {
             CualBusca = CualFiltro.Rut.ToString();
             string Filtro = texRut.Text.Trim() + e.KeyChar.ToString();
+            if (e.KeyChar == (char)Keys.Back)
+            {
+                Filtro = Filtro.Substring(0, Math.Max(Filtro.Length - 2, 0));
+            }
             MuestraClientes(Filtro);
         }
 
@@ -57,7 +61,7 @@ namespace Sistema_de_Control_de_Bancos
                 }
                 else
                 {
-                    sb.Append(" Saldo LIKE '%" + Filtro + "%'");
+                    sb.Append(" Convert(Saldo,System.String) LIKE '%" + Filtro + "%'");
                 }
             }
 
@@ -118,7 +122,7 @@ namespace Sistema_de_Control_de_Bancos
 
         private void texNombre_KeyUp(object sender, KeyEventArgs e)
         {
-            CualBusca = CualFiltro.Rut.ToString();
+            CualBusca = CualFiltro.Nombre.ToString();
             string Filtro = texNombre.Text.Trim();
             MuestraClientes(Filtro);
         }

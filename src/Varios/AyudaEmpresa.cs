@@ -30,6 +30,10 @@ namespace Sistema_de_Control_de_Bancos
         {
             CualBusca = CualFiltro.Rut.ToString();
             string Filtro = texRut.Text.Trim() + e.KeyChar.ToString();
+            if (e.KeyChar == (char)Keys.Back)
+            {
+                Filtro = Filtro.Substring(0, Math.Max(Filtro.Length - 2, 0));
+            }
             MuestraClientes(Filtro);
         }
 
@@ -68,6 +72,10 @@ namespace Sistema_de_Control_de_Bancos
         {
             CualBusca = "nombre";
             string Filtro = texNombre.Text.Trim() + e.KeyChar.ToString();
+            if (e.KeyChar == (char)Keys.Back)
+            {
+                Filtro = Filtro.Substring(0, Math.Max(Filtro.Length - 2, 0));
+            }
             MuestraClientes(Filtro);
         }
 

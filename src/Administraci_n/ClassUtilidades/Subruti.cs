@@ -1044,5 +1044,10 @@ namespace Sistema_de_Control_de_Bancos
             return Compro((int)Enum.Parse(typeof(Compró), Modulo));
         }
 
+        public void LlenaClassDatosCtaCte(string Cuenta, string Rut, string Mes, string x, string Moneda)
+        {// datos de la cuenta corriente que lee la ayuda de documentos pendientes
+            ClassParametros.DatosCtaCte = new string[] { Cuenta, Rut, Mes, x, Moneda };
+        }
+
     }
 }
