@@ -26,6 +26,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Directory.CreateDirectory(Carpeta);
             Directory.SetCurrentDirectory(Carpeta);
             new ClassInicioSesion();
+            if (ServidorSql.Activo != null) ServidorSql.Activo.Prepara();
         }
 
         public static string Conexion(string Archivo)
