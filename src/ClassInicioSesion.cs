@@ -286,6 +286,8 @@ namespace Sistema_de_Control_de_Bancos {
             String ORGconexionDefecto = ClassParametros.ConexionDefecto;
 
             ClassParametros.ConexionDefecto = ConexionUsuario;
+            String ORGBdDefecto = ClassParametros.BaseDatosDefecto;
+            ClassParametros.BaseDatosDefecto = TipoBd.Access.ToString();
 
             switch (Cual)
             {
@@ -316,6 +318,7 @@ namespace Sistema_de_Control_de_Bancos {
             }
 
             ClassParametros.ConexionDefecto = ORGconexionDefecto;
+            ClassParametros.BaseDatosDefecto = ORGBdDefecto;
 
             if (Cual == "RUTEMPRESA")
             {

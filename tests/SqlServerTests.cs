@@ -18,6 +18,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
 
         // While one runs, Ayuda.Inicio() leaves the program working on it (Prepara).
         public static ServidorSql Activo;
+        public string BaseDatos;
 
         public ServidorSql()
         {
@@ -39,12 +40,12 @@ namespace Sistema_de_Control_de_Bancos.Tests
             using (SqlConnection Cn = new SqlConnection("Data Source=" + Nombre + ";User Id=u;Password=p"))
             {
                 Cn.Open();
-                new SqlCommand("CREATE DATABASE Bancos", Cn).ExecuteNonQuery();
+                BaseDatos = "Bancos" + Guid.NewGuid().ToString("N"); new SqlCommand("CREATE DATABASE " + BaseDatos, Cn).ExecuteNonQuery();
             }
             using (Mono.Data.Sqlite.SqliteConnection Cn = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Ayuda.ParametrosUsuario))
             {
                 Cn.Open();
-                new Mono.Data.Sqlite.SqliteCommand("UPDATE CARPETAS SET SQLSERVIDOR='" + Nombre + "', SQLBASEDATOS='Bancos', BDDEFECTO='SqlServer'", Cn).ExecuteNonQuery();
+                new Mono.Data.Sqlite.SqliteCommand("UPDATE CARPETAS SET SQLSERVIDOR='" + Nombre + "', SQLBASEDATOS='" + BaseDatos + "', BDDEFECTO='SqlServer'", Cn).ExecuteNonQuery();
             }
             new ClassInicioSesion();
         }
@@ -52,7 +53,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         // Rows of the database Bancos, read straight from the server.
         public static int Cuenta(string Tabla)
         {
-            using (SqlConnection Cn = new SqlConnection("Data Source=" + Nombre + ";Initial Catalog=Bancos;User Id=u;Password=p"))
+            using (SqlConnection Cn = new SqlConnection("Data Source=" + Nombre + ";Initial Catalog=" + Activo.BaseDatos + ";User Id=u;Password=p"))
             {
                 Cn.Open();
                 return Convert.ToInt32(new SqlCommand("SELECT COUNT(*) FROM " + Tabla, Cn).ExecuteScalar());
@@ -89,6 +90,13 @@ namespace Sistema_de_Control_de_Bancos.Tests
                 new FormEmpresasTests().GrabarGuardaLaEmpresaYAlVolverASuRutSeVenSusDatos();
                 Assert.Equal(1, ServidorSql.Cuenta("Empresas"));
             }
+        }
+
+        // The working company is kept in the parameters file (Access) whatever the default kind.
+        [Fact]
+        public void EmpresaDeTrabajoSeGuardaEnLosParametrosConSqlServer()
+        {
+            using (new ServidorSql()) new FormPrincipalTests().EmpresaEligeLaEmpresaDeTrabajoYElSiguienteInicioLaRecuerda();
         }
 
         [Fact]
