@@ -194,6 +194,13 @@ namespace Sistema_de_Control_de_Bancos {
                 ConexionPorDefecto = dt.Rows[0]["CONEXDEFECTO"].ToString().Trim();
             }
             CargaClassParametros();
+            if (RutEmpresa > 0)
+            {
+                ClassEmpresas Emp = new ClassEmpresas(false);
+                Emp.EmRut_ = RutEmpresa;
+                Emp.RecuperaDatos();
+                ClassParametros.RazonSocialCliente = RazonSocialCliente = Emp.EmRs_;
+            }
             dt = Sub.Tabla(Tablas[1], "", ConexionUsuario);
             if (dt.Rows.Count > 0)
             {
@@ -286,6 +293,7 @@ namespace Sistema_de_Control_de_Bancos {
             String ORGconexionDefecto = ClassParametros.ConexionDefecto;
 
             ClassParametros.ConexionDefecto = ConexionUsuario;
+            ClassParametros.BaseDatosDefecto = TipoBd.Access.ToString();
 
             switch (Cual)
             {
@@ -316,6 +324,7 @@ namespace Sistema_de_Control_de_Bancos {
             }
 
             ClassParametros.ConexionDefecto = ORGconexionDefecto;
+            ClassParametros.BaseDatosDefecto = BdDefecto.Trim();
 
             if (Cual == "RUTEMPRESA")
             {

@@ -11,13 +11,14 @@ namespace Sistema_de_Control_de_Bancos
         private ToolStripMenuItem empresasToolStripMenuItem;
         private ToolStripMenuItem comunasToolStripMenuItem;
         private ToolStripMenuItem recibosyPagosToolStripMenuItem;
-        private ToolStripTextBox clienteToolStripTextBox;
+        private Label clienteLabel;
+        private TextBox clienteTextBox;
 
         public FormPrincipal()
         {
             InitializeComponent();
             ClassParametros.AnoTrabajo = DateTime.Now.Year;
-            clienteToolStripTextBox.Text = ClassParametros.CodigoCliente.ToString();
+            clienteTextBox.Text = ClassParametros.CodigoCliente.ToString();
             MuestraEmpresa();
         }
 
@@ -60,10 +61,15 @@ namespace Sistema_de_Control_de_Bancos
             Frm.Show();
         }
 
-        private void clienteToolStripTextBox_Leave(object sender, EventArgs e)
+        private void clienteTextBox_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter) clienteTextBox_Leave(sender, e);
+        }
+
+        private void clienteTextBox_Leave(object sender, EventArgs e)
         {
             int Codigo;
-            if (int.TryParse(clienteToolStripTextBox.Text, out Codigo))
+            if (int.TryParse(clienteTextBox.Text, out Codigo))
             {
                 ClassInicioSesion Ini = new ClassInicioSesion();
                 Ini.CodigoCliente_ = Codigo;
@@ -95,7 +101,8 @@ namespace Sistema_de_Control_de_Bancos
             this.empresasToolStripMenuItem = new ToolStripMenuItem();
             this.comunasToolStripMenuItem = new ToolStripMenuItem();
             this.recibosyPagosToolStripMenuItem = new ToolStripMenuItem();
-            this.clienteToolStripTextBox = new ToolStripTextBox();
+            this.clienteLabel = new Label();
+            this.clienteTextBox = new TextBox();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -106,8 +113,7 @@ namespace Sistema_de_Control_de_Bancos
             this.empresaToolStripMenuItem,
             this.empresasToolStripMenuItem,
             this.comunasToolStripMenuItem,
-            this.recibosyPagosToolStripMenuItem,
-            this.clienteToolStripTextBox});
+            this.recibosyPagosToolStripMenuItem});
             this.menuStrip1.Name = "menuStrip1";
             // 
             // configuracionToolStripMenuItem
@@ -140,15 +146,26 @@ namespace Sistema_de_Control_de_Bancos
             this.recibosyPagosToolStripMenuItem.Text = "Recibos y Pagos";
             this.recibosyPagosToolStripMenuItem.Click += new EventHandler(this.recibosyPagosToolStripMenuItem_Click);
             // 
-            // clienteToolStripTextBox
+            // clienteLabel
             // 
-            this.clienteToolStripTextBox.Name = "clienteToolStripTextBox";
-            this.clienteToolStripTextBox.ToolTipText = "Código cliente";
-            this.clienteToolStripTextBox.Leave += new EventHandler(this.clienteToolStripTextBox_Leave);
+            this.clienteLabel.AutoSize = true;
+            this.clienteLabel.Location = new System.Drawing.Point(12, 40);
+            this.clienteLabel.Name = "clienteLabel";
+            this.clienteLabel.Text = "Código cliente";
+            // 
+            // clienteTextBox
+            // 
+            this.clienteTextBox.Location = new System.Drawing.Point(110, 37);
+            this.clienteTextBox.Name = "clienteTextBox";
+            this.clienteTextBox.Size = new System.Drawing.Size(80, 20);
+            this.clienteTextBox.KeyDown += new KeyEventHandler(this.clienteTextBox_KeyDown);
+            this.clienteTextBox.LostFocus += new EventHandler(this.clienteTextBox_Leave);
             // 
             // FormPrincipal
             // 
             this.ClientSize = new System.Drawing.Size(800, 500);
+            this.Controls.Add(this.clienteTextBox);
+            this.Controls.Add(this.clienteLabel);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "FormPrincipal";

@@ -247,9 +247,9 @@ namespace Sistema_de_Control_de_Bancos.Tests
             using (FormPrincipal Principal = new FormPrincipal())
             {
                 Principal.Show();
-                ToolStripTextBox Cliente = Ayuda.Campo<ToolStripTextBox>(Principal, "clienteToolStripTextBox");
+                TextBox Cliente = Ayuda.Campo<TextBox>(Principal, "clienteTextBox");
                 Cliente.Text = "15";
-                Ayuda.Evento(Cliente.TextBox, "OnLeave");
+                Ayuda.Evento(Cliente, "OnLostFocus");
             }
             ClassParametros.CodigoCliente = 0;
 

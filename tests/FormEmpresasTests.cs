@@ -169,6 +169,27 @@ namespace Sistema_de_Control_de_Bancos.Tests
         }
 
         [Fact]
+        public void SinCcafNiMutualUnaEmpresaNuevaSeGraba()
+        {
+            ClassBaseDatos Bd = BaseConComunas();
+            Bd.Graba("DELETE FROM Ccaf");
+            Bd.Graba("DELETE FROM Mutual");
+            using (Timer Reloj = Ayuda.CierraMensajes())
+            using (FormEmpresas Form = Abre())
+            {
+                EntraRut(Form, "76086428", "5");
+                Ayuda.Campo<TextBox>(Form, "texNombre").Text = "Comercial Andes";
+                Ayuda.Campo<ComboBox>(Form, "comboCiudad").SelectedValue = "131";
+                Ayuda.Campo<ComboBox>(Form, "comboComuna").SelectedValue = "13114";
+                Ayuda.Pulsa(Form, "btnGrabar");
+                Assert.Equal(new[] { "Grabación exitosa" }, Ayuda.Mensajes);
+            }
+            DataTable Empresas = Bd.TablaConFiltro("Empresas", "SELECT * FROM Empresas");
+            Assert.Equal("Comercial Andes", Empresas.Rows[0]["EmNombreRs"].ToString().Trim());
+            Assert.Equal(0, Convert.ToInt32(Empresas.Rows[0]["EmCcaf"]));
+        }
+
+        [Fact]
         public void F1EnUnaCuentaAbreElPlanDeCuentasYLaElegidaLlenaLaCaja()
         {
             BaseConComunas();

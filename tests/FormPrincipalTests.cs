@@ -35,6 +35,26 @@ namespace Sistema_de_Control_de_Bancos.Tests
             }
             new ClassInicioSesion();
             Assert.Equal(76086428, ClassParametros.RutCliente);
+            using (FormPrincipal Principal = new FormPrincipal())
+                Assert.Contains("76.086.428-5 Comercial Andes", Principal.Text);
+        }
+
+        [Fact]
+        public void CodigoClienteSeVeEnLaVentanaYSeGuardaConEnter()
+        {
+            Ayuda.Inicio();
+            using (FormPrincipal Principal = new FormPrincipal())
+            {
+                Principal.Show();
+                TextBox Cliente = Ayuda.Campo<TextBox>(Principal, "clienteTextBox");
+                Assert.True(Principal.ClientRectangle.Contains(Cliente.Bounds) && Cliente.Width >= 50);
+                Cliente.Text = "124";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Cliente, new object[] { new KeyEventArgs(Keys.Enter) });
+                Assert.Equal(124, ClassParametros.CodigoCliente);
+            }
+            new ClassInicioSesion();
+            using (FormPrincipal Principal = new FormPrincipal())
+                Assert.Equal("124", Ayuda.Campo<TextBox>(Principal, "clienteTextBox").Text);
         }
     }
 }

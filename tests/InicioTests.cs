@@ -47,10 +47,16 @@ namespace Sistema_de_Control_de_Bancos.Tests
 
                 Ayuda.Entra(Conf, "tabPage4");
                 Ayuda.Campo<ComboBox>(Conf, "cmbBdDefecto").SelectedValue = "SqlServer";
+                // under Mono the page gets Enter again as the click moves the focus to "Guardar"
+                Ayuda.Entra(Conf, "tabPage4");
+                Ayuda.Pulsa(Conf, "btnGuardarConf");
+                Assert.Equal("SqlServer", new ClassInicioSesion().BdDefecto_);
+                Ayuda.Campo<ComboBox>(Conf, "cmbBdDefecto").SelectedValue = "Access";
+                Ayuda.Entra(Conf, "tabPage4");
                 Ayuda.Pulsa(Conf, "btnGuardarConf");
             }
             new ClassInicioSesion();
-            Assert.Equal("SqlServer", ClassParametros.BaseDatosDefecto);
+            Assert.Equal("Access", ClassParametros.BaseDatosDefecto);
         }
 
         [Fact]
@@ -60,6 +66,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
             using (Timer Reloj = Ayuda.CierraMensajes())
             using (FormConfiguracion Conf = new FormConfiguracion())
             {
+                // a click on the inner tabs enters the tab control, and so its first page, "SqlServer", before the data base exists
+                Ayuda.Entra(Conf, "tabControl2");
                 Ayuda.Pulsa(Conf, "btnCrearBdAccess");
                 Ayuda.Pulsa(Conf, "btnTablasAccess");
                 DataGridView Grilla = Ayuda.Campo<DataGridView>(Conf, "dataGridView3");

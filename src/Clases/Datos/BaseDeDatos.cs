@@ -278,7 +278,7 @@ namespace Sistema_de_Control_de_Bancos
         private DataTable VerTablas()
         {
             DataTable Result = new DataTable();
-            switch (ClassParametros.BaseDatosDefecto)
+            switch (ClassParametros.ConexionDefecto)
             {
                 case "Access":
                     OleDbConnection MCn;
@@ -328,6 +328,7 @@ namespace Sistema_de_Control_de_Bancos
 
         private void tabPage4_Enter(object sender, EventArgs e)
         {
+            if (cmbBdDefecto.DataSource != null) return;
             ClassInicioSesion Ini = new ClassInicioSesion();
             DataTable Dt = Ini.TablaBdDefecto();
             cmbBdDefecto.DataSource = Dt;

@@ -324,8 +324,8 @@ namespace Sistema_de_Control_de_Bancos
                 texCtaIvaRetV.Text = "0";
                 chkNoVigente.Checked = false;
                 comboMesLab.SelectedIndex = 0;
-                comboccaf.SelectedIndex = 0;
-                combomutual.SelectedIndex = 0;
+                comboccaf.SelectedIndex = comboccaf.Items.Count > 0 ? 0 : -1;
+                combomutual.SelectedIndex = combomutual.Items.Count > 0 ? 0 : -1;
              
 
             }
