@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -16,11 +17,10 @@ namespace Sistema_de_Control_de_Bancos.Tests
         public const string Nombre = @"localhost\SQLEXPRESS";
         readonly Process Proceso;
 
-        // While one runs, Ayuda.Inicio() leaves the program working on it (Prepara).
+        // While one runs as the default, Ayuda.Inicio() leaves the program working on it (Prepara).
         public static ServidorSql Activo;
-        public string BaseDatos;
 
-        public ServidorSql()
+        public ServidorSql(bool Defecto = true)
         {
             TcpListener Libre = new TcpListener(IPAddress.Loopback, 0);
             Libre.Start();
@@ -31,29 +31,35 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Proceso = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" Puerto=" + Puerto + " \"Carpeta=" + Carpeta + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             Proceso.StandardOutput.ReadLine();
-            Activo = this;
+            if (Defecto) Activo = this;
         }
 
-        // TEMPORAL: the database Bancos as the default, written straight into CARPETAS.
+        // As the user leaves the program working on SQL Server: Configuración → "Sistema": server and database, "Guardar",
+        // "Crear Base Datos"; "Configuración Bases de datos": SqlServer, "Guardar"; then the next start.
         public void Prepara()
         {
-            using (SqlConnection Cn = new SqlConnection("Data Source=" + Nombre + ";User Id=u;Password=p"))
+            using (Timer Reloj = Ayuda.CierraMensajes())
+            using (FormConfiguracion Conf = new FormConfiguracion())
             {
-                Cn.Open();
-                BaseDatos = "Bancos" + Guid.NewGuid().ToString("N"); new SqlCommand("CREATE DATABASE " + BaseDatos, Cn).ExecuteNonQuery();
-            }
-            using (Mono.Data.Sqlite.SqliteConnection Cn = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Ayuda.ParametrosUsuario))
-            {
-                Cn.Open();
-                new Mono.Data.Sqlite.SqliteCommand("UPDATE CARPETAS SET SQLSERVIDOR='" + Nombre + "', SQLBASEDATOS='" + BaseDatos + "', BDDEFECTO='SqlServer'", Cn).ExecuteNonQuery();
+                Ayuda.Entra(Conf, "tabPage2");
+                Ayuda.Campo<TextBox>(Conf, "texCarpetaBd").Text = Nombre;
+                Ayuda.Campo<TextBox>(Conf, "texBaseDatos").Text = "Bancos";
+                Ayuda.Evento(Ayuda.Campo<TextBox>(Conf, "texBaseDatos"), "OnLeave");
+                Ayuda.Pulsa(Conf, "btnGuardaBd");
+                Ayuda.Pulsa(Conf, "btnBaseDatosBd");
+                Ayuda.Entra(Conf, "tabPage4");
+                Ayuda.Campo<ComboBox>(Conf, "cmbBdDefecto").SelectedValue = "SqlServer";
+                Ayuda.Pulsa(Conf, "btnGuardarConf");
+                Assert.Equal(new[] { "Guardado con exito", "EXITO" }, Ayuda.Mensajes);
             }
             new ClassInicioSesion();
+            Assert.Equal("SqlServer", ClassParametros.BaseDatosDefecto);
         }
 
         // Rows of the database Bancos, read straight from the server.
         public static int Cuenta(string Tabla)
         {
-            using (SqlConnection Cn = new SqlConnection("Data Source=" + Nombre + ";Initial Catalog=" + Activo.BaseDatos + ";User Id=u;Password=p"))
+            using (SqlConnection Cn = new SqlConnection("Data Source=" + Nombre + ";Initial Catalog=Bancos;User Id=u;Password=p"))
             {
                 Cn.Open();
                 return Convert.ToInt32(new SqlCommand("SELECT COUNT(*) FROM " + Tabla, Cn).ExecuteScalar());
@@ -110,11 +116,12 @@ namespace Sistema_de_Control_de_Bancos.Tests
         }
 
         [Fact]
-        public void SistemaListaElServidorCreaLaBaseSusTablasYLasGuarda()
+        public void SistemaListaElServidorGuardaCreaLaBaseYSusTablasYLasMuestra()
         {
-            using (new ServidorSql())
+            using (new ServidorSql(false))
             {
                 Ayuda.Inicio();
+                string Conexion = ClassParametros.ConexionDefecto;
                 using (Timer Reloj = Ayuda.CierraMensajes())
                 using (FormConfiguracion Conf = new FormConfiguracion())
                 {
@@ -123,15 +130,35 @@ namespace Sistema_de_Control_de_Bancos.Tests
                     Ayuda.Campo<TextBox>(Conf, "texCarpetaBd").Text = ServidorSql.Nombre;
                     Ayuda.Campo<TextBox>(Conf, "texBaseDatos").Text = "Bancos";
                     Ayuda.Evento(Ayuda.Campo<TextBox>(Conf, "texBaseDatos"), "OnLeave");
-                    Ayuda.Pulsa(Conf, "btnBaseDatosBd");
-                    Ayuda.Pulsa(Conf, "BtnTablasBd");
-                    Console.WriteLine(string.Join("\n", Ayuda.Mensajes));
-                    DataTable Tablas = (DataTable)Ayuda.Campo<DataGridView>(Conf, "dataGridView1").DataSource;
-                    Assert.Equal(35, Tablas.Rows.Count);
                     Ayuda.Pulsa(Conf, "btnGuardaBd");
+                    Ayuda.Pulsa(Conf, "btnBaseDatosBd");
+                    Assert.Equal("Bancos", Ayuda.Campo<TextBox>(Conf, "texBaseDatos").Text);
+                    Ayuda.Pulsa(Conf, "BtnTablasBd");
+                    DataGridView Grilla = Ayuda.Campo<DataGridView>(Conf, "dataGridView1");
+                    Assert.Equal(35, ((DataTable)Grilla.DataSource).Rows.Count);
+                    // one message a table, the 7 the code doesn't define failing
+                    Assert.Equal(2 + 42, Ayuda.Mensajes.Count);
+                    Assert.Contains("Empresas exito", Ayuda.Mensajes);
+
+                    typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(Grilla, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                    Assert.Equal(35, ((DataTable)Ayuda.Campo<DataGridView>(Conf, "dataGridView4").DataSource).Rows.Count);
                 }
+                Assert.Equal("Access", ClassParametros.BaseDatosDefecto);
+                Assert.Equal(Conexion, ClassParametros.ConexionDefecto);
+
+                // SQL Server types: Int32, String, Boolean, DateTime, Int64
+                DataTable Empresas = new ClassBaseDatos().TablaConFiltro("Empresas", true, "SELECT EmRut, EmNombreRs, EmIvaProp FROM Empresas");
+                Assert.Equal(new[] { typeof(int), typeof(string), typeof(bool) }, Empresas.Columns.Cast<DataColumn>().Select(c => c.DataType));
+
                 new ClassInicioSesion();
-                Assert.Contains("Initial Catalog=Bancos", ClassParametros.ConexionSqlServer);
+                Assert.Contains("Data Source=" + ServidorSql.Nombre + ";Initial Catalog=Bancos;", ClassParametros.ConexionSqlServer);
+                using (FormConfiguracion Conf = new FormConfiguracion())
+                {
+                    Ayuda.Entra(Conf, "tabPage5");
+                    Assert.Equal(ServidorSql.Nombre + "|Bancos", Ayuda.Campo<TextBox>(Conf, "texServidor").Text + "|" + Ayuda.Campo<TextBox>(Conf, "TexBd").Text);
+                    Assert.Equal(35, ((DataTable)Ayuda.Campo<DataGridView>(Conf, "dataGridView5").DataSource).Rows.Count);
+                }
             }
         }
     }

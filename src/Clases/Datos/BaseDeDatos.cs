@@ -78,10 +78,12 @@ namespace Sistema_de_Control_de_Bancos
 
         private void btnBaseDatosBd_Click(object sender, EventArgs e)
         {
-            SqlConnection Cn = new SqlConnection(ClassParametros.ConexionSqlServer);
+            SqlConnectionStringBuilder Cadena = new SqlConnectionStringBuilder(ClassParametros.ConexionSqlServer);
+            Cadena.InitialCatalog = "";
+            SqlConnection Cn = new SqlConnection(Cadena.ConnectionString);
             Cn.Open();
             //crear la base de datos
-            SqlCommand Cmd = new SqlCommand("CREATE DATABASE " + Ini.ArchivoDatosAccess_, Cn);
+            SqlCommand Cmd = new SqlCommand("CREATE DATABASE " + texBaseDatos.Text, Cn);
 
             try
             {
@@ -105,8 +107,8 @@ namespace Sistema_de_Control_de_Bancos
 
             string[,] Campos = Bsql.CamposDeTablas("CARPETAS", false, false);
 
-            OleDbConnection Cn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Ini.CarpetaParametros_ + "\\" + Ini.ArchivoParametros_);
-            OleDbDataAdapter Da = new OleDbDataAdapter("SELECT TOP 1 * FROM CARPETAS", "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + CarpetaUsar + ":\\SISCONTA\\DATOS\\" + Ini.ArchivoParametros_);
+            OleDbConnection Cn = new OleDbConnection(ClassParametros.ConexionParametros);
+            OleDbDataAdapter Da = new OleDbDataAdapter("SELECT TOP 1 * FROM CARPETAS", Cn);
 
             DataTable Dt = new DataTable();
             Da.Fill(Dt);
@@ -182,11 +184,12 @@ namespace Sistema_de_Control_de_Bancos
             ClassBaseDatos diccionarios = new ClassBaseDatos();
             StringBuilder Sql = new StringBuilder();
             string[] Tablas = TablasSistema();
+            string BdDefecto = ClassParametros.BaseDatosDefecto;
+            ClassParametros.BaseDatosDefecto = TipoBd.SqlServer.ToString();
             DataTable Dt1 = diccionarios.TablasBaseDatos(true);
 
             bool HacerTabla = true;
             SqlConnection Cn = new SqlConnection(ClassParametros.ConexionSqlServer);
-            ClassParametros.ConexionDefecto = ClassParametros.ConexionSqlServer;
             SqlCommand Cmd1 = new SqlCommand("", Cn);
 
             for (int Cont = 0; Cont < Tablas.Length; Cont++)
@@ -224,6 +227,7 @@ namespace Sistema_de_Control_de_Bancos
                 }
             }
             Dt1 = diccionarios.TablasBaseDatos(true);
+            ClassParametros.BaseDatosDefecto = BdDefecto;
             dataGridView1.DataSource = Dt1;
         }
 
@@ -251,7 +255,7 @@ namespace Sistema_de_Control_de_Bancos
             ComboServer.ValueMember = "Servidor";
 
             //Buscar parametros CARPETAS
-            DataTable DtC = Sub.Tabla("CARPETAS", "", "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Ini.CarpetaParametros_ + "\\" + Ini.ArchivoParametros_);
+            DataTable DtC = Sub.Tabla("CARPETAS", "", ClassParametros.ConexionParametros);
             DataColumnCollection Col = DtC.Columns;
             if (Col.Contains("SQLSERVIDOR"))
             {
@@ -270,15 +274,15 @@ namespace Sistema_de_Control_de_Bancos
             {
                 texBaseDatos.Text = dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
                 Sub.ConexionSqlServer(texCarpetaBd.Text, texBaseDatos.Text);
-                dataGridView4.DataSource = VerTablas();
+                dataGridView4.DataSource = VerTablas(TipoBd.SqlServer.ToString());
             }
 
         }
 
-        private DataTable VerTablas()
+        private DataTable VerTablas(string Tipo)
         {
             DataTable Result = new DataTable();
-            switch (ClassParametros.ConexionDefecto)
+            switch (Tipo)
             {
                 case "Access":
                     OleDbConnection MCn;
@@ -429,7 +433,11 @@ namespace Sistema_de_Control_de_Bancos
 
         private void tabPage5_Enter(object sender, EventArgs e)
         {
-            dataGridView5.DataSource = VerTablas();
+            SqlConnectionStringBuilder Cadena = new SqlConnectionStringBuilder(ClassParametros.ConexionSqlServer);
+            texServidor.Text = Cadena.DataSource;
+            TexBd.Text = Cadena.InitialCatalog;
+            if (texServidor.Text.Length > 0)
+                dataGridView5.DataSource = VerTablas(TipoBd.SqlServer.ToString());
 
 
         }
