@@ -41,7 +41,19 @@ namespace System.Data.OleDb
             return b.TryGetValue(clave, out v) ? Convert.ToString(v) : "";
         }
 
-        public static string Origen(string connectionString) { return Valor(connectionString, "Data Source"); }
+        // The Data Source, with |DataDirectory| expanded as .NET does: the AppDomain's "DataDirectory",
+        // else the program's folder, joined to the rest with one '\'.
+        public static string Origen(string connectionString)
+        {
+            string origen = Valor(connectionString, "Data Source");
+            if (!origen.StartsWith("|DataDirectory|", StringComparison.OrdinalIgnoreCase)) return origen;
+            string raiz = AppDomain.CurrentDomain.GetData("DataDirectory") as string, resto = origen.Substring(15);
+            if (string.IsNullOrEmpty(raiz)) raiz = AppDomain.CurrentDomain.BaseDirectory ?? "";
+            bool barraRaiz = raiz.EndsWith("\\"), barraResto = resto.StartsWith("\\");
+            if (barraRaiz && barraResto) resto = resto.Substring(1);
+            else if (!barraRaiz && !barraResto) resto = "\\" + resto;
+            return raiz + resto;
+        }
 
         public override void Open()
         {
@@ -205,6 +217,13 @@ namespace System.Data.OleDb
     {
         public OleDbParameter() { ParameterName = ""; SourceColumn = ""; SourceVersion = DataRowVersion.Current; }
         public OleDbParameter(string name, object value) : this() { ParameterName = name ?? ""; Value = value; }
+        // The typed data set adapter's form. The OleDbType is left to SQLite: the column's declared type converts the value.
+        public OleDbParameter(string name, OleDbType dataType, int size, ParameterDirection direction, byte precision, byte scale,
+                              string srcColumn, DataRowVersion srcVersion, bool sourceColumnNullMapping, object value) : this(name, value)
+        {
+            Size = size; Direction = direction; SourceColumn = srcColumn ?? ""; SourceVersion = srcVersion;
+            SourceColumnNullMapping = sourceColumnNullMapping;
+        }
 
         public override DbType DbType { get; set; }
         public override ParameterDirection Direction { get; set; }

@@ -286,7 +286,7 @@ namespace Sistema_de_Control_de_Bancos.DatosSistBcosTableAdapters {
 		[DebuggerNonUserCode, GeneratedCode("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
 		void InitConnection() {
 			this._connection = new System.Data.OleDb.OleDbConnection();
-			this._connection.ConnectionString = global::Sistema_de_Control_de_Bancos.Properties.Settings.Default.SiscontaBancosConnectionString;
+			this._connection.ConnectionString = global::Sistema_de_Control_de_Bancos.Properties.Settings.Default.BrariliaBancosConnectionString;
 		}
 		
 		[DebuggerNonUserCode, GeneratedCode("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
