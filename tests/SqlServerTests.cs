@@ -78,41 +78,39 @@ namespace Sistema_de_Control_de_Bancos.Tests
 
     public class SqlServerTests
     {
-        [Fact]
-        public void ComunasGrabaEnSqlServer()
+        // The Access test's steps with SQL Server as the default; the rows of the table on the server after them.
+        static int EnSqlServer(Action Pasos, string Tabla)
         {
             using (new ServidorSql())
             {
-                new FormComunasTests().GrabaAgregaLaCiudadYLuegoLaModifica();
-                Assert.Equal(1, ServidorSql.Cuenta("Ciudad"));
+                Pasos();
+                return ServidorSql.Cuenta(Tabla);
             }
+        }
+
+        [Fact]
+        public void ComunasGrabaEnSqlServer()
+        {
+            Assert.Equal(1, EnSqlServer(new FormComunasTests().GrabaAgregaLaCiudadYLuegoLaModifica, "Ciudad"));
         }
 
         [Fact]
         public void EmpresasGrabaEnSqlServer()
         {
-            using (new ServidorSql())
-            {
-                new FormEmpresasTests().GrabarGuardaLaEmpresaYAlVolverASuRutSeVenSusDatos();
-                Assert.Equal(1, ServidorSql.Cuenta("Empresas"));
-            }
+            Assert.Equal(1, EnSqlServer(new FormEmpresasTests().GrabarGuardaLaEmpresaYAlVolverASuRutSeVenSusDatos, "Empresas"));
+        }
+
+        [Fact]
+        public void PagosGrabaEnSqlServer()
+        {
+            Assert.NotEqual(0, EnSqlServer(new FormRecibosyPagosTests().PagosGrabaElEgresoCuadradoConElBancoYLoMuestraAlReabrirlo, "Comprobantes"));
         }
 
         // The working company is kept in the parameters file (Access) whatever the default kind.
         [Fact]
         public void EmpresaDeTrabajoSeGuardaEnLosParametrosConSqlServer()
         {
-            using (new ServidorSql()) new FormPrincipalTests().EmpresaEligeLaEmpresaDeTrabajoYElSiguienteInicioLaRecuerda();
-        }
-
-        [Fact]
-        public void PagosGrabaEnSqlServer()
-        {
-            using (new ServidorSql())
-            {
-                new FormRecibosyPagosTests().PagosGrabaElEgresoCuadradoConElBancoYLoMuestraAlReabrirlo();
-                Assert.NotEqual(0, ServidorSql.Cuenta("Comprobantes"));
-            }
+            Assert.Equal(1, EnSqlServer(new FormPrincipalTests().EmpresaEligeLaEmpresaDeTrabajoYElSiguienteInicioLaRecuerda, "Empresas"));
         }
 
         [Fact]
