@@ -128,6 +128,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
                     Ayuda.Campo<TextBox>(Conf, "texCarpetaBd").Text = ServidorSql.Nombre;
                     Ayuda.Campo<TextBox>(Conf, "texBaseDatos").Text = "Bancos";
                     Ayuda.Evento(Ayuda.Campo<TextBox>(Conf, "texBaseDatos"), "OnLeave");
+                    // under Mono the page gets Enter again as the click moves the focus to "Guardar"
+                    Ayuda.Entra(Conf, "tabPage2");
                     Ayuda.Pulsa(Conf, "btnGuardaBd");
                     Ayuda.Pulsa(Conf, "btnBaseDatosBd");
                     Assert.Equal("Bancos", Ayuda.Campo<TextBox>(Conf, "texBaseDatos").Text);

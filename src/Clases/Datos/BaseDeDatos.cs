@@ -233,6 +233,7 @@ namespace Sistema_de_Control_de_Bancos
 
         private void tabPage2_Enter(object sender, EventArgs e)
         {
+            if (ComboServer.DataSource != null) return;
             LlenaCombo();
         }
 
