@@ -320,6 +320,38 @@ namespace Sistema_de_Control_de_Bancos
 
         }
 
+        public DataTable Meses(bool Nombre)
+        {
+            DataTable Dt = new DataTable();
+            Dt.Columns.Add("Mes", typeof(int));
+            Dt.Columns.Add("Nombre", typeof(string));
+            for (int i = 1; i <= 12; i++)
+            {
+                Dt.Rows.Add(i, Nombre ? new System.Globalization.CultureInfo("es-CL").DateTimeFormat.GetMonthName(i).ToUpper() : i.ToString().PadLeft(2, '0'));
+            }
+            return Dt;
+        }
+
+        public DataTable Anos(int Cuantos)
+        {
+            DataTable Dt = new DataTable();
+            Dt.Columns.Add("Ano", typeof(int));
+            if (Cuantos <= 0)
+                Cuantos = 10;
+            for (int i = DateTime.Now.Year - Cuantos; i <= DateTime.Now.Year; i++)
+            {
+                Dt.Rows.Add(i);
+            }
+            return Dt;
+        }
+
+        public void LlenaComboMesAno(ref ComboBox Cbo, bool EsMes, DataTable Dt)
+        {
+            Cbo.DataSource = Dt;
+            Cbo.DisplayMember = EsMes ? "Nombre" : "Ano";
+            Cbo.ValueMember = EsMes ? "Mes" : "Ano";
+        }
+
         public string MesAñoAbril(bool mes)
         {
             string Data = "";

@@ -12,7 +12,7 @@ using System.Data.OleDb;
 
 namespace Sistema_de_Control_de_Bancos
 {
-    public partial class FormLcManFact : System.Windows.Forms.Form, IProveedores, IFecha, IDocCompra,Iilas
+    public partial class FormLcManFact : System.Windows.Forms.Form, IProveedores, IFecha, IDocCompra,Iilas, IPlanDeCuentas, ICentrosCosto
     {
         DataSet DsLib = new DataSet();
         
@@ -145,6 +145,12 @@ namespace Sistema_de_Control_de_Bancos
         {
 
         }
+        public void RecuperaNombreCuenta(string Nombre)
+        {
+        }
+        public void RecuperaNombreCentro(string Nombre)
+        {
+        }
         private void Form2_Load(object sender, EventArgs e)
         {
             Subruti Bs = new Subruti();
@@ -162,7 +168,7 @@ namespace Sistema_de_Control_de_Bancos
             CmboAno.SelectedValue = Convert.ToInt32(Bs.MesAño(false));           
             Fac = new ClassFacturas(ClassParametros.RutCliente.ToString(), CmboMes.SelectedValue.ToString(), CmboAno.SelectedValue.ToString(), Libros.Compras.ToString(), false);
             Cli.RecuperaDatos(false, "");
-            Bs.LlenaCombo(ref comboOrigenDatos, Compra.Cbo("ProvFe"));
+            Bd.LlenaCombo(ref comboOrigenDatos, Compra.Cbo("ProvFe"));
             Cerrado();
             
         }

@@ -51,6 +51,8 @@ namespace Sistema_de_Control_de_Bancos
         public static string [] NovedadUltima;
         //esta propiedad se utiliza para saber si la impresión proviene de una herramienta ALVEVIK
         public static string Milra;
+        //"s" deja ver el libro de ventas aunque el archivo no sea del período (FormLvManFact)
+        public static string Elmetia;
         public static string Usuario;
         public static bool Autorizado;
         /*Ruta Carpeta Eliminación de Carpeta Alvevik*/
