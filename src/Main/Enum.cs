@@ -119,7 +119,13 @@ namespace Sistema_de_Control_de_Bancos
 
     enum OrigXml
     {
-        Sii, Paperless, Palleros, DbNet, i360, Iconstruye, Facturacioncl, Nubox
+        Sii, Paperless, Palleros, DbNet, i360, Iconstruye, Facturacioncl, Nubox, Galridor
+    }
+
+    //AFECCION DEL DOCUMENTO (LCOAFEC DE COMPRAS; EN VENTAS LA TRADUCE ClassDocSii.AfecVentas)
+    enum Desden
+    {
+        Afecto = 1, SoloIva = 1, Exento = 3, Todo = 3, AfectoyExento = 4, AfectoHarCarne = 5, IncoCot = 5, IvacoT = 6, AfectoIla = 7
     }
 
     enum TipoFecha

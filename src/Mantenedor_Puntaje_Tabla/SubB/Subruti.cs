@@ -147,6 +147,22 @@ namespace Sistema_de_Control_de_Bancos
             }
             return (Sb.ToString());
         }
+        public string Nombres(string Tabla, string Rut, ref DataTable Dt)
+        {
+            string Nombre = "";
+            if (Tabla == "PROVEED" && Rut.Trim().Length > 0)
+            {
+                Nombre = LlenaRs(ref Dt, Rut);
+                if (Nombre == "No existe") Nombre = "";
+            }
+            return Nombre;
+        }
+
+        public string[] RutConDv(string Rut)
+        {
+            ClassBaseDatos Bd = new ClassBaseDatos();
+            return new string[] { Rut.Replace(".", "").Replace("-", "").Replace(" ", "").Replace(",", ""), Bd.RutCondig(Rut) };
+        }
         public DataTable RecuperaHojaExcel(String Archivo, String Hoja)
         {
             Subruti Sub = new Subruti();
