@@ -9,7 +9,7 @@ using System.Data.OleDb;
 using ADOX;
 namespace Sistema_de_Control_de_Bancos
 {
-    class ClassCompras
+    partial class ClassCompras
     {
         #region Enumeraciones
         private enum Emp
@@ -25,7 +25,6 @@ namespace Sistema_de_Control_de_Bancos
 
         #endregion
         //---------------------------- Vriables------------------------------------
-        private bool DBF;
         //---------------------------------- Precedimientos --------------------------------
         public DataTable ComparaLvExcel(string CualProv,DataTable TbExcel,string Mes,string Año,Boolean DesdeExcel)
         {

@@ -36,7 +36,7 @@ namespace Sistema_de_Control_de_Bancos
             {
                 _Empresa = _BaseDatos.TablaConFiltro(((object)Tablas.Empresas).ToString(), " Select * from Empresas WHERE EmRut=" + ClassParametros.RutCliente.ToString());
                 _Proveed = _Cliente.RecuperaDatos(false, "");
-                DataTable _UltCta = _Cliente.UltimasCtas();
+                _Cliente.UltimasCtas();
             }
 
 

@@ -6,9 +6,8 @@ using System.Globalization;
 
 namespace Sistema_de_Control_de_Bancos
 {
-    class ClassCompras
+    partial class ClassCompras
     {
-        bool DBF;
         public DataSet Libro(bool dbf, string Mes, string Año)
         {
             Mes = SoloDigitos(Mes);
