@@ -323,7 +323,7 @@ namespace Sistema_de_Control_de_Bancos
                             }
                             else
                             {
-                                F[10] = RtLargo(Cta[0].ToString(), 7);
+                                F[10] = RtLargo("0", 7);
                             }
                             F[11] = RtLargo(TipDoc[4].ToString(), 10);
                             F[12] = RtLargo(TipDoc[5].ToString(), 10);

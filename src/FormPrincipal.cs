@@ -11,6 +11,8 @@ namespace Sistema_de_Control_de_Bancos
         private ToolStripMenuItem empresasToolStripMenuItem;
         private ToolStripMenuItem comunasToolStripMenuItem;
         private ToolStripMenuItem recibosyPagosToolStripMenuItem;
+        private ToolStripMenuItem libroComprasToolStripMenuItem;
+        private ToolStripMenuItem libroVentasToolStripMenuItem;
         private ToolStripTextBox clienteToolStripTextBox;
 
         public FormPrincipal()
@@ -60,6 +62,18 @@ namespace Sistema_de_Control_de_Bancos
             Frm.Show();
         }
 
+        private void libroComprasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormLcManFact Frm = new FormLcManFact();
+            Frm.Show();
+        }
+
+        private void libroVentasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormLvManFact Frm = new FormLvManFact();
+            Frm.Show();
+        }
+
         private void clienteToolStripTextBox_Leave(object sender, EventArgs e)
         {
             int Codigo;
@@ -95,6 +109,8 @@ namespace Sistema_de_Control_de_Bancos
             this.empresasToolStripMenuItem = new ToolStripMenuItem();
             this.comunasToolStripMenuItem = new ToolStripMenuItem();
             this.recibosyPagosToolStripMenuItem = new ToolStripMenuItem();
+            this.libroComprasToolStripMenuItem = new ToolStripMenuItem();
+            this.libroVentasToolStripMenuItem = new ToolStripMenuItem();
             this.clienteToolStripTextBox = new ToolStripTextBox();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -107,6 +123,8 @@ namespace Sistema_de_Control_de_Bancos
             this.empresasToolStripMenuItem,
             this.comunasToolStripMenuItem,
             this.recibosyPagosToolStripMenuItem,
+            this.libroComprasToolStripMenuItem,
+            this.libroVentasToolStripMenuItem,
             this.clienteToolStripTextBox});
             this.menuStrip1.Name = "menuStrip1";
             // 
@@ -139,6 +157,18 @@ namespace Sistema_de_Control_de_Bancos
             this.recibosyPagosToolStripMenuItem.Name = "recibosyPagosToolStripMenuItem";
             this.recibosyPagosToolStripMenuItem.Text = "Recibos y Pagos";
             this.recibosyPagosToolStripMenuItem.Click += new EventHandler(this.recibosyPagosToolStripMenuItem_Click);
+            // 
+            // libroComprasToolStripMenuItem
+            // 
+            this.libroComprasToolStripMenuItem.Name = "libroComprasToolStripMenuItem";
+            this.libroComprasToolStripMenuItem.Text = "Libro de Compras";
+            this.libroComprasToolStripMenuItem.Click += new EventHandler(this.libroComprasToolStripMenuItem_Click);
+            // 
+            // libroVentasToolStripMenuItem
+            // 
+            this.libroVentasToolStripMenuItem.Name = "libroVentasToolStripMenuItem";
+            this.libroVentasToolStripMenuItem.Text = "Libro de Ventas";
+            this.libroVentasToolStripMenuItem.Click += new EventHandler(this.libroVentasToolStripMenuItem_Click);
             // 
             // clienteToolStripTextBox
             // 

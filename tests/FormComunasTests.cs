@@ -87,7 +87,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         }
 
         // Answers Mono's OpenFileDialog as the user would: types the file name and presses Open.
-        static Timer EligeArchivo(OpenFileDialog Dialogo, string Archivo)
+        internal static Timer EligeArchivo(OpenFileDialog Dialogo, string Archivo)
         {
             BindingFlags Privado = BindingFlags.Instance | BindingFlags.NonPublic;
             Timer Reloj = new Timer();

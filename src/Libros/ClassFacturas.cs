@@ -232,6 +232,9 @@ namespace Sistema_de_Control_de_Bancos
                 Were = Werep(true);
             }
 
+            int[] Doc = new ClassDocSii().DevDocOfired(FacTipo == Libros.Ventas.ToString(), FacTipoSii);
+            FacTipoDoc = Doc[0];
+            FacAfe = Doc[1];
             Folio();
 
             Error = Sql.Graba(Actua.SqlGraba(Tabla[0], ISqlStr(true), InsUpd, Were, false));

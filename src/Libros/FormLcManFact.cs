@@ -859,6 +859,7 @@ namespace Sistema_de_Control_de_Bancos
             string[] Cuenta = { "" };/// para llenar cuenta
             string[] Cc = new string[] { Emp.EmCtClient_.ToString(), Emp.EmCtProvee_.ToString(), Emp.EmCtVentas_.ToString() };//// para llenar cuentas desde empresa
             string[] DatCli = new string[] { "", "", "" };
+            int Grabados = 0;
             if (Dlib.Rows.Count > 0)
             {
                 progressBar1.Visible = true;
@@ -895,6 +896,7 @@ namespace Sistema_de_Control_de_Bancos
                             Cuenta = Compra.DatosFacSii(ref Dlib, i, false, false, true, Cc, ref DtClien);
                             LlenaClase(true, Cuenta, false);
                             Fac.GrabaFactura();
+                            Grabados++;
                     }
 
 
@@ -903,7 +905,7 @@ namespace Sistema_de_Control_de_Bancos
 
 
                     Cli.C_CRut = Convert.ToInt32(Cuenta[1]);
-                    Cli.C_CDv = Cuenta[2];
+                    Cli.C_CDv = Sb.validarut(Cli.C_CRut);
                     Cli.C_CNombreRs = Sb.RtLargo(Sb.ReempalzaÑ(Sb.Caracraros(Dlib.Rows[i]["Rs"].ToString())), 40);
                     if (Cli.C_CRut < 50000000)
                     {
@@ -936,7 +938,7 @@ namespace Sistema_de_Control_de_Bancos
 
 
 
-                MessageBox.Show("se grabaron " + Dlib.Rows.Count.ToString()+ " documentos");
+                MessageBox.Show("se grabaron " + Grabados.ToString()+ " documentos");
 
                 progressBar1.Visible = false;
             }

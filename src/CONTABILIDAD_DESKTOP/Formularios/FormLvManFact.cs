@@ -694,7 +694,7 @@ namespace Sistema_de_Control_de_Bancos
             string[] Li ={""};
             string[] INmu ={Emp.EmCtClient_.ToString(),Emp.EmCtProvee_.ToString(),Emp.EmCtVentas_.ToString()};
             string[] INa1={Emp.EmCtClient_.ToString(),Emp.EmCtProvee_.ToString(),Emp.EmCtVentas_.ToString()}; ;
-            int Puntero = 0;
+            int Puntero = 0, Grabados = 0;
 			string[] XX = { "", "", "" }, XX2 = { "", "", "" };
             
             if (DtLib != null && DtLib.Rows.Count > 0)
@@ -725,9 +725,10 @@ namespace Sistema_de_Control_de_Bancos
                         Li = Compra.DatosFacSii(ref DtLib, j, false, false, false, INa1, ref DtFechaUc);
                         LlenaClase(true, Li, false);
                         Fac.GrabaFactura();
+                        Grabados++;
                     }
                     Cli.C_CRut = Convert.ToInt32(Li[1]);
-                    Cli.C_CDv = (Li[2]);
+                    Cli.C_CDv = Sub.validarut(Cli.C_CRut);
                     Cli.C_CNombreRs = Sub.RtLargo(Sub.ReempalzaÑ(Sub.Caracraros(DtLib.Rows[j]["Rs"].ToString())), 40);
                     if (Cli.C_CRut < 50000000)
                     {
@@ -754,7 +755,7 @@ namespace Sistema_de_Control_de_Bancos
                 CL.Centraliza(Convert.ToString(Libros.Ventas), CL.CenMes_.ToString(), CL.CenAño_.ToString(), false, CL.CenComprob_, true, false);
 
 
-                MessageBox.Show("se grabaron " + DtLib.Rows.Count.ToString() + " documentos");
+                MessageBox.Show("se grabaron " + Grabados.ToString() + " documentos");
                 progressBar1.Visible = false;
 
 
