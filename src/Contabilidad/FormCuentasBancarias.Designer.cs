@@ -233,7 +233,7 @@ namespace Sistema_de_Control_de_Bancos
             // 
             // texEjecutivo
             // 
-            this.texEjecutivo.Location = new System.Drawing.Point(324, 82);
+            this.texEjecutivo.Location = new System.Drawing.Point(324, 34);
             this.texEjecutivo.Name = "texEjecutivo";
             this.texEjecutivo.Size = new System.Drawing.Size(342, 20);
             this.texEjecutivo.TabIndex = 16;

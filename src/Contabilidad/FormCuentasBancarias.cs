@@ -46,7 +46,7 @@ namespace Sistema_de_Control_de_Bancos
             };
             columocultas = new string[] { "BcCliente", "BcEmpresa", "BcDireccion", "BcComuna", "BcCodigo", "Bcsucursal", "BcEjecutivo" };
             Ayuda.FormateaColumDatagrid(column2, ref dataGridView10);
-            Ayuda.NoMostrarColumna(columocultas, ref dataGridView10);
+            new ClassBaseDatos().NoMostrarColumna(columocultas, ref dataGridView10);
         }
 
         private void dataGridView10_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -62,6 +62,8 @@ namespace Sistema_de_Control_de_Bancos
             texCorreo.Text = dataGridView10.Rows[e.RowIndex].Cells["BcCorreo"].Value.ToString();
             comboComuna.SelectedValue= dataGridView10.Rows[e.RowIndex].Cells["BcComuna"].Value.ToString();
             texDireccion.Text = dataGridView10.Rows[e.RowIndex].Cells["BcDireccion"].Value.ToString();
+            texTelefono.Text = dataGridView10.Rows[e.RowIndex].Cells["BcTelefono"].Value.ToString();
+            ComboBanco.SelectedValue = dataGridView10.Rows[e.RowIndex].Cells["BcCodigo"].Value.ToString();
         }
 
         private void btnGraba_Click(object sender, EventArgs e)
@@ -120,7 +122,13 @@ namespace Sistema_de_Control_de_Bancos
 
         private void btnElimina_Click(object sender, EventArgs e)
         {
-            
+            ClassBaseDatos Bd = new ClassBaseDatos();
+            if (!Bd.EliminaRegistro(Tablas.BancosConfig.ToString(), " where BcEmpresa=" + ClassParametros.RutCliente + " and BcCtaContable=" + Convert.ToInt32(texCtaContable.Text)))
+            {
+                MessageBox.Show(ClassParametros.Mensaje);
+            }
+            LimpiaYllena("Cuentas", true);
+            muestraCtas();
         }
     }
 }
