@@ -28,6 +28,16 @@ namespace Sistema_de_Control_de_Bancos.Tests
             new ClassInicioSesion();
         }
 
+        // Crea la base de datos y en ella las tablas nombradas, como Configuración → "Crear Tablas".
+        public static ClassBaseDatos BaseConTablas(params string[] Tablas)
+        {
+            new ADOX.Catalog().Create(Conexion(Datos));
+            ClassBaseDatos Bd = new ClassBaseDatos();
+            foreach (string Tabla in Tablas)
+                Bd.ValidaBd(Tabla);
+            return Bd;
+        }
+
         public static string Conexion(string Archivo)
         {
             return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Archivo;

@@ -14,10 +14,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         static void EmpresaConCuentas()
         {
             Ayuda.Inicio();
-            new ADOX.Catalog().Create(Ayuda.Conexion(Ayuda.Datos));
-            ClassBaseDatos Bd = new ClassBaseDatos();
-            foreach (string Tabla in new[] { "Comprobantes", "PLCUENT", "LIBROCOMPRAS", "DETALLECOMPRAS", "LIBROVENTAS", "DETALLEVENTAS" })
-                Bd.ValidaBd(Tabla);
+            Ayuda.BaseConTablas("Comprobantes", "PLCUENT", "LIBROCOMPRAS", "DETALLECOMPRAS", "LIBROVENTAS", "DETALLEVENTAS");
             ClassEmpresas Emp = new ClassEmpresas();
             Emp.EmRut_ = Empresa;
             Emp.EmDv_ = "5";

@@ -10,29 +10,26 @@ namespace Sistema_de_Control_de_Bancos.Tests
     {
         const int Empresa = 76086428;
 
-        // La empresa de trabajo, los bancos, las comunas y las cuentas contables de los bancos.
+        // La empresa de trabajo, los bancos, las comunas y las cuentas contables de los bancos; la ventana se abre
+        // desde el menu principal y graba dos cuentas.
         static FormCuentasBancarias Abre()
         {
             Ayuda.Inicio();
-            new ADOX.Catalog().Create(Ayuda.Conexion(Ayuda.Datos));
-            ClassBaseDatos Bd = new ClassBaseDatos();
-            foreach (string Tabla in new[] { "Bancos", "BancosConfig", "Comuna", "PLCUENT" })
-                Bd.ValidaBd(Tabla);
+            ClassBaseDatos Bd = Ayuda.BaseConTablas("Bancos", "BancosConfig", "Comuna", "PLCUENT");
             Assert.True(Bd.Graba("INSERT INTO Bancos (BcCodigo, BcNombre) VALUES (12, 'Banco Estado')"));
             Assert.True(Bd.Graba("INSERT INTO Bancos (BcCodigo, BcNombre) VALUES (37, 'Santander')"));
             Assert.True(Bd.Graba("INSERT INTO Comuna (Comuna, Nombre, Ciudad) VALUES ('13114', 'Las Condes', '131')"));
-            foreach (object[] Cta in new[] { new object[] { 1102001, "Banco Estado" }, new object[] { 1102002, "Santander" } })
-            {
-                ClassPlanCuentas Plan = new ClassPlanCuentas();
-                Plan.c_PCTCODI = (int)Cta[0];
-                Plan.c_PCTNOMB = (string)Cta[1];
-                Plan.Graba();
-            }
+            Assert.True(Bd.Graba("INSERT INTO PLCUENT (PCTCODI, PCTNOMB) VALUES (1102001, 'Banco Estado')"));
+            Assert.True(Bd.Graba("INSERT INTO PLCUENT (PCTCODI, PCTNOMB) VALUES (1102002, 'Santander')"));
             ClassParametros.RutCliente = Empresa;
             FormPrincipal Principal = new FormPrincipal();
             Ayuda.Campo<ToolStripMenuItem>(Principal, "cuentasBancariasToolStripMenuItem").PerformClick();
             FormCuentasBancarias Frm = Application.OpenForms.OfType<FormCuentasBancarias>().Single();
             Principal.Dispose();
+            Llena(Frm, "12", "123456", 0, "225551234");
+            Ayuda.Pulsa(Frm, "btnGraba");
+            Llena(Frm, "37", "987654", 1, "226660000");
+            Ayuda.Pulsa(Frm, "btnGraba");
             return Frm;
         }
 
@@ -67,11 +64,6 @@ namespace Sistema_de_Control_de_Bancos.Tests
             using (Timer Reloj = Ayuda.CierraMensajes())
             using (FormCuentasBancarias Frm = Abre())
             {
-                Frm.Show();
-                Llena(Frm, "12", "123456", 0, "225551234");
-                Ayuda.Pulsa(Frm, "btnGraba");
-                Llena(Frm, "37", "987654", 1, "226660000");
-                Ayuda.Pulsa(Frm, "btnGraba");
                 Assert.Equal(new[] { "Grabacion exitosa", "Grabacion exitosa" }, Ayuda.Mensajes);
                 Assert.Equal(2, Ayuda.Campo<DataGridView>(Frm, "dataGridView10").Rows.Count);
 
@@ -90,11 +82,6 @@ namespace Sistema_de_Control_de_Bancos.Tests
             using (Timer Reloj = Ayuda.CierraMensajes())
             using (FormCuentasBancarias Frm = Abre())
             {
-                Frm.Show();
-                Llena(Frm, "12", "123456", 0, "");
-                Ayuda.Pulsa(Frm, "btnGraba");
-                Llena(Frm, "37", "987654", 1, "");
-                Ayuda.Pulsa(Frm, "btnGraba");
                 Clic(Frm, "dataGridView10", 1);
                 Ayuda.Pulsa(Frm, "btnElimina");
                 Assert.Equal(1, Ayuda.Campo<DataGridView>(Frm, "dataGridView10").Rows.Count);
