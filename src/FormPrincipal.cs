@@ -13,6 +13,7 @@ namespace Sistema_de_Control_de_Bancos
         private ToolStripMenuItem recibosyPagosToolStripMenuItem;
         private ToolStripMenuItem libroComprasToolStripMenuItem;
         private ToolStripMenuItem libroVentasToolStripMenuItem;
+        private ToolStripMenuItem cuentasBancariasToolStripMenuItem;
         private ToolStripTextBox clienteToolStripTextBox;
 
         public FormPrincipal()
@@ -74,6 +75,12 @@ namespace Sistema_de_Control_de_Bancos
             Frm.Show();
         }
 
+        private void cuentasBancariasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormCuentasBancarias Frm = new FormCuentasBancarias();
+            Frm.Show();
+        }
+
         private void clienteToolStripTextBox_Leave(object sender, EventArgs e)
         {
             int Codigo;
@@ -111,6 +118,7 @@ namespace Sistema_de_Control_de_Bancos
             this.recibosyPagosToolStripMenuItem = new ToolStripMenuItem();
             this.libroComprasToolStripMenuItem = new ToolStripMenuItem();
             this.libroVentasToolStripMenuItem = new ToolStripMenuItem();
+            this.cuentasBancariasToolStripMenuItem = new ToolStripMenuItem();
             this.clienteToolStripTextBox = new ToolStripTextBox();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -125,6 +133,7 @@ namespace Sistema_de_Control_de_Bancos
             this.recibosyPagosToolStripMenuItem,
             this.libroComprasToolStripMenuItem,
             this.libroVentasToolStripMenuItem,
+            this.cuentasBancariasToolStripMenuItem,
             this.clienteToolStripTextBox});
             this.menuStrip1.Name = "menuStrip1";
             // 
@@ -157,6 +166,9 @@ namespace Sistema_de_Control_de_Bancos
             this.recibosyPagosToolStripMenuItem.Name = "recibosyPagosToolStripMenuItem";
             this.recibosyPagosToolStripMenuItem.Text = "Recibos y Pagos";
             this.recibosyPagosToolStripMenuItem.Click += new EventHandler(this.recibosyPagosToolStripMenuItem_Click);
+            this.cuentasBancariasToolStripMenuItem.Name = "cuentasBancariasToolStripMenuItem";
+            this.cuentasBancariasToolStripMenuItem.Text = "Cuentas Bancarias";
+            this.cuentasBancariasToolStripMenuItem.Click += new EventHandler(this.cuentasBancariasToolStripMenuItem_Click);
             // 
             // libroComprasToolStripMenuItem
             // 
