@@ -878,6 +878,7 @@ namespace Sistema_de_Control_de_Bancos
                     break;
             }
             
+            if (!Compras) Orden[1] = ODoc.AfecVentas(Convert.ToInt32(Orden[1]));
             return Orden;
         }
 

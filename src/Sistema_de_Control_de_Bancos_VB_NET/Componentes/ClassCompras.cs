@@ -540,7 +540,7 @@ namespace Sistema_de_Control_de_Bancos
                                 _Registro["tipo"] = "33";
                                 break;
                             case "FACTURA":
-                                if (int.TryParse(_Libro2.Rows[_FilaDato][_Iva[_OrigenIndice]].ToString(), out _Num))
+                                if (int.TryParse(_Libro2.Rows[_FilaDato][_Iva[_OrigenIndice]].ToString(), out _Num) && _Num != 0)
 
                                     _Registro["tipo"] = "30";
 
@@ -576,7 +576,10 @@ namespace Sistema_de_Control_de_Bancos
                         _Registro["Exento"] = _TotaLib[3];
 
                         _Registro["Rut"] = _Libro2.Rows[_FilaDato][_RutSocial[_OrigenIndice]].ToString();
-                        _NombreEmisor = _Subruti.Nombres("PROVEED", _BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed);
+                        if (DBF)
+                            _NombreEmisor = _Subruti.Nombres("PROVEED", _BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed);
+                        else
+                            _NombreEmisor = _BaseDatos.Nombres("Clientes", _BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed);
 
                         if (_NombreEmisor.Trim() == "")
                         {

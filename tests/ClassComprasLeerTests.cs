@@ -1,0 +1,120 @@
+using System;
+using System.Data;
+using System.IO;
+using Xunit;
+
+namespace Sistema_de_Control_de_Bancos.Tests
+{
+    // Sistema_de_Control_de_Bancos_VB_NET/Componentes/ClassCompras.cs (LeerLibVtaXmlSii) y SII-F/Paperless.cs (ValidaArchivoXmlSii, SoloNuevas)
+    public class ClassComprasLeerTests
+    {
+        public const int Cliente = 76086428;
+
+        // La empresa de trabajo (ClassParametros.RutCliente) con su base de datos y las tablas del libro.
+        public static void Empresa()
+        {
+            Ayuda.Inicio();
+            new ADOX.Catalog().Create(Ayuda.Conexion(Ayuda.Datos));
+            Directory.CreateDirectory(ClassParametros.CarpetaDatos);
+            ClassBaseDatos Bd = new ClassBaseDatos();
+            foreach (string Tabla in new[] { "Clientes", "Empresas" })
+                Bd.ValidaBd(Tabla);
+            ClassEmpresas Emp = new ClassEmpresas();
+            Emp.EmRut_ = Cliente;
+            Emp.EmDv_ = "5";
+            Emp.EmNombreRs_ = "Comercial Andes";
+            Emp.Graba();
+            ClassInicioSesion Ini = new ClassInicioSesion();
+            Ini.CodigoCliente_ = 7;
+            Ini.Graba("CODIGOEMPRESA");
+            ClassParametros.RutCliente = Cliente;
+            ClassParametros.DigCliente = "5";
+        }
+
+        [Fact]
+        public void RcvDeComprasUneLineasDeUnDocumentoYSeparaLasNuevas()
+        {
+            Empresa();
+            // el libro de compras de marzo del cliente ya tiene la factura exenta 102
+            Subruti Sub = new Subruti();
+            string Libro = Sub.NombreLibro("Compras", "3", "2024");
+            Directory.CreateDirectory(ClassParametros.CarpetaDatos + "\\7");
+            string Defecto = ClassParametros.ConexionDefecto;
+            ClassParametros.ConexionDefecto = ClassParametros.ConexionCliente;
+            new ClassBaseDatos().Graba(Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro));
+            new ClassBaseDatos().Graba("INSERT INTO " + Libro + " (LCOTIPO, LCORUTP, LCONUME, LCOTOTA) VALUES (2, 96512340, 102, 5000)");
+            ClassParametros.ConexionDefecto = Defecto;
+            string Archivo = "RCV_COMPRA_REGISTRO_" + Cliente + "-5_202403.csv";
+            string Encab = "Nro;Tipo Doc;Tipo Compra;RUT Proveedor;Razon Social;Folio;Fecha Docto;Fecha Recepcion;Fecha Acuse;Monto Exento;Monto Neto;Monto IVA Recuperable;Monto Iva No Recuperable;Codigo IVA No Rec.;Monto Total;Monto Neto Activo Fijo;IVA Activo Fijo;IVA uso Comun;Impto. Sin Derecho a Credito;IVA No Retenido;Tabacos Puros;Tabacos Cigarrillos;Tabacos Elaborados;NCE o NDE sobre Fact. de Compra;Codigo Otro Impuesto;Valor Otro Impuesto;Tasa Otro Impuesto\n";
+            // la factura 101 trae dos impuestos adicionales (ILA), uno por línea
+            File.WriteAllText(Archivo, Encab +
+                "1;33;Del Giro;96512340-K;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;24;500;31,5\n" +
+                "2;33;Del Giro;96512340-K;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;25;300;20,5\n" +
+                "3;34;Del Giro;96512340-K;Ferreteria Sur;102;07/03/2024;08/03/2024;;5000;0;0;;;5000;;;;;;;;;;;;\n");
+            ClassCompras Compra = new ClassCompras(false);
+            Compra.PerioMes_ = 3; Compra.PerioAño_ = 2024; Compra.Ilas_ = true;
+            FileInfo Fi = new FileInfo(Archivo);
+            Assert.True(Compra.ValidaArchivoXmlSii(Fi, "", new[] { "03", "2024" }, false, true, false), ClassParametros.Mensaje);
+            Assert.False(Compra.ValidaArchivoXmlSii(Fi, "", new[] { "04", "2024" }, false, true, false));
+            DataSet Ds = Compra.LeerLibVtaXmlSii(Fi, true, "Desde Rcv", false, new bool[4]);
+            DataTable Dt = Ds.Tables["Encabezamiento"];
+            Assert.Equal(2, Dt.Rows.Count);
+            Assert.Equal("33", Dt.Rows[0]["Tipo"]);
+            Assert.Equal(500L, Dt.Rows[0]["Ila27"]);
+            Assert.Equal(300L, Dt.Rows[0]["Ila15"]);
+            Assert.Equal(0L, Dt.Rows[0]["Exento"]);
+            Assert.Equal(5000L, Dt.Rows[1]["Exento"]);
+            Assert.Single(Ds.Tables["SoloNuevas"].Rows);
+            Assert.Equal("101", Ds.Tables["SoloNuevas"].Rows[0]["Nro"]);
+        }
+
+        public static string Dte(string Tipo, string Folio, string Emisor, string Neto, string Iva, string Exento, string Total)
+        {
+            return "<Documento><Encabezado><IdDoc><TipoDTE>" + Tipo + "</TipoDTE><Folio>" + Folio + "</Folio><FchEmis>2024-03-05</FchEmis></IdDoc>" +
+                "<Emisor><RUTEmisor>" + Emisor + "</RUTEmisor><RznSoc>Ferreteria Sur</RznSoc></Emisor>" +
+                "<Receptor><RUTRecep>76086428-5</RUTRecep><RznSocRecep>Comercial Andes</RznSocRecep></Receptor>" +
+                "<Totales><MntNeto>" + Neto + "</MntNeto><MntExe>" + Exento + "</MntExe><IVA>" + Iva + "</IVA><MntTotal>" + Total + "</MntTotal></Totales></Encabezado>" +
+                "<Detalle><NmbItem>Clavos</NmbItem></Detalle></Documento>";
+        }
+
+        [Fact]
+        public void DteXmlDeCompras()
+        {
+            Empresa();
+            File.WriteAllText("dte.xml", "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?><EnvioDTE><SetDTE><DTE>" +
+                Dte("33", "501", "96512340-K", "20000", "3800", "0", "23800") + "</DTE><DTE>" + Dte("39", "9", "96512340-K", "0", "0", "0", "100") + "</DTE></SetDTE></EnvioDTE>");
+            ClassCompras Compra = new ClassCompras(false);
+            Compra.PerioMes_ = 3; Compra.PerioAño_ = 2024;
+            FileInfo Fi = new FileInfo("dte.xml");
+            Assert.True(Compra.ValidaArchivoXmlSii(Fi, "", new[] { "03", "2024" }, false, true, true), ClassParametros.Mensaje);
+            DataTable Dt = Compra.LeerLibVtaXmlSii(Fi, true, "Historial Dte", true, new bool[4]).Tables["Encabezamiento"];
+            Assert.Single(Dt.Rows);   // la boleta (39) no entra
+            Assert.Equal("501", Dt.Rows[0]["Nro"]);
+            Assert.Equal(23800L, Dt.Rows[0]["Total"]);
+            Assert.Equal("Clavos", Dt.Rows[0]["Glosa"]);
+            // el libro del cliente que no es de este cliente se rechaza
+            ClassParametros.RutCliente = 96512340;
+            Assert.False(Compra.ValidaArchivoXmlSii(Fi, "", new[] { "03", "2024" }, false, true, true));
+        }
+
+        [Fact]
+        public void PlanillaExcelDeCompras()
+        {
+            Empresa();
+            Ayuda.Libro("compras.xlsx", "Hoja1",
+                new object[] { "DOCUMENTO", "FOLIO", "FECHA DOCUMENTO", "RUT", "RAZON SOCIAL", "NETO", "IVA", "EXENTO", "TOTAL" },
+                new object[] { "FACTURA", 77, "05/03/2024", "96512340-K", "Ferreteria Sur", 1000, 190, 0, 1190 },
+                new object[] { "FACTURA", 78, "06/03/2024", "96512340-K", "Ferreteria Sur", 0, 0, 500, 500 },
+                new object[] { "NOTA DE CREDITO ELECTRONICA", 5, "07/03/2024", "96512340-K", "Ferreteria Sur", 100, 19, 0, 119 });
+            ClassCompras Compra = new ClassCompras(false);
+            Compra.PerioMes_ = 3; Compra.PerioAño_ = 2024;
+            Compra.HojaExcel_ = "Hoja1$";
+            DataTable Dt = Compra.LeerLibVtaXmlSii(new FileInfo("compras.xlsx"), true, "Excel", false, new bool[4]).Tables["Encabezamiento"];
+            Assert.Equal(3, Dt.Rows.Count);
+            Assert.Equal("30", Dt.Rows[0]["Tipo"]);
+            Assert.Equal("32", Dt.Rows[1]["Tipo"]);   // factura de papel sin IVA: exenta
+            Assert.Equal("61", Dt.Rows[2]["Tipo"]);
+            Assert.Equal(500L, Dt.Rows[1]["Exento"]);
+        }
+    }
+}
