@@ -48,9 +48,9 @@ namespace Sistema_de_Control_de_Bancos.Tests
             string Encab = "Nro;Tipo Doc;Tipo Compra;RUT Proveedor;Razon Social;Folio;Fecha Docto;Fecha Recepcion;Fecha Acuse;Monto Exento;Monto Neto;Monto IVA Recuperable;Monto Iva No Recuperable;Codigo IVA No Rec.;Monto Total;Monto Neto Activo Fijo;IVA Activo Fijo;IVA uso Comun;Impto. Sin Derecho a Credito;IVA No Retenido;Tabacos Puros;Tabacos Cigarrillos;Tabacos Elaborados;NCE o NDE sobre Fact. de Compra;Codigo Otro Impuesto;Valor Otro Impuesto;Tasa Otro Impuesto\n";
             // la factura 101 trae dos impuestos adicionales (ILA), uno por línea
             File.WriteAllText(Archivo, Encab +
-                "1;33;Del Giro;96512340-K;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;24;500;31,5\n" +
-                "2;33;Del Giro;96512340-K;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;25;300;20,5\n" +
-                "3;34;Del Giro;96512340-K;Ferreteria Sur;102;07/03/2024;08/03/2024;;5000;0;0;;;5000;;;;;;;;;;;;\n");
+                "1;33;Del Giro;96512340-7;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;24;500;31,5\n" +
+                "2;33;Del Giro;96512340-7;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;25;300;20,5\n" +
+                "3;34;Del Giro;96512340-7;Ferreteria Sur;102;07/03/2024;08/03/2024;;5000;0;0;;;5000;;;;;;;;;;;;\n");
             ClassCompras Compra = new ClassCompras(false);
             Compra.PerioMes_ = 3; Compra.PerioAño_ = 2024; Compra.Ilas_ = true;
             FileInfo Fi = new FileInfo(Archivo);
@@ -82,7 +82,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         {
             Empresa();
             File.WriteAllText("dte.xml", "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?><EnvioDTE><SetDTE><DTE>" +
-                Dte("33", "501", "96512340-K", "20000", "3800", "0", "23800") + "</DTE><DTE>" + Dte("39", "9", "96512340-K", "0", "0", "0", "100") + "</DTE></SetDTE></EnvioDTE>");
+                Dte("33", "501", "96512340-7", "20000", "3800", "0", "23800") + "</DTE><DTE>" + Dte("39", "9", "96512340-7", "0", "0", "0", "100") + "</DTE></SetDTE></EnvioDTE>");
             ClassCompras Compra = new ClassCompras(false);
             Compra.PerioMes_ = 3; Compra.PerioAño_ = 2024;
             FileInfo Fi = new FileInfo("dte.xml");
@@ -103,9 +103,9 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Empresa();
             Ayuda.Libro("compras.xlsx", "Hoja1",
                 new object[] { "DOCUMENTO", "FOLIO", "FECHA DOCUMENTO", "RUT", "RAZON SOCIAL", "NETO", "IVA", "EXENTO", "TOTAL" },
-                new object[] { "FACTURA", 77, "05/03/2024", "96512340-K", "Ferreteria Sur", 1000, 190, 0, 1190 },
-                new object[] { "FACTURA", 78, "06/03/2024", "96512340-K", "Ferreteria Sur", 0, 0, 500, 500 },
-                new object[] { "NOTA DE CREDITO ELECTRONICA", 5, "07/03/2024", "96512340-K", "Ferreteria Sur", 100, 19, 0, 119 });
+                new object[] { "FACTURA", 77, "05/03/2024", "96512340-7", "Ferreteria Sur", 1000, 190, 0, 1190 },
+                new object[] { "FACTURA", 78, "06/03/2024", "96512340-7", "Ferreteria Sur", 0, 0, 500, 500 },
+                new object[] { "NOTA DE CREDITO ELECTRONICA", 5, "07/03/2024", "96512340-7", "Ferreteria Sur", 100, 19, 0, 119 });
             ClassCompras Compra = new ClassCompras(false);
             Compra.PerioMes_ = 3; Compra.PerioAño_ = 2024;
             Compra.HojaExcel_ = "Hoja1$";

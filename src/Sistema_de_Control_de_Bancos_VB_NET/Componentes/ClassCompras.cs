@@ -357,7 +357,7 @@ namespace Sistema_de_Control_de_Bancos
                                             }
                                             else
                                             {
-                                                _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed, ((object)Libros.Ventas).ToString(), true, DBF);
+                                                _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Empresa, ((object)Libros.Ventas).ToString(), true, DBF);
                                             }
                                         }
 
@@ -378,6 +378,7 @@ namespace Sistema_de_Control_de_Bancos
                                     }
 
 
+                                    _Registro["FechaV"] = _Cliente.FechaVenc(Convert.ToDateTime(_Registro["Fecha"].ToString()), _BaseDatos.RutCondig(_Registro["Rut"].ToString()));
                                     _LibMod.Rows.Add(_Registro);
 
                                 }
@@ -480,11 +481,12 @@ namespace Sistema_de_Control_de_Bancos
                                         }
                                         else
                                         {
-                                            _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed, ((object)Libros.Ventas).ToString(), true, DBF);
+                                            _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Empresa, ((object)Libros.Ventas).ToString(), true, DBF);
 
                                         }
                                     }
 
+                                    _Registro["FechaV"] = _Cliente.FechaVenc(Convert.ToDateTime(_Registro["Fecha"].ToString()), _BaseDatos.RutCondig(_Registro["Rut"].ToString()));
                                     _LibMod.Rows.Add(_Registro);
                                 }
 
@@ -594,6 +596,7 @@ namespace Sistema_de_Control_de_Bancos
 
                         }
 
+                        _Registro["FechaV"] = _Cliente.FechaVenc(Convert.ToDateTime(_Registro["Fecha"].ToString()), _BaseDatos.RutCondig(_Registro["Rut"].ToString()));
                         _LibMod.Rows.Add(_Registro);
                     }
 
