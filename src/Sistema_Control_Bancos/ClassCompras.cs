@@ -125,7 +125,7 @@ namespace Sistema_de_Control_de_Bancos
 
                 IvaYear = new bool[2] { false, false };
 
-                Dt = Estadisticas(Parametro, IvaYear, false);
+                Dt = Estadisticas(Parametro, IvaYear, Compras);
 
                 for (int Reg = 0; Reg < Dt.Rows.Count; Reg++)
                 {
@@ -378,6 +378,7 @@ namespace Sistema_de_Control_de_Bancos
                     }
                 }
 
+            }
                 long[] LlaveRegistro2 = { 0, 0 };
                 if (Rs.Rows.Count > 0)
                 {
@@ -408,7 +409,6 @@ namespace Sistema_de_Control_de_Bancos
 
                     }
                 }
-            }
             
             return Rs;
         }
