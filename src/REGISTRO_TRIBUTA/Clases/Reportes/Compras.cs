@@ -16,7 +16,7 @@ namespace Sistema_de_Control_de_Bancos
             ClassBaseDatos Cls = new ClassBaseDatos();
             DataTable tabla = new DataTable();
             tabla.Columns.Add("Tipo", typeof(string));
-            tabla.Columns.Add("Nro", typeof(string));
+            tabla.Columns.Add("Nro", typeof(long));
             tabla.Columns.Add("Fecha", typeof(string));
             tabla.Columns.Add("FechaV", typeof(string));
             tabla.Columns.Add("Elec", typeof(string));
@@ -231,7 +231,7 @@ namespace Sistema_de_Control_de_Bancos
                 {
                     if (lng[1] - (lng[0] + 1) > 1)
                     {
-                        Correlativos.Rows.Add((lng[0] + 1) + "-" + lng[1] + " ");
+                        Correlativos.Rows.Add((lng[0] + 1) + "-" + (lng[1] - 1) + " ");
                     } else
                     {
                         Correlativos.Rows.Add((lng[0] + 1));
