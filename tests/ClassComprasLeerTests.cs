@@ -68,6 +68,19 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Assert.Equal("101", Ds.Tables["SoloNuevas"].Rows[0]["Nro"]);
         }
 
+        // Maestros del sistema antiguo (dBASE): proveedores con su cuenta y la ficha de la empresa con sus cuentas.
+        public static void Maestros()
+        {
+            string Defecto = ClassParametros.ConexionDefecto;
+            ClassParametros.ConexionDefecto = ClassParametros.ConexionDbf;
+            ClassBaseDatos Bd = new ClassBaseDatos();
+            Bd.Graba("CREATE TABLE PROVEED (MAEPRUT INTEGER, MAEPDIV CHAR(1), MAEPRAS CHAR(40), MAEPAPE CHAR(40), MAEPAPM CHAR(40), MAEPREL CHAR(40), MAEPCTA INTEGER)");
+            Bd.Graba("INSERT INTO PROVEED (MAEPRUT, MAEPDIV, MAEPRAS, MAEPCTA) VALUES (96512340, '7', 'Ferreteria Sur', 5101002)");
+            Bd.Graba("CREATE TABLE MAEP_10 (MAEPRUT INTEGER, MAEPCTE INTEGER, MAEPPRO INTEGER, MAEPVTA INTEGER)");
+            Bd.Graba("INSERT INTO MAEP_10 (MAEPRUT, MAEPCTE, MAEPPRO, MAEPVTA) VALUES (" + Cliente + ", 1201001, 2101001, 4101001)");
+            ClassParametros.ConexionDefecto = Defecto;
+        }
+
         public static string Dte(string Tipo, string Folio, string Emisor, string Neto, string Iva, string Exento, string Total)
         {
             return "<Documento><Encabezado><IdDoc><TipoDTE>" + Tipo + "</TipoDTE><Folio>" + Folio + "</Folio><FchEmis>2024-03-05</FchEmis></IdDoc>" +

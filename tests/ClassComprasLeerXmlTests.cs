@@ -28,8 +28,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
             // la planilla de emitidos de Paperless: el folio 12 ya está; el 11 se agrega, con el exento que completa su total
             Ayuda.Libro("emitidos.xlsx", "EMITIDOS",
                 new object[] { "TIPO DTE", "FOLIO", "FECHA EMISION", "RUT RECEPTOR", "RAZON SOCIAL", "MONTO NETO", "MONTO EXENTO", "MONTO IVA", "MONTO TOTAL" },
-                new object[] { "Factura Electronica", 12, "05/03/2024", "78123450-5", "Almacen Norte", 1000, 0, 190, 1190 },
-                new object[] { "Factura Electronica", 11, "05/03/2024", "78123450-5", "Almacen Norte", 1000, 0, 190, 1690 });
+                new object[] { "Factura Electronica", 12, "05/03/2024", "78123450-8", "Almacen Norte", 1000, 0, 190, 1190 },
+                new object[] { "Factura Electronica", 11, "05/03/2024", "78123450-8", "Almacen Norte", 1000, 0, 190, 1690 });
             Ds = new ClassCompras(false).LeerXml(new[] { new FileInfo("ventas.xml") }, false, "emitidos.xlsx");
             Assert.Equal(6, Ds.Tables["Encabezamiento"].Rows.Count);
             Assert.Equal(500L, Ds.Tables["Encabezamiento"].Select("Nro=11")[0]["Exento"]);

@@ -291,6 +291,7 @@ namespace Sistema_de_Control_de_Bancos
                     lookup.Add("VenCorr", "");
 
                     break;
+                case "360":
                 case "i360":
                     lookup.Add("Rut", "RUT");
                     lookup.Add("Rs", "RAZON_SOCIAL");

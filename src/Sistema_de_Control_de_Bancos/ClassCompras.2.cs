@@ -99,7 +99,7 @@ namespace Sistema_de_Control_de_Bancos
                                         line.Append(RtLargo(dt.Rows[n]["MONTO NETO"].ToString().Trim(), 9));
                                         line.Append(RtLargo(dt.Rows[n]["MONTO EXENTO"].ToString().Trim(), 9));
                                         line.Append(RtLargo("001", 3));
-                                        line.Append(RtLargo((tot[2] + tot[3]).ToString(), 9));
+                                        line.Append(RtLargo((tot[2] + tot[1]).ToString(), 9));
                                         line.Append(RtLargo(nd[0].ToString(), 2));
                                         line.Append(RtLargo(dt.Rows[n]["FOLIO"].ToString().Trim(), 9));
                                         line.Append(Convert.ToDateTime(dt.Rows[n]["FECHA EMISION"].ToString()).ToShortDateString());
