@@ -327,7 +327,7 @@ namespace Sistema_de_Control_de_Bancos
             Dt.Columns.Add("Nombre", typeof(string));
             for (int i = 1; i <= 12; i++)
             {
-                Dt.Rows.Add(i, Nombre ? new System.Globalization.CultureInfo("es-CL").DateTimeFormat.GetMonthName(i).ToUpper() : i.ToString().PadLeft(2, '0'));
+                Dt.Rows.Add(i, Nombre ? new System.Globalization.CultureInfo("es-CL").DateTimeFormat.GetAbbreviatedMonthName(i).TrimEnd('.').ToUpper() : i.ToString().PadLeft(2, '0'));
             }
             return Dt;
         }
