@@ -354,6 +354,8 @@ namespace System.Data.OleDb
 
         static string Estructura(string sql)
         {
+            // RIGHT is a join keyword to SQLite: Access's RIGHT(text, n) goes by another name.
+            sql = Regex.Replace(sql, @"\bRIGHT\s*\(", "RIGHTSTR(", RegexOptions.IgnoreCase);
             Match M = Regex.Match(sql, @"^\s*SELECT\s+(DISTINCT\s+)?TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
             if (M.Success)
                 return "SELECT " + M.Groups[1].Value + sql.Substring(M.Length).TrimEnd().TrimEnd(';') + " LIMIT " + M.Groups[2].Value;
@@ -459,7 +461,8 @@ namespace System.Data.OleDb
         [SqliteFunction(Name = "MONTH", Arguments = 1, FuncType = FunctionType.Scalar)]
         class Month : SqliteFunction { public override object Invoke(object[] a) { return ParteFecha(a[0], 1); } }
 
-        [SqliteFunction(Name = "RIGHT", Arguments = 2, FuncType = FunctionType.Scalar)]
+        // The digits of a number stay a number, as Jet compares them with numbers.
+        [SqliteFunction(Name = "RIGHTSTR", Arguments = 2, FuncType = FunctionType.Scalar)]
         class Right : SqliteFunction
         {
             public override object Invoke(object[] a)
@@ -467,6 +470,8 @@ namespace System.Data.OleDb
                 string s = Texto(a[0]);
                 if (s == null) return null;
                 int n = Math.Min(Convert.ToInt32(a[1]), s.Length);
+                long Numero;
+                if (a[0] is long && long.TryParse(s.Substring(s.Length - n), out Numero)) return Numero;
                 return s.Substring(s.Length - n);
             }
         }
