@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Sistema_de_Control_de_Bancos.Tests
+{
+    // Sistema_de_Control_de_Bancos/ClassCompras.cs: GenArchSii, el libro de compras del cliente (dBASE) para el SII, Nubox, Palleros y Paperless
+    public class ClassComprasGenArchSiiTests
+    {
+        // El libro de compras de marzo de 2024 del cliente 7: una factura electrónica, una exenta y una de activo fijo.
+        public static void LibroDbf()
+        {
+            ClassComprasLeerTests.Empresa();
+            ClassComprasLeerTests.Maestros();
+            Subruti Sub = new Subruti();
+            string Libro = Sub.NombreLibro("Compras", "3", "2024");
+            Directory.CreateDirectory(ClassParametros.CarpetaDatos + "\\7");
+            string Defecto = ClassParametros.ConexionDefecto;
+            ClassParametros.ConexionDefecto = ClassParametros.ConexionCliente;
+            ClassBaseDatos Bd = new ClassBaseDatos();
+            Assert.True(Bd.Graba(Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro).Replace("LCOAFEC INTEGER)", "LCOAFEC INTEGER, LCOSUP INTEGER)")), ClassParametros.Mensaje);
+            string Campos = " (LCOTIPO, LCOAFEC, LCORUTP, LCONUME, LCOFEEM, LCOEXEN, LCONETO, LCOIVAT, LCOIVAA, LCOTOTA, LCOSUP) VALUES ";
+            Assert.True(Bd.Graba("INSERT INTO " + Libro + Campos + "(2, 1, 96512340, 101, #2024-03-05#, 0, 10000, 1900, 0, 11900, 2)"), ClassParametros.Mensaje);
+            Assert.True(Bd.Graba("INSERT INTO " + Libro + Campos + "(2, 3, 96512340, 102, #2024-03-07#, 5000, 0, 0, 0, 5000, 0)"), ClassParametros.Mensaje);
+            Assert.True(Bd.Graba("INSERT INTO " + Libro + Campos + "(1, 6, 77000000, 103, #2024-03-08#, 0, 20000, 3800, 0, 23800, 0)"), ClassParametros.Mensaje);
+            ClassParametros.ConexionDefecto = Defecto;
+        }
+
+        [Fact]
+        public void GenArchSiiDelLibroDbf()
+        {
+            LibroDbf();
+            ClassCompras Compra = new ClassCompras(true);
+            string R = Compra.GenArchSii(new[] { "Sii", "3", "2024", "csv" }, new[] { true, true, false });
+            string Archivo = ClassParametros.CarpetaDatos + "\\999\\compraSii76086428-3_2024.csv";
+            Assert.Equal("se genero archivo " + Archivo, R);
+            string[] L = File.ReadAllLines(Archivo);
+            Assert.Equal(4, L.Length);
+            Assert.StartsWith("33;101;96512340-7;19;;1;05-03-2024;;0;10000;1900;", L[1]);
+            Assert.StartsWith("34;102;", L[2]);
+            Assert.StartsWith("30;103;77000000-", L[3]);
+            Assert.Contains(";NO EXISTE;", L[3]);
+            Assert.Contains(";23800;;20000;3800;", L[3]);   // activo fijo: neto e IVA del activo
+
+            Compra.GenArchSii(new[] { "Nubox", "3", "2024", "csv" }, new[] { true, true, true });
+            L = File.ReadAllLines(Archivo);
+            Assert.StartsWith("TIPO (30", L[0]);
+            Assert.StartsWith("33;101;05-03-2024;96512340-7;", L[1]);
+            Assert.Contains(";10000;0;0;0;1900;", L[1]);    // IVA copiado: en la columna del uso común
+
+            Compra.GenArchSii(new[] { "Paperless", "3", "2024", "txt" }, new[] { true, true, false });
+            L = File.ReadAllLines(ClassParametros.CarpetaDatos + "\\999\\compraSii76086428-3_2024.txt");
+            Assert.Equal("CA|76086428|5|5126663|3|2024-03||0|COMPRA|MENSUAL|TOTAL|||", L[0]);
+            Assert.StartsWith("DH|33||101|", L[1]);
+            Assert.Equal("RP|33|0|1|0|0|0|10000|1|1900|0|0|0|0|0|0|0|0|11900|0|0|0|0|0|0|0|0", L[4]);
+            Assert.StartsWith("RP|30|0|1|0|0|0|20000|1|3800|1|20000|3800|", L[6]);
+
+            Assert.Equal("No hay datos con esos parametros", Compra.GenArchSii(new[] { "Sii", "4", "2024", "csv" }, new[] { true, true, false }));
+        }
+    }
+}
