@@ -19,10 +19,10 @@ namespace Sistema_de_Control_de_Bancos.Tests
             ClassParametros.ConexionDefecto = ClassParametros.ConexionCliente;
             ClassBaseDatos Bd = new ClassBaseDatos();
             Assert.True(Bd.Graba(Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro).Replace("LCOAFEC INTEGER)", "LCOAFEC INTEGER, LCOSUP INTEGER)")), ClassParametros.Mensaje);
-            string Campos = " (LCOTIPO, LCOAFEC, LCORUTP, LCONUME, LCOFEEM, LCOEXEN, LCONETO, LCOIVAT, LCOIVAA, LCOTOTA, LCOSUP) VALUES ";
-            Assert.True(Bd.Graba("INSERT INTO " + Libro + Campos + "(2, 1, 96512340, 101, #2024-03-05#, 0, 10000, 1900, 0, 11900, 2)"), ClassParametros.Mensaje);
-            Assert.True(Bd.Graba("INSERT INTO " + Libro + Campos + "(2, 3, 96512340, 102, #2024-03-07#, 5000, 0, 0, 0, 5000, 0)"), ClassParametros.Mensaje);
-            Assert.True(Bd.Graba("INSERT INTO " + Libro + Campos + "(1, 6, 77000000, 103, #2024-03-08#, 0, 20000, 3800, 0, 23800, 0)"), ClassParametros.Mensaje);
+            string Campos = " (LCOTIPO, LCOAFEC, LCORUTP, LCONUME, LCOFEEM, LCOEXEN, LCONETO, LCOIVAT, LCOIVAA, LCOTOTA, LCOSUP, LCOCORR) VALUES ";
+            Assert.True(Bd.Graba("INSERT INTO " + Libro + Campos + "(2, 1, 96512340, 101, #2024-03-05#, 0, 10000, 1900, 0, 11900, 2, 1)"), ClassParametros.Mensaje);
+            Assert.True(Bd.Graba("INSERT INTO " + Libro + Campos + "(2, 3, 96512340, 102, #2024-03-07#, 5000, 0, 0, 0, 5000, 0, 2)"), ClassParametros.Mensaje);
+            Assert.True(Bd.Graba("INSERT INTO " + Libro + Campos + "(1, 6, 77000000, 103, #2024-03-08#, 0, 20000, 3800, 0, 23800, 0, 3)"), ClassParametros.Mensaje);
             ClassParametros.ConexionDefecto = Defecto;
         }
 

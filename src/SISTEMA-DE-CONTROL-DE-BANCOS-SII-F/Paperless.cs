@@ -362,7 +362,7 @@ namespace Sistema_de_Control_de_Bancos
                     DataRow[] Dr;
                     string LcRut = LcDt.Rows[i]["LCORUTP"].ToString().Trim();
                     Sblinea.Append(" and Rut='" + LcDt.Rows[i]["LCORUTP"].ToString().Trim() + "-" + s.validarut(Convert.ToInt32(LcRut)) + "'");
-                    Dr = TbExcel.Select(Sblinea.ToString());
+                    Dr = Sblinea.ToString().StartsWith(" and") ? new DataRow[0] : TbExcel.Select(Sblinea.ToString());
                     if (Dr.Length > 0)
                     {
                         Dr[0]["FolioLc"] = Fech[2].ToString().Substring(4, 2) + "/" + LcDt.Rows[i]["LCOCORR"].ToString().Trim();

@@ -34,7 +34,7 @@ namespace Sistema_de_Control_de_Bancos
             StringBuilder Criterio = new StringBuilder();
             string RutConGuion = "" ;
 
-            if (Sp.ExisteArchivo(ClassParametros.CarpetaDatos + "\\" + ClassParametros.CodigoCliente + "\\", TablaLc + ".DBF"))
+            if (Sp.ExisteArchivo(ClassParametros.CarpetaDatos + "\\" + ClassParametros.CodigoCliente, TablaLc + ".DBF"))
             {
                 Dt = Sp.Tabla(TablaLc, "", ClassParametros.ConexionCliente);
                 if (!DesdeExcel)
@@ -403,7 +403,7 @@ namespace Sistema_de_Control_de_Bancos
                                     switch (Dt.Rows[i]["LCOTIPO"].ToString())
                                     {
                                         case "2":
-                                            if (Dt.Rows[i]["LCOTipo"].ToString() == "3")
+                                            if (Dt.Rows[i]["LCOAFEC"].ToString() == "3")
                                             {
                                                 Criterio.Append("Factura Exenta Electronica");
                                             }
@@ -462,7 +462,7 @@ namespace Sistema_de_Control_de_Bancos
                     Col3 = "RUT Emisor";
                     if (Dt.Rows[i]["LCOTIPO"].ToString() == "2")
                     {
-                        if (Dt.Rows[i]["LCOTIPO"].ToString() == "3")
+                        if (Dt.Rows[i]["LCOAFEC"].ToString() == "3")
                         {
                             Buscar[0] = "Factura Exenta Electronica";
                         }
@@ -492,7 +492,7 @@ namespace Sistema_de_Control_de_Bancos
                     Col3 = "Rut Emisor";
                     if (Dt.Rows[i]["LCOTIPO"].ToString() == "2")
                     {
-                        if (Dt.Rows[i]["LCOTIPO"].ToString() == "3")
+                        if (Dt.Rows[i]["LCOAFEC"].ToString() == "3")
                         {
                             Buscar[0] = "FACTURA NO AFECTA O EXENTA ELECTRONICA";
                         }
