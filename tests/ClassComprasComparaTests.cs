@@ -20,10 +20,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         {
             ClassComprasGenArchSiiTests.LibroDbf();
             // el libro de enero (la comparación busca también en los meses anteriores)
-            string Defecto = ClassParametros.ConexionDefecto;
-            ClassParametros.ConexionDefecto = ClassParametros.ConexionCliente;
-            new ClassBaseDatos().Graba(new Subruti().DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", "C70124"));
-            ClassParametros.ConexionDefecto = Defecto;
+            DbfTests.GrabaDbf(ClassParametros.ConexionCliente, new Subruti().DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", "C70124"));
             DataTable Xls = Planilla(new object[] { "Tipo Documento", "RUT Emisor", "Folio", "Iva" },
                 new object[] { "Factura Electronica", "96512340-7", 101, 1900 },
                 new object[] { "Factura Exenta Electronica", "96512340-7", 102, 0 },
@@ -59,13 +56,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
         public void ComparaLvExcelDelRegistroDeVentas()
         {
             ClassComprasLeerTests.Empresa();
-            Directory.CreateDirectory(ClassParametros.CarpetaDatos + "\\7");
-            string Defecto = ClassParametros.ConexionDefecto;
-            ClassParametros.ConexionDefecto = ClassParametros.ConexionCliente;
-            ClassBaseDatos Bd = new ClassBaseDatos();
-            Bd.Graba("CREATE TABLE V70324 (VENTIPO INTEGER, VENRUTP INTEGER, VENNUME INTEGER, VENTOTA INTEGER)");
-            Bd.Graba("INSERT INTO V70324 (VENTIPO, VENRUTP, VENNUME, VENTOTA) VALUES (1, 78123450, 55, 11900)");
-            ClassParametros.ConexionDefecto = Defecto;
+            DbfTests.GrabaDbf(ClassParametros.ConexionCliente, "CREATE TABLE V70324 (VENTIPO INTEGER, VENRUTP INTEGER, VENNUME INTEGER, VENTOTA INTEGER)",
+                "INSERT INTO V70324 (VENTIPO, VENRUTP, VENNUME, VENTOTA) VALUES (1, 78123450, 55, 11900)");
             DataTable Xls = Planilla(new object[] { "Tipo", "Rut", "Folio" },
                 new object[] { "33", "78123450-8", 55 }, new object[] { "61", "78123450-8", 7 });
             DataTable R = new ClassCompras(true).ComparaLvExcel("Desde Rcv", Xls, "3", "2024", true);

@@ -10,20 +10,14 @@ namespace Sistema_de_Control_de_Bancos.Tests
         // El libro de compras de marzo de 2024 del cliente 7: una factura electrónica, una exenta y una de activo fijo.
         public static void LibroDbf()
         {
-            ClassComprasLeerTests.Empresa();
-            ClassComprasLeerTests.Maestros();
+            ClassComprasLeerTests.EmpresaConMaestros();
             Subruti Sub = new Subruti();
             string Libro = Sub.NombreLibro("Compras", "3", "2024");
-            Directory.CreateDirectory(ClassParametros.CarpetaDatos + "\\7");
-            string Defecto = ClassParametros.ConexionDefecto;
-            ClassParametros.ConexionDefecto = ClassParametros.ConexionCliente;
-            ClassBaseDatos Bd = new ClassBaseDatos();
-            Assert.True(Bd.Graba(Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro).Replace("LCOAFEC INTEGER)", "LCOAFEC INTEGER, LCOSUP INTEGER, LCOIL27 INTEGER, LCOIL15 INTEGER, LCOIL15C INTEGER, LCOIL13 INTEGER, LCOIL18 INTEGER)")), ClassParametros.Mensaje);
             string Campos = " (LCOTIPO, LCOAFEC, LCORUTP, LCONUME, LCOFEEM, LCOEXEN, LCONETO, LCOIVAT, LCOIVAA, LCOTOTA, LCOSUP, LCOCORR) VALUES ";
-            Assert.True(Bd.Graba("INSERT INTO " + Libro + Campos + "(2, 1, 96512340, 101, #2024-03-05#, 0, 10000, 1900, 0, 11900, 2, 1)"), ClassParametros.Mensaje);
-            Assert.True(Bd.Graba("INSERT INTO " + Libro + Campos + "(2, 3, 96512340, 102, #2024-03-07#, 5000, 0, 0, 0, 5000, 0, 2)"), ClassParametros.Mensaje);
-            Assert.True(Bd.Graba("INSERT INTO " + Libro + Campos + "(1, 6, 77000000, 103, #2024-03-08#, 0, 20000, 3800, 0, 23800, 0, 3)"), ClassParametros.Mensaje);
-            ClassParametros.ConexionDefecto = Defecto;
+            DbfTests.GrabaDbf(ClassParametros.ConexionCliente, Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro).Replace("LCOAFEC INTEGER)", "LCOAFEC INTEGER, LCOSUP INTEGER, LCOIL27 INTEGER, LCOIL15 INTEGER, LCOIL15C INTEGER, LCOIL13 INTEGER, LCOIL18 INTEGER)"),
+                "INSERT INTO " + Libro + Campos + "(2, 1, 96512340, 101, #2024-03-05#, 0, 10000, 1900, 0, 11900, 2, 1)",
+                "INSERT INTO " + Libro + Campos + "(2, 3, 96512340, 102, #2024-03-07#, 5000, 0, 0, 0, 5000, 0, 2)",
+                "INSERT INTO " + Libro + Campos + "(1, 6, 77000000, 103, #2024-03-08#, 0, 20000, 3800, 0, 23800, 0, 3)");
         }
 
         [Fact]

@@ -17,8 +17,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         [Fact]
         public void GenArchCvConCamposDeUnaPlanilla()
         {
-            ClassComprasLeerTests.Empresa();
-            ClassComprasLeerTests.Maestros();
+            ClassComprasLeerTests.EmpresaConMaestros();
             Ayuda.Libro("compras.xlsx", "Hoja1",
                 new object[] { "RUT", "NOMBRE", "FOLIO", "FECHA", "GLOSA", "TIPO", "NETO", "IVA", "EXENTO", "TOTAL" },
                 new object[] { "96512340-7", "Ferreteria Sur", 101, "05/03/2024", "Clavos", 33, 10000, 1900, 0, 11900 },
@@ -39,8 +38,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         [Fact]
         public void GenArchCvPaperlessDeVentas()
         {
-            ClassComprasLeerTests.Empresa();
-            ClassComprasLeerTests.Maestros();
+            ClassComprasLeerTests.EmpresaConMaestros();
             Ayuda.Libro("paperless.xlsx", "Hoja1",
                 new object[] { "TIPO DTE", "ESTADO SII", "RUT RECEPTOR", "RAZON SOCIAL", "FOLIO", "FECHA EMISION", "MONTO NETO", "MONTO IVA", "MONTO EXENTO", "MONTO TOTAL" },
                 new object[] { "Factura Electronica", 8, "78123450-8", "Almacen Norte", 55, "05/03/2024", 10000, 1900, 0, 11900 },
@@ -63,8 +61,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         [Fact]
         public void GenArchCvDeUnProveedorDeFacturacion()
         {
-            ClassComprasLeerTests.Empresa();
-            ClassComprasLeerTests.Maestros();
+            ClassComprasLeerTests.EmpresaConMaestros();
             Ayuda.Libro("i360.xlsx", "Hoja1",
                 new object[] { "RUT", "RAZON_SOCIAL", "TIPO", "FECHA", "FOLIO", "NETO", "IVA", "EXENTO", "TOTAL" },
                 new object[] { "96512340-7", "Ferreteria Sur", 33, "05/03/2024", 900, 1000, 190, 0, 1190 },
@@ -82,8 +79,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         [Fact]
         public void GenArchCvDelRegistroDeCompras2016()
         {
-            ClassComprasLeerTests.Empresa();
-            ClassComprasLeerTests.Maestros();
+            ClassComprasLeerTests.EmpresaConMaestros();
             Ayuda.Libro("rcv.xlsx", "Hoja1",
                 new object[] { "TipoDTE", "RutEmisor", "RazonSocialEmisor", "RutReceptor", "RazonSocialReceptor", "Folio", "FechaEmision", "Total-Neto", "Total-Exento", "Total-IVA", "Total-MontoTotal" },
                 new object[] { 33, "96512340-7", "Ferreteria Sur", "76086428-5", "Comercial Andes", 300, "05/03/2024", 1000, 500, 190, 1690 },
@@ -101,8 +97,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         [Fact]
         public void GenArchCvDesdeLoLeidoDelSii()
         {
-            ClassComprasLeerTests.Empresa();
-            ClassComprasLeerTests.Maestros();
+            ClassComprasLeerTests.EmpresaConMaestros();
             File.WriteAllText("dte.xml", "<?xml version=\"1.0\"?><EnvioDTE><SetDTE><DTE>" +
                 ClassComprasLeerTests.Dte("33", "501", "96512340-7", "20000", "3800", "0", "23800") + "</DTE></SetDTE></EnvioDTE>");
             ClassCompras Compra = new ClassCompras(true);

@@ -38,12 +38,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
             // el libro de compras de marzo del cliente ya tiene la factura exenta 102
             Subruti Sub = new Subruti();
             string Libro = Sub.NombreLibro("Compras", "3", "2024");
-            Directory.CreateDirectory(ClassParametros.CarpetaDatos + "\\7");
-            string Defecto = ClassParametros.ConexionDefecto;
-            ClassParametros.ConexionDefecto = ClassParametros.ConexionCliente;
-            new ClassBaseDatos().Graba(Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro));
-            new ClassBaseDatos().Graba("INSERT INTO " + Libro + " (LCOTIPO, LCORUTP, LCONUME, LCOTOTA) VALUES (2, 96512340, 102, 5000)");
-            ClassParametros.ConexionDefecto = Defecto;
+            DbfTests.GrabaDbf(ClassParametros.ConexionCliente, Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro),
+                "INSERT INTO " + Libro + " (LCOTIPO, LCORUTP, LCONUME, LCOTOTA) VALUES (2, 96512340, 102, 5000)");
             string Archivo = "RCV_COMPRA_REGISTRO_" + Cliente + "-5_202403.csv";
             string Encab = "Nro;Tipo Doc;Tipo Compra;RUT Proveedor;Razon Social;Folio;Fecha Docto;Fecha Recepcion;Fecha Acuse;Monto Exento;Monto Neto;Monto IVA Recuperable;Monto Iva No Recuperable;Codigo IVA No Rec.;Monto Total;Monto Neto Activo Fijo;IVA Activo Fijo;IVA uso Comun;Impto. Sin Derecho a Credito;IVA No Retenido;Tabacos Puros;Tabacos Cigarrillos;Tabacos Elaborados;NCE o NDE sobre Fact. de Compra;Codigo Otro Impuesto;Valor Otro Impuesto;Tasa Otro Impuesto\n";
             // la factura 101 trae dos impuestos adicionales (ILA), uno por línea
@@ -69,16 +65,25 @@ namespace Sistema_de_Control_de_Bancos.Tests
         }
 
         // Maestros del sistema antiguo (dBASE): proveedores con su cuenta y la ficha de la empresa con sus cuentas.
-        public static void Maestros()
+        // Con los libros de la base SQL y un proveedor en Clientes.
+        public static void EmpresaSql(string Proveedor)
         {
-            string Defecto = ClassParametros.ConexionDefecto;
-            ClassParametros.ConexionDefecto = ClassParametros.ConexionDbf;
-            ClassBaseDatos Bd = new ClassBaseDatos();
-            Bd.Graba("CREATE TABLE PROVEED (MAEPRUT INTEGER, MAEPDIV CHAR(1), MAEPRAS CHAR(40), MAEPAPE CHAR(40), MAEPAPM CHAR(40), MAEPREL CHAR(40), MAEPCTA INTEGER)");
-            Bd.Graba("INSERT INTO PROVEED (MAEPRUT, MAEPDIV, MAEPRAS, MAEPCTA) VALUES (96512340, '7', 'Ferreteria Sur', 5101002)");
-            Bd.Graba("CREATE TABLE MAEP_10 (MAEPRUT INTEGER, MAEPCTE INTEGER, MAEPPRO INTEGER, MAEPVTA INTEGER, MAEPRRL INTEGER, MAEPDRL CHAR(1))");
-            Bd.Graba("INSERT INTO MAEP_10 (MAEPRUT, MAEPCTE, MAEPPRO, MAEPVTA, MAEPRRL, MAEPDRL) VALUES (" + Cliente + ", 1201001, 2101001, 4101001, 5126663, '3')");
-            ClassParametros.ConexionDefecto = Defecto;
+            Empresa();
+            foreach (string Tabla in new[] { "LIBROCOMPRAS", "LIBROVENTAS", "DETALLECOMPRAS" })
+                new ClassBaseDatos().ValidaBd(Tabla);
+            ClassClientes Cli = new ClassClientes();
+            Cli.C_CRut = 96512340; Cli.C_CDv = "7"; Cli.C_CNombreRs = Proveedor;
+            Cli.Graba();
+        }
+
+        public static void EmpresaConMaestros()
+        {
+            Empresa();
+            DbfTests.GrabaDbf(ClassParametros.ConexionDbf,
+                "CREATE TABLE PROVEED (MAEPRUT INTEGER, MAEPDIV CHAR(1), MAEPRAS CHAR(40), MAEPAPE CHAR(40), MAEPAPM CHAR(40), MAEPREL CHAR(40), MAEPCTA INTEGER)",
+                "INSERT INTO PROVEED (MAEPRUT, MAEPDIV, MAEPRAS, MAEPCTA) VALUES (96512340, '7', 'Ferreteria Sur', 5101002)",
+                "CREATE TABLE MAEP_10 (MAEPRUT INTEGER, MAEPCTE INTEGER, MAEPPRO INTEGER, MAEPVTA INTEGER, MAEPRRL INTEGER, MAEPDRL CHAR(1))",
+                "INSERT INTO MAEP_10 (MAEPRUT, MAEPCTE, MAEPPRO, MAEPVTA, MAEPRRL, MAEPDRL) VALUES (" + Cliente + ", 1201001, 2101001, 4101001, 5126663, '3')");
         }
 
         public static string Dte(string Tipo, string Folio, string Emisor, string Neto, string Iva, string Exento, string Total)

@@ -8,18 +8,10 @@ namespace Sistema_de_Control_de_Bancos.Tests
     // Principal/Principal/Clases/ClassCompras.cs: el libro de compras (Libro) y su detalle de ILA (DetalleIla)
     public class ClassComprasLibroTests
     {
-        static void Graba(string Conexion, params string[] Sql)
-        {
-            string Defecto = ClassParametros.ConexionDefecto;
-            ClassParametros.ConexionDefecto = Conexion;
-            foreach (string S in Sql) Assert.True(new ClassBaseDatos().Graba(S), ClassParametros.Mensaje);
-            ClassParametros.ConexionDefecto = Defecto;
-        }
-
         // Las estructuras del sistema antiguo que el libro toma como molde (CCODMMAA, ACODMMAA).
         static void Moldes()
         {
-            Graba(ClassParametros.ConexionDbf, new Subruti().DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("LCOAFEC INTEGER)", "LCOAFEC INTEGER, LCOSUP INTEGER)"),
+            DbfTests.GrabaDbf(ClassParametros.ConexionDbf, new Subruti().DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("LCOAFEC INTEGER)", "LCOAFEC INTEGER, LCOSUP INTEGER)"),
                 "CREATE TABLE ACODMMAA (DCORUT INTEGER, DCOTIP INTEGER, DCONUM INTEGER, DCOAFE INTEGER, DCOTOT INTEGER)");
         }
 
@@ -28,11 +20,11 @@ namespace Sistema_de_Control_de_Bancos.Tests
         {
             ClassComprasGenArchSiiTests.LibroDbf();
             Moldes();
-            Graba(ClassParametros.ConexionCliente,
+            DbfTests.GrabaDbf(ClassParametros.ConexionCliente,
                 "CREATE TABLE B70324 (DCORUT INTEGER, DCOTIP INTEGER, DCONUM INTEGER, DCOAFE INTEGER, DCOTOT INTEGER)",
                 "INSERT INTO B70324 (DCORUT, DCOTIP, DCONUM, DCOAFE, DCOTOT) VALUES (96512340, 2, 101, 1, 10000)",
                 "INSERT INTO B70324 (DCORUT, DCOTIP, DCONUM, DCOAFE, DCOTOT) VALUES (96512340, 2, 102, 3, 4000)");
-            Graba(ClassParametros.ConexionDbf, "UPDATE PROVEED SET MAEPREL='Ferreteria Sur Ltda'");
+            DbfTests.GrabaDbf(ClassParametros.ConexionDbf, "UPDATE PROVEED SET MAEPREL='Ferreteria Sur Ltda'");
             DataTable Dt = new ClassCompras(true).Libro(true, "03", "2024").Tables["Encab"];
             Assert.Equal(4, Dt.Rows.Count);
             Assert.Equal("Ferreteria Sur Ltda", Dt.Rows[0]["NOMBRE"]);
@@ -45,16 +37,10 @@ namespace Sistema_de_Control_de_Bancos.Tests
         [Fact]
         public void LibroSqlYDetalleIla()
         {
-            ClassComprasLeerTests.Empresa();
+            ClassComprasLeerTests.EmpresaSql("Botilleria Sur");
             Moldes();
-            ClassBaseDatos Bd = new ClassBaseDatos();
-            Bd.ValidaBd("LIBROCOMPRAS");
-            Bd.ValidaBd("DETALLECOMPRAS");
-            ClassClientes Cli = new ClassClientes();
-            Cli.C_CRut = 96512340; Cli.C_CDv = "7"; Cli.C_CNombreRs = "Botilleria Sur";
-            Cli.Graba();
             string Campos = "INSERT INTO LIBROCOMPRAS (FacRutEmpresa, FacMes, FacAno, FacRutPro, FacTipoSii, FacNumero, FacFolio, FacFechaEm, FacExento, FacNeto, FacIva, FacTotal, FacIl30, FacIl25, FacIl15C, FacIl13, FacIl18) VALUES (" + ClassComprasLeerTests.Cliente + ", 3, 2024, 96512340, ";
-            Graba(ClassParametros.ConexionDefecto,
+            DbfTests.GrabaDbf(ClassParametros.ConexionDefecto,
                 Campos + "33, 101, 1, #2024-03-05#, 0, 10000, 1900, 14400, 2500, 0, 0, 0, 0)",
                 Campos + "61, 7, 2, #2024-03-09#, 0, 1000, 190, 1440, 250, 0, 0, 0, 0)",
                 Campos + "33, 102, 3, #2024-03-10#, 0, 2000, 380, 2380, 0, 0, 0, 0, 0)",

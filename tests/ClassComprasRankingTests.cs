@@ -8,14 +8,6 @@ namespace Sistema_de_Control_de_Bancos.Tests
     // Sistema_Control_Bancos/ClassCompras.cs: Cbo/TablasCbo, Estadisticas y Ranking
     public class ClassComprasRankingTests
     {
-        static void Graba(string Conexion, params string[] Sql)
-        {
-            string Defecto = ClassParametros.ConexionDefecto;
-            ClassParametros.ConexionDefecto = Conexion;
-            foreach (string S in Sql) Assert.True(new ClassBaseDatos().Graba(S), ClassParametros.Mensaje);
-            ClassParametros.ConexionDefecto = Defecto;
-        }
-
         static string Fac(string Libro, int Ano, int Mes, int Rut, int TipoSii, long Total, long Iva)
         {
             return "INSERT INTO " + Libro + " (FacRutEmpresa, FacAno, FacMes, FacRutPro, FacTipoSii, FacTotal, FacIva) VALUES (" +
@@ -35,14 +27,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
         [Fact]
         public void EstadisticasYRankingDeProveedoresDelLibroSql()
         {
-            ClassComprasLeerTests.Empresa();
-            ClassBaseDatos Bd = new ClassBaseDatos();
-            Bd.ValidaBd("LIBROCOMPRAS");
-            Bd.ValidaBd("LIBROVENTAS");
-            ClassClientes Cli = new ClassClientes();
-            Cli.C_CRut = 96512340; Cli.C_CDv = "7"; Cli.C_CNombreRs = "Ferreteria Sur";
-            Cli.Graba();
-            Graba(ClassParametros.ConexionDefecto,
+            ClassComprasLeerTests.EmpresaSql("Ferreteria Sur");
+            DbfTests.GrabaDbf(ClassParametros.ConexionDefecto,
                 Fac("LIBROCOMPRAS", 2023, 11, 96512340, 33, 11900, 1900),
                 Fac("LIBROCOMPRAS", 2024, 1, 96512340, 33, 23800, 3800),
                 Fac("LIBROCOMPRAS", 2024, 2, 96512340, 61, 1190, 190),   // nota de crédito: resta
@@ -73,13 +59,12 @@ namespace Sistema_de_Control_de_Bancos.Tests
         {
             ClassComprasLeerTests.Empresa();
             Subruti Sub = new Subruti();
-            Graba(ClassParametros.ConexionDbf, Sub.DevuelveSql("PROVEED", false, false, new string[0]),
+            DbfTests.GrabaDbf(ClassParametros.ConexionDbf, Sub.DevuelveSql("PROVEED", false, false, new string[0]),
                 "INSERT INTO PROVEED (MAEPRUT, MAEPDIV, MAEPRAS) VALUES (96512340, '7', 'Ferreteria Sur')");
-            Directory.CreateDirectory(ClassParametros.CarpetaDatos + "\\7");
             foreach (string Mes in new[] { "1", "2" })
             {
                 string Libro = Sub.NombreLibro("Compras", Mes, "2024");
-                Graba(ClassParametros.ConexionCliente, Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro),
+                DbfTests.GrabaDbf(ClassParametros.ConexionCliente, Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro),
                     "INSERT INTO " + Libro + " (LCOTIPO, LCORUTP, LCONUME, LCOTOTA, LCOIVAT) VALUES " + (Mes == "1" ? "(2, 96512340, 1, 11900, 1900)" : "(6, 96512340, 1, 1190, 190)"));
             }
             ClassCompras Compra = new ClassCompras(true);
