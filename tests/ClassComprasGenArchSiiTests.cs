@@ -24,13 +24,18 @@ namespace Sistema_de_Control_de_Bancos.Tests
         public void GenArchSiiDelLibroDbf()
         {
             LibroDbf();
+            // y una factura de harina (afección 5, IVA adicional 12%) y una sin derecho a crédito (afección 2)
+            string Campos = " (LCOTIPO, LCOAFEC, LCORUTP, LCONUME, LCOFEEM, LCOEXEN, LCONETO, LCOIVAT, LCOIVAA, LCOTOTA) VALUES ";
+            DbfTests.GrabaDbf(ClassParametros.ConexionCliente, "INSERT INTO C70324" + Campos + "(1, 5, 96512340, 104, #2024-03-09#, 0, 1000, 190, 120, 1310)",
+                "INSERT INTO C70324" + Campos + "(1, 2, 96512340, 105, #2024-03-09#, 0, 1000, 190, 0, 1190)");
             ClassCompras Compra = new ClassCompras(true);
             string R = Compra.GenArchSii(new[] { "Sii", "3", "2024", "csv" }, new[] { true, true, false });
             string Archivo = ClassParametros.CarpetaDatos + "\\999\\compraSii76086428-3_2024.csv";
             Assert.Equal("se genero archivo " + Archivo, R);
             string[] L = File.ReadAllLines(Archivo);
-            Assert.Equal(4, L.Length);
+            Assert.Equal(6, L.Length);
             Assert.StartsWith("33;101;96512340-7;19;;1;05-03-2024;;0;10000;1900;", L[1]);
+            Assert.Contains(";1000;190;;;0;19;12;120;1310;", L[4]);   // harina: código 19 al 12%
             Assert.StartsWith("34;102;", L[2]);
             Assert.StartsWith("30;103;77000000-", L[3]);
             Assert.Contains(";NO EXISTE;", L[3]);
@@ -46,8 +51,12 @@ namespace Sistema_de_Control_de_Bancos.Tests
             L = File.ReadAllLines(ClassParametros.CarpetaDatos + "\\999\\compraSii76086428-3_2024.txt");
             Assert.Equal("CA|76086428|5|5126663|3|2024-03||0|COMPRA|MENSUAL|TOTAL|||", L[0]);
             Assert.StartsWith("DH|33||101|", L[1]);
-            Assert.Equal("RP|33|0|1|0|0|0|10000|1|1900|0|0|0|0|0|0|0|0|11900|0|0|0|0|0|0|0|0", L[4]);
-            Assert.StartsWith("RP|30|0|1|0|0|0|20000|1|3800|1|20000|3800|", L[6]);
+            Assert.Equal("RP|33|0|1|0|0|0|10000|1|1900|0|0|0|0|0|0|0|0|11900|0|0|0|0|0|0|0|0", L[6]);
+            Assert.StartsWith("RP|30|0|3|0|0|0|22000|3|4180|1|20000|3800|", L[8]);
+
+            Compra.GenArchSii(new[] { "Palleros", "3", "2024", "csv" }, new[] { true, true, false });
+            L = File.ReadAllLines(Archivo);
+            Assert.StartsWith("09-03-2024;30;105;96512340-7;;0;0;1000;190;0;190;1190;", L[5]);   // IVA no recuperable
 
             Assert.Equal("No hay datos con esos parametros", Compra.GenArchSii(new[] { "Sii", "4", "2024", "csv" }, new[] { true, true, false }));
         }

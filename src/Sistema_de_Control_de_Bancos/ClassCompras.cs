@@ -147,7 +147,7 @@ namespace Sistema_de_Control_de_Bancos
                                     RegistroLinea[11] = "";
                                     RegistroLinea[12] = "";
                                     //Calcular impuesto adicional
-                                    if (TablaLib.Rows[ContLinea]["LCOTIPO"].ToString().Trim() == "5" && Convert.ToInt32(TablaLib.Rows[ContLinea]["LCOIVAA"].ToString()) > 0)
+                                    if (TablaLib.Rows[ContLinea]["LCOAFEC"].ToString().Trim() == "5" && Convert.ToInt32(TablaLib.Rows[ContLinea]["LCOIVAA"].ToString()) > 0)
                                     {
                                         stVAr[1] = Convert.ToDouble(RegistroLinea[9]);//Neto
                                         stVAr[2] = Convert.ToDouble((TablaLib.Rows[ContLinea]["LCOIVAA"].ToString()));
@@ -353,7 +353,7 @@ namespace Sistema_de_Control_de_Bancos
                                     RegistroLinea[8] = TablaLib.Rows[ContLinea]["LCOIVAT"].ToString().Trim();
                                     RegistroLinea[9] = "0";
 
-                                    if (TablaLib.Rows[ContLinea]["LCOIVAT"].ToString().Trim() == "2")
+                                    if (TablaLib.Rows[ContLinea]["LCOAFEC"].ToString().Trim() == "2")
                                     {
                                         RegistroLinea[10] = TablaLib.Rows[ContLinea]["LCOIVAT"].ToString().Trim();
                                     }
