@@ -11,7 +11,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
     {
         // Runs SQL on a dBASE folder (the data folder's ConexionDbf, or a client's ConexionCliente) through ClassBaseDatos.Graba,
         // as the program runs it on its default connection.
-        static void GrabaDbf(string Conexion, params string[] Sql)
+        internal static void GrabaDbf(string Conexion, params string[] Sql)
         {
             string Defecto = ClassParametros.ConexionDefecto;
             ClassParametros.ConexionDefecto = Conexion;

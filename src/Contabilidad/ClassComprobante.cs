@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.OleDb;
 using System.Text;
 
 namespace Sistema_de_Control_de_Bancos
@@ -34,6 +35,9 @@ namespace Sistema_de_Control_de_Bancos
         private double cbtValorUf;
         private DateTime cbtFechaVen = new DateTime(1900, 1, 1);
         private string cbtGlosa = "";
+        private DateTime cbtFechaEmi = new DateTime(1900, 1, 1);
+        private string cbtNombre = "";
+        private string cbtGlosaGral = "";
 
         private DataTable Cbt = new DataTable();
         private DataTable DocPend = new DataTable();
@@ -248,14 +252,51 @@ namespace Sistema_de_Control_de_Bancos
             }
         }
 
-        // la lectura de comprobantes dBASE se hace en un issue posterior
+        // Llena la clase con la linea del comprobante en campos del CBT dBASE
         public void LlenaClaseDbf(ref DataTable Dt, int Registro)
         {
+            DataRow Fila = Dt.Rows[Registro];
+            int.TryParse(Fila["CODETIP"].ToString(), out cbtTipo);
+            int.TryParse(Fila["CODENUM"].ToString(), out cbtNumero);
+            int.TryParse(Fila["CODELIN"].ToString(), out cbtLinea);
+            int.TryParse(Fila["CODECUE"].ToString(), out cbtCuenta);
+            int.TryParse(Fila["CODECEN"].ToString(), out cbtCcosto);
+            int.TryParse(Fila["CODEANA"].ToString(), out cbtRut);
+            int.TryParse(Fila["CODENUE"].ToString(), out cbtDocum);
+            long.TryParse(Fila["CODEDEB"].ToString(), out cbtDebe);
+            long.TryParse(Fila["CODEHAB"].ToString(), out cbtHaber);
+            double.TryParse(Fila["CODEDUF"].ToString(), out cbtDebeUf);
+            double.TryParse(Fila["CODEHUF"].ToString(), out cbtHaberUf);
+            double.TryParse(Fila["CODEVUF"].ToString(), out cbtValorUf);
+            if (!DateTime.TryParse(Fila["CODEFEC"].ToString(), out cbtFechaEmi))
+            {
+                cbtFechaEmi = new DateTime(1900, 1, 1);
+            }
+            if (!DateTime.TryParse(Fila["CODEFVE"].ToString(), out cbtFechaVen))
+            {
+                cbtFechaVen = new DateTime(1900, 1, 1);
+            }
+            cbtGlosa = Fila["CODEGLO"].ToString();
+            cbtGlosaGral = Fila["CODEGLGR"].ToString();
+            cbtNombre = Fila["CODENOM"].ToString();
         }
 
-        // la grabacion en dBASE se hace en un issue posterior
+        // Agrega la linea al CBT<codigo><aa>.DBF del cliente, del año del comprobante
         public void GrabaDbf()
         {
+            Subruti Sub = new Subruti();
+            string[,] Sql = new string[,] { { "CODETIP", cbtTipo.ToString(), "Numero" }, { "CODENUM", cbtNumero.ToString(), "Numero" },
+                { "CODEFEC", cbtFechaEmi.ToString(), "Fecha" }, { "CODELIN", cbtLinea.ToString(), "Numero" }, { "CODECUE", cbtCuenta.ToString(), "Numero" },
+                { "CODECEN", cbtCcosto.ToString(), "Numero" }, { "CODEANA", cbtRut.ToString(), "Numero" }, { "CODENUE", cbtDocum.ToString(), "Numero" },
+                { "CODEFVE", cbtFechaVen.ToString(), "Fecha" }, { "CODEDEB", cbtDebe.ToString(), "Numero" }, { "CODEHAB", cbtHaber.ToString(), "Numero" },
+                { "CODEDUF", cbtDebeUf.ToString(), "Numero" }, { "CODEHUF", cbtHaberUf.ToString(), "Numero" }, { "CODEVUF", cbtValorUf.ToString(), "Numero" },
+                { "CODEGLO", cbtGlosa, "Caracter" }, { "CODENOM", cbtNombre, "Caracter" }, { "CODEGLGR", cbtGlosaGral, "Caracter" } };
+            string Arch = Sub.NombreLibro("Comprobantes", "1", cbtAño.ToString());
+            OleDbConnection Conexion = new OleDbConnection(ClassParametros.ConexionCliente);
+            OleDbCommand Comando = new OleDbCommand(Sub.SqlGraba(Arch, Sql, TipoGrabacion.INSERT.ToString(), "", false), Conexion);
+            Conexion.Open();
+            Comando.ExecuteNonQuery();
+            Conexion.Close();
         }
     }
 }

@@ -888,7 +888,7 @@ namespace Sistema_de_Control_de_Bancos
         public bool Elimina()
         {
             bool Elimino=true;
-            were(false);
+            were(CualWere.CodigoCc.ToString());
             ClassBaseDatos cBd = new ClassBaseDatos();
             Elimino=cBd.EliminaRegistro(Tabla, Were);
             return Elimino;
