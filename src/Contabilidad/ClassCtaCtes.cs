@@ -364,7 +364,7 @@ namespace Sistema_de_Control_de_Bancos
                     TotalF[1] = Convert.ToInt32(CARGA.Rows[0]["RUT"].ToString());
                     for (int i = 0; i < CARGA.Rows.Count; i++)
                     {
-                        TotalF[0] = TotalF[0] + Convert.ToInt32(CARGA.Rows[i]["SALDO"].ToString());
+                        TotalF[0] = TotalF[0] + Convert.ToInt64(CARGA.Rows[i]["SALDO"].ToString());
                         if (CARGA.Rows.Count - 1 == i)
                         {
                             CARGA.Rows[i]["ACUM"] = TotalF[0];
@@ -436,18 +436,18 @@ namespace Sistema_de_Control_de_Bancos
 
         public string[,] PlantillaCbt(String PlantillaCod, bool Dbf)
         {
-            string[,] xReturn = new string[24, 2] { { "CODETIP", "CODETIP" }, { "CODENUM", "CODENUM" }, { "CODEFEC", "CODEFEC" }, { "CODELIN", "CODELIN" }, { "CODECUE", "CODECUE" }, { "CODECEN", "CODECEN" }, { "CODEANA", "CODEANA" }, { "CODEDOC", "CODEDOC" }, { "CODENUE", "CODENUE" }, { "CODEFEE", "CODEFEE" }, { "CODEFVE", "CODEFVE" }, { "CODEDEB", "CODEDEB" }, { "CODEHAB", "CODEHAB" }, { "CODEDUF", "CODEDUF" }, { "CODEHUF", "CODHUF" }, { "CODEVUF", "CODEVUF" }, { "CODEGLO", "CODEGLO" }, { "CODETIR", "CODETIR" }, { "CODENUR", "CODENUR" }, { "CODEFER", "CODEFER" }, { "CODEFVR", "CODEFVR" }, { "CODEIND", "CODEIND" }, { "CODENOM", "CODENOM" }, { "CODEGLGR", "CODEGLGR" } };
+            string[,] xReturn = new string[24, 2] { { "CODETIP", "CODETIP" }, { "CODENUM", "CODENUM" }, { "CODEFEC", "CODEFEC" }, { "CODELIN", "CODELIN" }, { "CODECUE", "CODECUE" }, { "CODECEN", "CODECEN" }, { "CODEANA", "CODEANA" }, { "CODEDOC", "CODEDOC" }, { "CODENUE", "CODENUE" }, { "CODEFEE", "CODEFEE" }, { "CODEFVE", "CODEFVE" }, { "CODEDEB", "CODEDEB" }, { "CODEHAB", "CODEHAB" }, { "CODEDUF", "CODEDUF" }, { "CODEHUF", "CODEHUF" }, { "CODEVUF", "CODEVUF" }, { "CODEGLO", "CODEGLO" }, { "CODETIR", "CODETIR" }, { "CODENUR", "CODENUR" }, { "CODEFER", "CODEFER" }, { "CODEFVR", "CODEFVR" }, { "CODEIND", "CODEIND" }, { "CODENOM", "CODENOM" }, { "CODEGLGR", "CODEGLGR" } };
             switch (PlantillaCod)
             {
                 case "Daymer":
                     if (DBF)
                     {
-                        xReturn = new string[24, 2] { { "CODETIP", "CODETIP" }, { "CODENUM", "CODENUM" }, { "CODEFEC", "Fecha" }, { "CODELIN", "CODELIN" }, { "CODECUE", "CODECUE" }, { "CODECEN", "CODECEN" }, { "CODEANA", "CODEANA" }, { "CODEDOC", "CODEDOC" }, { "CODENUE", "CODENUE" }, { "CODEFEE", "CODEFEE" }, { "CODEFVE", "CODEFVE" }, { "CODEDEB", "Monto Debe" }, { "CODEHAB", "Monto Haber" }, { "CODEDUF", "CODEDUF" }, { "CODEHUF", "CODHUF" }, { "CODEVUF", "CODEVUF" }, { "CODEGLO", "Concepto" }, { "CODETIR", "CODETIR" }, { "CODENUR", "CODENUR" }, { "CODEFER", "CODEFER" }, { "CODEFVR", "CODEFVR" }, { "CODEIND", "CODEIND" }, { "CODENOM", "CODENOM" }, { "CODEGLGR", "Concepto" } };
+                        xReturn = new string[24, 2] { { "CODETIP", "CODETIP" }, { "CODENUM", "CODENUM" }, { "CODEFEC", "Fecha" }, { "CODELIN", "CODELIN" }, { "CODECUE", "CODECUE" }, { "CODECEN", "CODECEN" }, { "CODEANA", "CODEANA" }, { "CODEDOC", "CODEDOC" }, { "CODENUE", "CODENUE" }, { "CODEFEE", "CODEFEE" }, { "CODEFVE", "CODEFVE" }, { "CODEDEB", "Monto Debe" }, { "CODEHAB", "Monto Haber" }, { "CODEDUF", "CODEDUF" }, { "CODEHUF", "CODEHUF" }, { "CODEVUF", "CODEVUF" }, { "CODEGLO", "Concepto" }, { "CODETIR", "CODETIR" }, { "CODENUR", "CODENUR" }, { "CODEFER", "CODEFER" }, { "CODEFVR", "CODEFVR" }, { "CODEIND", "CODEIND" }, { "CODENOM", "CODENOM" }, { "CODEGLGR", "Concepto" } };
                         break;
                     }
                     else
                     {
-                        xReturn = new string[24, 2] { { "CODETIP", "CODETIP" }, { "CODENUM", "CODENUM" }, { "CODEFEC", "Fecha" }, { "CODELIN", "CODELIN" }, { "CODECUE", "CODECUE" }, { "CODECEN", "CODECEN" }, { "CODEANA", "CODEANA" }, { "CODEDOC", "CODEDOC" }, { "CODENUE", "CODENUE" }, { "CODEFEE", "CODEFEE" }, { "CODEFVE", "CODEFVE" }, { "CODEDEB", "Monto Debe" }, { "CODEHAB", "Monto Haber" }, { "CODEDUF", "CODEDUF" }, { "CODEHUF", "CODHUF" }, { "CODEVUF", "CODEVUF" }, { "CODEGLO", "Concepto" }, { "CODETIR", "CODETIR" }, { "CODENUR", "CODENUR" }, { "CODEFER", "CODEFER" }, { "CODEFVR", "CODEFVR" }, { "CODEIND", "CODEIND" }, { "CODENOM", "CODENOM" }, { "CODEGLGR", "Concepto" } };
+                        xReturn = new string[24, 2] { { "CODETIP", "CODETIP" }, { "CODENUM", "CODENUM" }, { "CODEFEC", "Fecha" }, { "CODELIN", "CODELIN" }, { "CODECUE", "CODECUE" }, { "CODECEN", "CODECEN" }, { "CODEANA", "CODEANA" }, { "CODEDOC", "CODEDOC" }, { "CODENUE", "CODENUE" }, { "CODEFEE", "CODEFEE" }, { "CODEFVE", "CODEFVE" }, { "CODEDEB", "Monto Debe" }, { "CODEHAB", "Monto Haber" }, { "CODEDUF", "CODEDUF" }, { "CODEHUF", "CODEHUF" }, { "CODEVUF", "CODEVUF" }, { "CODEGLO", "Concepto" }, { "CODETIR", "CODETIR" }, { "CODENUR", "CODENUR" }, { "CODEFER", "CODEFER" }, { "CODEFVR", "CODEFVR" }, { "CODEIND", "CODEIND" }, { "CODENOM", "CODENOM" }, { "CODEGLGR", "Concepto" } };
                         break;
                     }
             }
