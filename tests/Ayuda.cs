@@ -28,6 +28,32 @@ namespace Sistema_de_Control_de_Bancos.Tests
             new ClassInicioSesion();
         }
 
+        // Primer uso con la base de datos creada, una empresa de trabajo y un código de cliente, leídos como en el siguiente inicio.
+        public static void InicioCliente(int Empresa, int Codigo)
+        {
+            Inicio();
+            new ADOX.Catalog().Create(Conexion(Datos));
+            ClassInicioSesion Ini = new ClassInicioSesion();
+            Ini.CodigoCliente_ = Codigo;
+            Ini.Graba("CODIGOEMPRESA");
+            Ini.RutEmpresa_ = Empresa;
+            Ini.Graba("RUTEMPRESA");
+            new ClassInicioSesion();
+        }
+
+        // Cuentas del plan en la base de datos: código, nombre y, si se da, tipo.
+        public static void Cuentas(params object[][] Ctas)
+        {
+            foreach (object[] Cta in Ctas)
+            {
+                ClassPlanCuentas Plan = new ClassPlanCuentas();
+                Plan.c_PCTCODI = (int)Cta[0];
+                Plan.c_PCTNOMB = (string)Cta[1];
+                Plan.c_PCTTIPO = Cta.Length > 2 ? (int)Cta[2] : 0;
+                Plan.Graba();
+            }
+        }
+
         public static string Conexion(string Archivo)
         {
             return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Archivo;

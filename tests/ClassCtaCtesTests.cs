@@ -15,14 +15,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         // Cliente 7 de la empresa de trabajo; en la carpeta de datos el plan de cuentas (1201001 de tipo 2) y los ruts del sistema antiguo.
         static void Inicio()
         {
-            Ayuda.Inicio();
-            new ADOX.Catalog().Create(Ayuda.Conexion(Ayuda.Datos));
-            ClassInicioSesion Ini = new ClassInicioSesion();
-            Ini.CodigoCliente_ = 7;
-            Ini.Graba("CODIGOEMPRESA");
-            Ini.RutEmpresa_ = Empresa;
-            Ini.Graba("RUTEMPRESA");
-            new ClassInicioSesion();
+            Ayuda.InicioCliente(Empresa, 7);
             Directory.CreateDirectory(ClassParametros.CarpetaDatos + @"\999");
             Subruti Sub = new Subruti();
             DbfTests.GrabaDbf(ClassParametros.ConexionDbf, Sub.DevuelveSql("PLCUENT", false, false, new string[0]),
@@ -108,11 +101,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         {
             Inicio();
             new ClassBaseDatos().ValidaBd("Comprobantes");
-            ClassPlanCuentas Plan = new ClassPlanCuentas();
-            Plan.c_PCTCODI = 1201001;
-            Plan.c_PCTNOMB = "Clientes";
-            Plan.c_PCTTIPO = 2;
-            Plan.Graba();
+            Ayuda.Cuentas(new object[] { 1201001, "Clientes", 2 });
             int Numero = 0;
             foreach (object[] L in new[] { new object[] { 2, 11111111, 801, 100000L, 0L, "2024-02-15" }, new object[] { 2, 22222222, 900, 70000L, 0L, "2024-03-31" },
                 new object[] { 2, 22222222, 905, 5000L, 0L, "2024-06-30" }, new object[] { 3, 11111111, 801, 0L, 40000L, "1900-01-01" } })

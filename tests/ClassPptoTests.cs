@@ -12,26 +12,12 @@ namespace Sistema_de_Control_de_Bancos.Tests
         // La empresa de trabajo con las tablas Ppto, Comprobantes, PLCUENT y CentroCosto, y el código de cliente 7.
         static void Inicio()
         {
-            Ayuda.Inicio();
-            new ADOX.Catalog().Create(Ayuda.Conexion(Ayuda.Datos));
+            Ayuda.InicioCliente(Empresa, 7);
             ClassBaseDatos Bd = new ClassBaseDatos();
             foreach (string Tabla in new[] { "Ppto", "Comprobantes", "CentroCosto" })
                 Bd.ValidaBd(Tabla);
-            ClassInicioSesion Ini = new ClassInicioSesion();
-            Ini.CodigoCliente_ = 7;
-            Ini.Graba("CODIGOEMPRESA");
-            Ini.RutEmpresa_ = Empresa;
-            Ini.Graba("RUTEMPRESA");
-            new ClassInicioSesion();
-            foreach (object[] Cta in new[] { new object[] { 4101000, "Ingresos", 3 }, new object[] { 4101001, "Ventas", 3 },
-                new object[] { 5101001, "Compras", 4 }, new object[] { 1101001, "Caja", 1 } })
-            {
-                ClassPlanCuentas Plan = new ClassPlanCuentas();
-                Plan.c_PCTCODI = (int)Cta[0];
-                Plan.c_PCTNOMB = (string)Cta[1];
-                Plan.c_PCTTIPO = (int)Cta[2];
-                Plan.Graba();
-            }
+            Ayuda.Cuentas(new object[] { 4101000, "Ingresos", 3 }, new object[] { 4101001, "Ventas", 3 }, new object[] { 5101001, "Compras", 4 },
+                new object[] { 1101001, "Caja", 1 });
         }
 
         static ClassPpto Linea(int Año, int Cuenta, int Cc, params long[] Meses)

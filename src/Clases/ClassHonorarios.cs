@@ -332,7 +332,7 @@ namespace Sistema_de_Control_de_Bancos
                     DataRow Fila = Dt3.NewRow();
                     Fila["Tipo"] = 150;
                     Fila["Nro"] = Dt1.Rows[i][ColumnaFolio[NroArchivo]].ToString();
-                    Fila["Rut"] = RutDv[1];
+                    Fila["Rut"] = RutDv[0];
                     Fila["Fecha"] = Dt1.Rows[i][ColumnaFecha[NroArchivo]].ToString();
                     Fila["Rs"] = Dt1.Rows[i][ColumnaRs[NroArchivo]].ToString();
                     DateTime.TryParse(Dt1.Rows[i][ColumnaFecha[NroArchivo]].ToString(), out Fecha);
@@ -612,7 +612,7 @@ namespace Sistema_de_Control_de_Bancos
             else
             {
                 Where.Append(" WHERE  DetRutEmpresa=" + ClassParametros.RutCliente);
-                Where.Append(" AND DetAno=" + DetAno);
+                Where.Append(" AND DetAno=" + FacAno);
                 Where.Append(" order by DetRutPro,DetMes");
             }
             return Where.ToString();
@@ -781,6 +781,7 @@ namespace Sistema_de_Control_de_Bancos
                 DetCuenta = Convert.ToInt32(Dt.Rows[Registro]["DetCuenta"].ToString());
                 DetCc = Convert.ToInt32(Dt.Rows[Registro]["DetCc"].ToString());
                 DetNet = Convert.ToInt64(Dt.Rows[Registro]["DetNet"].ToString());
+                long.TryParse(Dt.Rows[Registro]["DetTot"].ToString(), out DetTot);
                 int.TryParse(Dt.Rows[Registro]["DetRutRef"].ToString(), out DetRutRef);
                 long.TryParse(Dt.Rows[Registro]["DetDocRef"].ToString(), out DetDocRef);
                 DetTipoDoc = FacTipoDoc;
@@ -1147,7 +1148,7 @@ namespace Sistema_de_Control_de_Bancos
             }
             else
             {
-                if (DBF)
+                if (Dbf)
                 {
                     Declocal = Cc.Select("COSCODI=" + Codigo);
                     if (Declocal.Length > 0)
@@ -1280,7 +1281,8 @@ namespace Sistema_de_Control_de_Bancos
                                         { new DateTime(2024,1,1), new DateTime(2024,12,31) },
                                         { new DateTime(2025,1,1), new DateTime(2025,12,31) },
                                         { new DateTime(2026,1,1), new DateTime(2026,12,31) },
-                                        { new DateTime(2027,1,1), new DateTime(2027,12,31) }};
+                                        { new DateTime(2027,1,1), new DateTime(2027,12,31) },
+                                        { new DateTime(2028,1,1), DateTime.MaxValue }};
             Double[,] Retenciones = {   {10 , 0.1 , 0},
                                         {10.75 , 0.1075 , 0.8925},
                                         {11.5 , 0.115 , 0.885},
