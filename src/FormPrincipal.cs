@@ -11,6 +11,7 @@ namespace Sistema_de_Control_de_Bancos
         private ToolStripMenuItem empresasToolStripMenuItem;
         private ToolStripMenuItem comunasToolStripMenuItem;
         private ToolStripMenuItem recibosyPagosToolStripMenuItem;
+        private ToolStripMenuItem cuentasBancariasToolStripMenuItem;
         private Label clienteLabel;
         private TextBox clienteTextBox;
 
@@ -61,6 +62,12 @@ namespace Sistema_de_Control_de_Bancos
             Frm.Show();
         }
 
+        private void cuentasBancariasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormCuentasBancarias Frm = new FormCuentasBancarias();
+            Frm.Show();
+        }
+
         private void clienteTextBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter) clienteTextBox_Leave(sender, e);
@@ -101,6 +108,7 @@ namespace Sistema_de_Control_de_Bancos
             this.empresasToolStripMenuItem = new ToolStripMenuItem();
             this.comunasToolStripMenuItem = new ToolStripMenuItem();
             this.recibosyPagosToolStripMenuItem = new ToolStripMenuItem();
+            this.cuentasBancariasToolStripMenuItem = new ToolStripMenuItem();
             this.clienteLabel = new Label();
             this.clienteTextBox = new TextBox();
             this.menuStrip1.SuspendLayout();
@@ -113,7 +121,8 @@ namespace Sistema_de_Control_de_Bancos
             this.empresaToolStripMenuItem,
             this.empresasToolStripMenuItem,
             this.comunasToolStripMenuItem,
-            this.recibosyPagosToolStripMenuItem});
+            this.recibosyPagosToolStripMenuItem,
+            this.cuentasBancariasToolStripMenuItem});
             this.menuStrip1.Name = "menuStrip1";
             // 
             // configuracionToolStripMenuItem
@@ -145,6 +154,9 @@ namespace Sistema_de_Control_de_Bancos
             this.recibosyPagosToolStripMenuItem.Name = "recibosyPagosToolStripMenuItem";
             this.recibosyPagosToolStripMenuItem.Text = "Recibos y Pagos";
             this.recibosyPagosToolStripMenuItem.Click += new EventHandler(this.recibosyPagosToolStripMenuItem_Click);
+            this.cuentasBancariasToolStripMenuItem.Name = "cuentasBancariasToolStripMenuItem";
+            this.cuentasBancariasToolStripMenuItem.Text = "Cuentas Bancarias";
+            this.cuentasBancariasToolStripMenuItem.Click += new EventHandler(this.cuentasBancariasToolStripMenuItem_Click);
             // 
             // clienteLabel
             // 
