@@ -85,5 +85,26 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Assert.Equal(new[] { "4 601" }, Filas("LIBROCOMPRAS", "FacMes", "FacNumero"));
             Assert.Equal(new[] { "4 601" }, Filas("DETALLECOMPRAS", "DetMes", "DetNumero"));
         }
+
+        [Fact]
+        public void RecupArchivosDbfLeeElLibroDelMesDelClienteYSuDetalle()
+        {
+            FormLibrosTests.EmpresaConTablas();
+            ClassInicioSesion Ini = new ClassInicioSesion();
+            Ini.CodigoCliente_ = 7;
+            Ini.Graba("CODIGOEMPRESA");
+            new ClassInicioSesion();
+            Subruti Sub = new Subruti();
+            string Libro = Sub.NombreLibro("Compras", "3", Año.ToString());
+            DbfTests.GrabaDbf(ClassParametros.ConexionCliente,
+                Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro),
+                "INSERT INTO " + Libro + " (LCOTIPO, LCORUTP, LCONUME) VALUES (2, 96512340, 501)",
+                Sub.DevuelveSql("ACODMMAA", false, false, new string[0]).Replace("ACODMMAA", "A" + Libro.Substring(1)),
+                "INSERT INTO A" + Libro.Substring(1) + " (DCORUT, DCONUM, DCOCTA, DCONET) VALUES (96512340, 501, 5101001, 100000)");
+
+            DataSet Ds = Factura(3, 0, 0).RecupArchivos("Compras", "3", Año.ToString(), true);
+            Assert.Equal("501", Ds.Tables["Encabezamiento"].Rows.Cast<DataRow>().Single()["LCONUME"].ToString());
+            Assert.Equal("5101001", Ds.Tables["Detalle"].Rows.Cast<DataRow>().Single()["DCOCTA"].ToString());
+        }
     }
 }

@@ -341,7 +341,7 @@ namespace Sistema_de_Control_de_Bancos
         //Recuperar
         public DataSet RecuperaLibro()
         {
-            DataSet Ds = RecupArchivos(FacTipo, FacMes.ToString(), FacAno.ToString(), Dbf);
+            DataSet Ds = RecupArchivos(FacTipo, FacMes.ToString(), FacAno.ToString(), false);
             return Ds;
         }
 
