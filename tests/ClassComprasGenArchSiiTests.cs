@@ -8,7 +8,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
     public class ClassComprasGenArchSiiTests
     {
         // El libro de compras de marzo de 2024 del cliente 7: una factura electrónica, una exenta y una de activo fijo.
-        public static void LibroDbf()
+        internal static void LibroDbf()
         {
             ClassComprasLeerTests.EmpresaConMaestros();
             Subruti Sub = new Subruti();

@@ -11,7 +11,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         public const int Cliente = 76086428;
 
         // La empresa de trabajo (ClassParametros.RutCliente) con su base de datos y las tablas del libro.
-        public static void Empresa()
+        internal static void Empresa()
         {
             Ayuda.Inicio();
             new ADOX.Catalog().Create(Ayuda.Conexion(Ayuda.Datos));
@@ -66,7 +66,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
 
         // Maestros del sistema antiguo (dBASE): proveedores con su cuenta y la ficha de la empresa con sus cuentas.
         // Con los libros de la base SQL y un proveedor en Clientes.
-        public static void EmpresaSql(string Proveedor)
+        internal static void EmpresaSql(string Proveedor)
         {
             Empresa();
             foreach (string Tabla in new[] { "LIBROCOMPRAS", "LIBROVENTAS", "DETALLECOMPRAS" })
@@ -76,7 +76,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Cli.Graba();
         }
 
-        public static void EmpresaConMaestros()
+        internal static void EmpresaConMaestros()
         {
             Empresa();
             DbfTests.GrabaDbf(ClassParametros.ConexionDbf,
