@@ -59,6 +59,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Assert.StartsWith("09-03-2024;30;105;96512340-7;;0;0;1000;190;0;190;1190;", L[5]);   // IVA no recuperable
 
             Assert.Equal("No hay datos con esos parametros", Compra.GenArchSii(new[] { "Sii", "4", "2024", "csv" }, new[] { true, true, false }));
+            // desde la base SQL: el libro de la base no se lee aquí (RecuperaLibro solo lee el dBASE)
+            Assert.Equal("No hay datos con esos parametros", Compra.GenArchSii(new[] { "Sii", "3", "2024", "csv" }, new[] { true, false, false }));
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Sistema_de_Control_de_Bancos
             else
             {
                 TablaMae = datos.TablaConFiltro(Tablas.Empresas.ToString(), " Select * from Empresas WHERE EmRut=" + ClassParametros.RutCliente.ToString());
-                TablaCli = datos.TablaConFiltro(Tablas.Clientes.ToString(), " Select CRut,CNombreRs,CApMaterno,CApPaterno ");
+                TablaCli = datos.TablaConFiltro(Tablas.Clientes.ToString(), " Select CRut,CNombreRs,CApMaterno,CApPaterno from Clientes");
             }
 
             if (BolCompra)
