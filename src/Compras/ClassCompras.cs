@@ -9,7 +9,7 @@ using System.Data.OleDb;
 using ADOX;
 namespace Sistema_de_Control_de_Bancos
 {
-    class ClassCompras
+    partial class ClassCompras
     {
         #region Enumeraciones
         private enum Emp
@@ -25,7 +25,6 @@ namespace Sistema_de_Control_de_Bancos
 
         #endregion
         //---------------------------- Vriables------------------------------------
-        private bool DBF;
         //---------------------------------- Precedimientos --------------------------------
         public DataTable ComparaLvExcel(string CualProv,DataTable TbExcel,string Mes,string Año,Boolean DesdeExcel)
         {
@@ -38,7 +37,7 @@ namespace Sistema_de_Control_de_Bancos
             StringBuilder Filtro = new StringBuilder();
             string RutTemp = "";
 
-            if (Subs.ExisteArchivo(ClassParametros.CarpetaDatos + "\\" + ClassParametros.CodigoCliente + "\\", Tabla + ".DBF"))
+            if (Subs.ExisteArchivo(ClassParametros.CarpetaDatos + "\\" + ClassParametros.CodigoCliente, Tabla + ".DBF"))
             {
                 DataTable TbCv = Subs.Tabla(Tabla, "", ClassParametros.ConexionCliente);
 
@@ -292,6 +291,7 @@ namespace Sistema_de_Control_de_Bancos
                     lookup.Add("VenCorr", "");
 
                     break;
+                case "360":
                 case "i360":
                     lookup.Add("Rut", "RUT");
                     lookup.Add("Rs", "RAZON_SOCIAL");
