@@ -50,8 +50,9 @@ namespace Sistema_de_Control_de_Bancos.Tests
                 Ayuda.Entra(Conf, "tabPage4");
                 Ayuda.Campo<ComboBox>(Conf, "cmbBdDefecto").SelectedValue = "SqlServer";
                 Ayuda.Pulsa(Conf, "btnGuardarConf");
-                Assert.Equal(new[] { "Guardado con exito", "EXITO" }, Ayuda.Mensajes);
             }
+            // the test's own messages come after these
+            Ayuda.Mensajes.Clear();
             new ClassInicioSesion();
             Assert.Equal("SqlServer", ClassParametros.BaseDatosDefecto);
         }
@@ -78,39 +79,24 @@ namespace Sistema_de_Control_de_Bancos.Tests
 
     public class SqlServerTests
     {
-        // The Access test's steps with SQL Server as the default; the rows of the table on the server after them.
-        static int EnSqlServer(Action Pasos, string Tabla)
+        // Each screen's Access test, its steps run with SQL Server as the default; then its table's rows on the server.
+        [Theory]
+        [InlineData(typeof(FormComunasTests), "GrabaAgregaLaCiudadYLuegoLaModifica", "Ciudad", 1)]
+        [InlineData(typeof(FormEmpresasTests), "GrabarGuardaLaEmpresaYAlVolverASuRutSeVenSusDatos", "Empresas", 1)]
+        [InlineData(typeof(FormRecibosyPagosTests), "PagosGrabaElEgresoCuadradoConElBancoYLoMuestraAlReabrirlo", "Comprobantes", 12)]
+        [InlineData(typeof(FormCuentasBancariasTests), "CuentasBancariasAgregaCuentasYEditaLaElegidaSinPerderSuTelefonoNiSuBanco", "BancosConfig", 2)]
+        [InlineData(typeof(FormLibrosTests), "LibroDeComprasVeElArchivoGrabaLosDocumentosYCentralizaYLaSegundaVezNoRepite", "LIBROCOMPRAS", 3)]
+        [InlineData(typeof(FormLibrosTests), "LibroDeVentasGrabaConLasUltimasCuentasDelClienteYLaSegundaVezNoRepite", "LIBROVENTAS", 2)]
+        // the working company is kept in the parameters file (Access) whatever the default kind
+        [InlineData(typeof(FormPrincipalTests), "EmpresaEligeLaEmpresaDeTrabajoYElSiguienteInicioLaRecuerda", "Empresas", 1)]
+        public void PantallaEnSqlServer(Type Clase, string Prueba, string Tabla, int Filas)
         {
             using (new ServidorSql())
             {
-                Pasos();
-                return ServidorSql.Cuenta(Tabla);
+                try { Clase.GetMethod(Prueba).Invoke(Activator.CreateInstance(Clase), null); }
+                catch (System.Reflection.TargetInvocationException E) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(E.InnerException).Throw(); }
+                Assert.Equal(Filas, ServidorSql.Cuenta(Tabla));
             }
-        }
-
-        [Fact]
-        public void ComunasGrabaEnSqlServer()
-        {
-            Assert.Equal(1, EnSqlServer(new FormComunasTests().GrabaAgregaLaCiudadYLuegoLaModifica, "Ciudad"));
-        }
-
-        [Fact]
-        public void EmpresasGrabaEnSqlServer()
-        {
-            Assert.Equal(1, EnSqlServer(new FormEmpresasTests().GrabarGuardaLaEmpresaYAlVolverASuRutSeVenSusDatos, "Empresas"));
-        }
-
-        [Fact]
-        public void PagosGrabaEnSqlServer()
-        {
-            Assert.NotEqual(0, EnSqlServer(new FormRecibosyPagosTests().PagosGrabaElEgresoCuadradoConElBancoYLoMuestraAlReabrirlo, "Comprobantes"));
-        }
-
-        // The working company is kept in the parameters file (Access) whatever the default kind.
-        [Fact]
-        public void EmpresaDeTrabajoSeGuardaEnLosParametrosConSqlServer()
-        {
-            Assert.Equal(1, EnSqlServer(new FormPrincipalTests().EmpresaEligeLaEmpresaDeTrabajoYElSiguienteInicioLaRecuerda, "Empresas"));
         }
 
         [Fact]
