@@ -16,6 +16,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
     {
         public const string Nombre = @"localhost\SQLEXPRESS";
         readonly Process Proceso;
+        // The server by its port, as the screens' tests name it: the SQL Browser's UDP port 1434 is one for the whole machine.
+        public static string Direccion;
 
         // While one runs as the default, Ayuda.Inicio() leaves the program working on it (Prepara).
         public static ServidorSql Activo;
@@ -31,6 +33,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Proceso = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" Puerto=" + Puerto + " \"Carpeta=" + Carpeta + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             Proceso.StandardOutput.ReadLine();
+            Direccion = "127.0.0.1," + Puerto;
             if (Defecto) Activo = this;
         }
 
@@ -42,7 +45,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
             using (FormConfiguracion Conf = new FormConfiguracion())
             {
                 Ayuda.Entra(Conf, "tabPage2");
-                Ayuda.Campo<TextBox>(Conf, "texCarpetaBd").Text = Nombre;
+                Ayuda.Campo<TextBox>(Conf, "texCarpetaBd").Text = Direccion;
                 Ayuda.Campo<TextBox>(Conf, "texBaseDatos").Text = "Bancos";
                 Ayuda.Evento(Ayuda.Campo<TextBox>(Conf, "texBaseDatos"), "OnLeave");
                 Ayuda.Pulsa(Conf, "btnGuardaBd");
@@ -60,7 +63,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         // Rows of the database Bancos, read straight from the server.
         public static int Cuenta(string Tabla)
         {
-            using (SqlConnection Cn = new SqlConnection("Data Source=" + Nombre + ";Initial Catalog=Bancos;User Id=u;Password=p"))
+            using (SqlConnection Cn = new SqlConnection("Data Source=" + Direccion + ";Initial Catalog=Bancos;User Id=u;Password=p"))
             {
                 Cn.Open();
                 return Convert.ToInt32(new SqlCommand("SELECT COUNT(*) FROM " + Tabla, Cn).ExecuteScalar());
