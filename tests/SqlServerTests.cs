@@ -16,7 +16,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
     {
         public const string Nombre = @"localhost\SQLEXPRESS";
         readonly Process Proceso;
-        // The server by its port, as the screens' tests name it: the SQL Browser's UDP port 1434 is one for the whole machine.
+        // The server by its port, as the screens' tests name it: the SQL Browser's UDP port 1434 is one for the whole
+        // machine, and only the test of the "Sistema" tab has its server answer there.
         public static string Direccion;
 
         // While one runs as the default, Ayuda.Inicio() leaves the program working on it (Prepara).
@@ -30,7 +31,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Libre.Stop();
             string Carpeta = Path.Combine(Path.GetTempPath(), "sqlservidor-" + Guid.NewGuid().ToString("N"));
             string Exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ServidorSql).Assembly.CodeBase).LocalPath), "SqlServidor.exe");
-            Proceso = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" Puerto=" + Puerto + " \"Carpeta=" + Carpeta + "\"")
+            Proceso = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" Puerto=" + Puerto + " \"Carpeta=" + Carpeta + "\" Navegador=" + (Defecto ? "no" : "si"))
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             Proceso.StandardOutput.ReadLine();
             Direccion = "127.0.0.1," + Puerto;

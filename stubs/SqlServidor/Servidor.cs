@@ -3,7 +3,8 @@
 // parameters, the transaction-manager requests of SqlTransaction), and answers the SQL Browser's UDP request for its
 // instance on 127.0.0.1:1434 with its port. Each database is one SQLite file (<Carpeta>/<name>.db, through
 // Mono.Data.Sqlite); the T-SQL received is translated where SQLite differs (TransactSql.cs).
-// Settings (App.config, or clave=valor on the command line): Puerto, Carpeta, Instancia, Nombre.
+// Settings (App.config, or clave=valor on the command line): Puerto, Carpeta, Instancia, Nombre, Navegador (no: no
+// SQL Browser answer, for a server reached only by its port).
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -38,8 +39,15 @@ namespace SqlServidor
 
             TcpListener Escucha = new TcpListener(IPAddress.Loopback, Puerto);
             Escucha.Start();
-            Thread Navegador = new Thread(Browser) { IsBackground = true };
-            Navegador.Start();
+            if (Valor(Ajustes, "Navegador", "si") != "no")
+            {
+                try
+                {
+                    UdpClient Udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1434));
+                    new Thread(() => Browser(Udp)) { IsBackground = true }.Start();
+                }
+                catch (SocketException E) { Console.WriteLine("SqlServidor: sin SQL Browser (127.0.0.1:1434): " + E.Message); }
+            }
             Console.WriteLine("SqlServidor: 127.0.0.1," + Puerto + " (" + Nombre + "\\" + Instancia + "), bases en " + Carpeta);
             while (true)
             {
@@ -56,11 +64,8 @@ namespace SqlServidor
         }
 
         // SQL Browser (SSRP): CLNT_BCAST_EX (2), CLNT_UCAST_EX (3) and CLNT_UCAST_INST (4, for our instance) get SVR_RESP.
-        static void Browser()
+        static void Browser(UdpClient Udp)
         {
-            UdpClient Udp;
-            try { Udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1434)); }
-            catch (SocketException E) { Console.WriteLine("SqlServidor: sin SQL Browser (127.0.0.1:1434): " + E.Message); return; }
             while (true)
             {
                 IPEndPoint Desde = new IPEndPoint(IPAddress.Any, 0);
