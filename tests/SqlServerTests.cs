@@ -31,7 +31,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Libre.Stop();
             string Carpeta = Path.Combine(Path.GetTempPath(), "sqlservidor-" + Guid.NewGuid().ToString("N"));
             string Exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ServidorSql).Assembly.CodeBase).LocalPath), "SqlServidor.exe");
-            Proceso = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" Puerto=" + Puerto + " \"Carpeta=" + Carpeta + "\" Navegador=" + (Defecto ? "no" : "si"))
+            Proceso = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" Puerto=" + Puerto + " \"Carpeta=" + Carpeta + "\" Navegador=" + (Defecto ? "no" : "si") + " Padre=" + Process.GetCurrentProcess().Id)
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             Proceso.StandardOutput.ReadLine();
             Direccion = "127.0.0.1," + Puerto;

@@ -4,7 +4,7 @@
 // instance on 127.0.0.1:1434 with its port. Each database is one SQLite file (<Carpeta>/<name>.db, through
 // Mono.Data.Sqlite); the T-SQL received is translated where SQLite differs (TransactSql.cs).
 // Settings (App.config, or clave=valor on the command line): Puerto, Carpeta, Instancia, Nombre, Navegador (no: no
-// SQL Browser answer, for a server reached only by its port).
+// SQL Browser answer, for a server reached only by its port), Padre (the id of a process: the server stops with it).
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -48,6 +48,8 @@ namespace SqlServidor
                 }
                 catch (SocketException E) { Console.WriteLine("SqlServidor: sin SQL Browser (127.0.0.1:1434): " + E.Message); }
             }
+            string Padre = Valor(Ajustes, "Padre", "");
+            if (Padre.Length > 0) new Thread(() => Vigila(int.Parse(Padre))) { IsBackground = true }.Start();
             Console.WriteLine("SqlServidor: 127.0.0.1," + Puerto + " (" + Nombre + "\\" + Instancia + "), bases en " + Carpeta);
             while (true)
             {
@@ -55,6 +57,12 @@ namespace SqlServidor
                 Thread Hilo = new Thread(() => new Sesion(Cliente).Atiende()) { IsBackground = true };
                 Hilo.Start();
             }
+        }
+
+        static void Vigila(int Padre)
+        {
+            try { System.Diagnostics.Process.GetProcessById(Padre).WaitForExit(); } catch (ArgumentException) { }
+            Environment.Exit(0);
         }
 
         static string Valor(Dictionary<string, string> Ajustes, string Clave, string Defecto)
