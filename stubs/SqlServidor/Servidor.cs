@@ -61,7 +61,8 @@ namespace SqlServidor
 
         static void Vigila(int Padre)
         {
-            try { System.Diagnostics.Process.GetProcessById(Padre).WaitForExit(); } catch (ArgumentException) { }
+            try { while (!System.Diagnostics.Process.GetProcessById(Padre).HasExited) Thread.Sleep(1000); }
+            catch (ArgumentException) { }
             Environment.Exit(0);
         }
 
