@@ -137,7 +137,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
                 Assert.Equal("Access", ClassParametros.BaseDatosDefecto);
                 Assert.Equal(Conexion, ClassParametros.ConexionDefecto);
 
-                // SQL Server types: Int32, String, Boolean, DateTime, Int64
+                // the types SQL Server gives (Access would give Double for EmRut)
                 DataTable Empresas = new ClassBaseDatos().TablaConFiltro("Empresas", true, "SELECT EmRut, EmNombreRs, EmIvaProp FROM Empresas");
                 Assert.Equal(new[] { typeof(int), typeof(string), typeof(bool) }, Empresas.Columns.Cast<DataColumn>().Select(c => c.DataType));
 
