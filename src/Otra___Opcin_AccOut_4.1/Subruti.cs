@@ -355,6 +355,11 @@ namespace Sistema_de_Control_de_Bancos
             table.Rows.Add(77543140, 952, "CLIENTE 952", "Calle Ficticia 2", "600 1002", true, "01001");
             return table;
         }
+
+        public DataTable ClieOfired()
+        {// la misma tabla de clientes, con sus columnas OK y COMPRO
+            return ClieAlvevik();
+        }
         #endregion
     }
 }

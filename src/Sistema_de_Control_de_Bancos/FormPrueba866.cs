@@ -422,7 +422,7 @@ namespace Sistema_de_Control_de_Bancos
 			String[] Ocultar = {"COD","DI","FO"};
 			String[,] Agre = { { "LqMail", "Mail", "c" }, { "AnxCont", "R. Social", "c" }};
 			dataGridView1.Columns["RS"].Frozen = true;
-			Sub.NoMostrarColumna(Ocultar, ref dataGridView1);
+			new ClassBaseDatos().NoMostrarColumna(Ocultar, ref dataGridView1);
 		}
 
 		private void button6_Click(object sender, EventArgs e)

@@ -1049,5 +1049,34 @@ namespace Sistema_de_Control_de_Bancos
             ClassParametros.DatosCtaCte = new string[] { Cuenta, Rut, Mes, x, Moneda };
         }
 
+        public DataTable Meses(bool Nombre)
+        {// los meses: Cod 1 a 12, Des su nombre o su numero
+            DataTable Dt = new DataTable();
+            Dt.Columns.Add("Cod", typeof(Int32));
+            Dt.Columns.Add("Des", typeof(String));
+            for (int i = 1; i <= 12; i++)
+            {
+                Dt.Rows.Add(i, Nombre ? new System.Globalization.CultureInfo("es-CL").DateTimeFormat.GetMonthName(i).ToUpper() : mesp(i));
+            }
+            return Dt;
+        }
+
+        public DataTable Anos(int Mas)
+        {// los años: del actual mas Mas hasta diez antes
+            DataTable Dt = new DataTable();
+            Dt.Columns.Add("Cod", typeof(Int32));
+            for (int i = DateTime.Now.Year + Mas; i >= DateTime.Now.Year - 10; i--)
+            {
+                Dt.Rows.Add(i);
+            }
+            return Dt;
+        }
+
+        public void LlenaComboMesAno(ref ComboBox Cbo, bool Mes, DataTable Dt)
+        {
+            Cbo.DataSource = Dt;
+            Cbo.DisplayMember = Mes ? "Des" : "Cod";
+            Cbo.ValueMember = "Cod";
+        }
     }
 }
