@@ -11,6 +11,7 @@ namespace Sistema_de_Control_de_Bancos
         private ToolStripMenuItem empresasToolStripMenuItem;
         private ToolStripMenuItem comunasToolStripMenuItem;
         private ToolStripMenuItem recibosyPagosToolStripMenuItem;
+        private ToolStripMenuItem pruebaToolStripMenuItem;
         private ToolStripTextBox clienteToolStripTextBox;
 
         public FormPrincipal()
@@ -60,6 +61,12 @@ namespace Sistema_de_Control_de_Bancos
             Frm.Show();
         }
 
+        private void pruebaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormPrueba Frm = new FormPrueba();
+            Frm.Show();
+        }
+
         private void clienteToolStripTextBox_Leave(object sender, EventArgs e)
         {
             int Codigo;
@@ -95,6 +102,7 @@ namespace Sistema_de_Control_de_Bancos
             this.empresasToolStripMenuItem = new ToolStripMenuItem();
             this.comunasToolStripMenuItem = new ToolStripMenuItem();
             this.recibosyPagosToolStripMenuItem = new ToolStripMenuItem();
+            this.pruebaToolStripMenuItem = new ToolStripMenuItem();
             this.clienteToolStripTextBox = new ToolStripTextBox();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -107,6 +115,7 @@ namespace Sistema_de_Control_de_Bancos
             this.empresasToolStripMenuItem,
             this.comunasToolStripMenuItem,
             this.recibosyPagosToolStripMenuItem,
+            this.pruebaToolStripMenuItem,
             this.clienteToolStripTextBox});
             this.menuStrip1.Name = "menuStrip1";
             // 
@@ -139,6 +148,12 @@ namespace Sistema_de_Control_de_Bancos
             this.recibosyPagosToolStripMenuItem.Name = "recibosyPagosToolStripMenuItem";
             this.recibosyPagosToolStripMenuItem.Text = "Recibos y Pagos";
             this.recibosyPagosToolStripMenuItem.Click += new EventHandler(this.recibosyPagosToolStripMenuItem_Click);
+            // 
+            // pruebaToolStripMenuItem
+            // 
+            this.pruebaToolStripMenuItem.Name = "pruebaToolStripMenuItem";
+            this.pruebaToolStripMenuItem.Text = "Prueba";
+            this.pruebaToolStripMenuItem.Click += new EventHandler(this.pruebaToolStripMenuItem_Click);
             // 
             // clienteToolStripTextBox
             // 

@@ -19,6 +19,21 @@ namespace Sistema_de_Control_de_Bancos
             ArchivoCv(dtDoc, false);
         }
 
+        private DataTable LeerCsv(bool compras)
+        {// el libro de compras o ventas del SII (csv) de texBuscaNombre, del periodo texAño11/texMes11
+            ClassCompras Compra = new ClassCompras(true);
+            Compra.PerioAño_ = Convert.ToInt32(texAño11.Text);
+            Compra.PerioMes_ = Convert.ToInt32(texMes11.Text);
+            return Compra.LeerLibVtaXmlSii(new FileInfo(texBuscaNombre.Text), compras, "Desde Rcv", false, new bool[4]).Tables["Encabezamiento"];
+        }
+
+        private void ArchivoCv(DataTable dt, bool compras)
+        {// el archivo de traspaso del libro a la carpeta del cliente
+            DataSet Ds = new DataSet();
+            Ds.Tables.Add(dt.Copy());
+            MessageBox.Show(new ClassCompras(true).GenArchCv(compras, Ds, new Subruti().Ruta(false), OrigXml.Sii.ToString(), new bool[4]));
+        }
+
         private void btnGenCompNro_Click(object sender, EventArgs e)
         {
             ClassCtaCtes clctactes = new ClassCtaCtes(true);

@@ -782,11 +782,13 @@ namespace Sistema_de_Control_de_Bancos
             this.dataGridView1.Location = new Point(5, 270);
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Size = new Size(590, 480);
+            this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.CellClick += new DataGridViewCellEventHandler(this.dataGridView1_CellClick);
             this.dataGridView1.CellContentClick += new DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
             this.dataGridView2.Location = new Point(600, 270);
             this.dataGridView2.Name = "dataGridView2";
             this.dataGridView2.Size = new Size(590, 480);
+            this.dataGridView2.AllowUserToAddRows = false;
             this.dataGridView2.CellContentClick += new DataGridViewCellEventHandler(this.dataGridView2_CellContentClick);
             this.comboBox3.Items.AddRange(new object[] { "Clase", "Variables vacio", "Variables Tabla", "Ins", "LlenaClase" });
             this.Controls.Add(this.texBuscaNombre);

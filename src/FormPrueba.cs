@@ -438,7 +438,7 @@ namespace Sistema_de_Control_de_Bancos
                 dt.Rows[i]["DTOT"] = Convert.ToInt64(dt.Rows[i]["D01"].ToString()) + Convert.ToInt64(dt.Rows[i]["D02"].ToString()) + Convert.ToInt64(dt.Rows[i]["D03"].ToString());
                 if (Convert.ToInt64(dt.Rows[i]["TOT"].ToString()) > 0 && Convert.ToInt64(dt.Rows[i]["DTOT"].ToString()) > 0)
                 {
-                    dt.Rows[i]["PROM"] = Convert.ToInt64(dt.Rows[i]["TOT"].ToString()) / Convert.ToInt64(dt.Rows[i]["DTOT"].ToString()) * 30;
+                    dt.Rows[i]["PROM"] = Convert.ToInt64(dt.Rows[i]["TOT"].ToString()) * 30 / Convert.ToInt64(dt.Rows[i]["DTOT"].ToString());
                 }
             }
 

@@ -323,7 +323,7 @@ namespace Sistema_de_Control_de_Bancos
 					Da.SelectCommand.CommandText = "SELECT * FROM " + Nombretabla;
 					Dl = new DataTable();
 					Da.Fill(Dl);
-					Sub.LlenaCeroNulo(new string[] { "DIMPINI", "DTOTBAS", "DCOLACI", "DFAMILI", "DMOVILI", "DAVACAC", "DAINDEM", "DAOTRO4","DAOTRO1" }, 0, ref Dl);
+					Sub.LlenaCeroNulo(new string[] { "DIMPINI", "DTOTBAS", "DCOLACI", "DFAMILI", "DMOVILI", "DAVACAC", "DAINDEM", "DAOTRO4","DAOTRO1" }, 0, ref Dl, true);
 					Int32 [] Tot= new int[6];
 					for (int j = 0; j < Dl.Rows.Count; j++)
 					{
@@ -342,7 +342,7 @@ namespace Sistema_de_Control_de_Bancos
 						}
 					}
 					Dl = Sub.Tabla("HON" + ClassParametros.CodigoCliente + texAño.Text.Trim().Substring(2, 2), " WHERE REMES=" + i.ToString(), ClassParametros.ConexionCliente);
-					Sub.LlenaCeroNulo(new string[] { "REBRUTO" }, 0, ref Dl);
+					Sub.LlenaCeroNulo(new string[] { "REBRUTO" }, 0, ref Dl, true);
 					object SumaBruto = Dl.Compute("SUM(REBRUTO)","");
 					Tot[3] = SumaBruto == DBNull.Value ? 0 : Convert.ToInt32(SumaBruto);
 					DataRow Drd = Dt1.NewRow();
