@@ -81,7 +81,7 @@ namespace Sistema_de_Control_de_Bancos
             Subruti subruti = new Subruti();
             OleDbConnection ocConnectionexcel = new OleDbConnection(@"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + texBuscaNombre.Text + @";Extended Properties='Excel 12.0 Xml;HDR = NO;'");
             FileInfo fi = new FileInfo(texBuscaNombre.Text);
-            string nombrehoja = fi.Name.Substring(0, fi.Name.Trim().Length - 4);
+            string nombrehoja = fi.Name.Substring(0, fi.Name.Trim().Length - fi.Extension.Length);
             OleDbDataAdapter odaDataAdapter = new OleDbDataAdapter("SELECT * FROM [" + nombrehoja + "$]", ocConnectionexcel);
             DataTable dtDoc = subruti.TablaExcel(texBuscaNombre.Text, nombrehoja);
             dataGridView1.DataSource = dtDoc;
@@ -99,7 +99,7 @@ namespace Sistema_de_Control_de_Bancos
             Subruti subruti = new Subruti();
             OleDbConnection ocConnectionexcel = new OleDbConnection(@"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + texBuscaNombre.Text + @";Extended Properties='Excel 12.0 Xml;HDR = NO;'");
             FileInfo fi = new FileInfo(texBuscaNombre.Text);
-            string nombrehoja = fi.Name.Substring(0, fi.Name.Trim().Length - 4);
+            string nombrehoja = fi.Name.Substring(0, fi.Name.Trim().Length - fi.Extension.Length);
             OleDbDataAdapter odaDataAdapter = new OleDbDataAdapter("SELECT * FROM [" + nombrehoja + "$]", ocConnectionexcel);
             StringBuilder stb = new StringBuilder();
             DataTable dtDoc = subruti.TablaExcel(texBuscaNombre.Text, nombrehoja);
@@ -154,7 +154,7 @@ namespace Sistema_de_Control_de_Bancos
 
         private void button12_Click(object sender, EventArgs e)
         {
-            OleDbConnection ocConnectionexcel = new OleDbConnection(@"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + texBuscaNombre.Text + @";Extended Properties='Excel 12.0 Xml;HDR = NO;'");
+            OleDbConnection ocConnectionexcel = new OleDbConnection(@"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + texBuscaNombre.Text + @";Extended Properties='Excel 12.0 Xml;HDR = YES;'");
             string[] rut = new string[] { "", "", "" };
             StringBuilder sCreaTable = new StringBuilder();
             OleDbDataAdapter odaDataAdapter = new OleDbDataAdapter("SELECT * FROM [Hoja1$]", ocConnectionexcel);
@@ -371,7 +371,6 @@ namespace Sistema_de_Control_de_Bancos
                     strCampos[NroCampo("MMOVIL", ref MCmpPpto)] = "0";
                     strCampos[NroCampo("MCOLAC", ref MCmpPpto)] = "0";
                     strCampos[NroCampo("MINDEM", ref MCmpPpto)] = "0";
-                    strCampos[NroCampo("MSUFAM", ref MCmpPpto)] = "0";
                     strCampos[NroCampo("MFPAGO", ref MCmpPpto)] = "1";
                     strCampos[NroCampo("MNUMCT", ref MCmpPpto)] = "";
                     strCampos[NroCampo("MBANCO", ref MCmpPpto)] = "";
