@@ -582,7 +582,7 @@ private void button17_Click(object sender, EventArgs e)
             StreamWriter SqlTextoArchivo1 = new StreamWriter(SqlArchivo1);
             DateTime Fec = new DateTime(1900, 1, 1);
             string cadena = "";
-            for (int i = 1; i < Dt.Rows.Count; i++)
+            for (int i = 0; i < Dt.Rows.Count; i++)
             {
                 columnas = new string[Dt.Columns.Count];
                 Linea = new StringBuilder();
