@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -106,6 +107,28 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Assert.Equal(new[] { "12345678", "5", "0", "Perez", "Soto", "Juan", "2", "Alameda 1", "Santiago", "Santiago", "25", "218", "1", "1", "500000" }, C.Take(15));
             Assert.Equal("280000", C[33]);
             Assert.Equal(new[] { "4", "3", "1", "2.5" }, new[] { C[23], C[25], C[26], C[27] });
+        }
+
+        // The FTP stand-in (stubs/FtpServidor) on port 21; the hosts file names archivos.example as this machine (README).
+        [Fact]
+        public void Label30SubeElArchivoPorFtp()
+        {
+            FormPrueba F = Prueba.Abre();
+            File.WriteAllBytes("respaldo.zip", new byte[] { 80, 75, 0, 1, 255, 13, 10 });
+            string Exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(FormPrueba2Tests).Assembly.CodeBase).LocalPath), "FtpServidor.exe");
+            Process Servidor = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" Carpeta=ftp") { UseShellExecute = false, RedirectStandardOutput = true });
+            Servidor.StandardOutput.ReadLine();
+            try
+            {
+                Prueba.Pon(F, "texBuscaNombre", "respaldo.zip");
+                Ayuda.Campo<OpenFileDialog>(F, "openFileDialog1").FileName = Path.GetFullPath("respaldo.zip");
+                Ayuda.Evento(Ayuda.Campo<Control>(F, "label30"), "OnDoubleClick");
+            }
+            finally
+            {
+                Servidor.Kill();
+            }
+            Assert.Equal(File.ReadAllBytes("respaldo.zip"), File.ReadAllBytes("ftp/varios/respaldo.zip"));
         }
 
         [Fact]
