@@ -1,5 +1,9 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -120,6 +124,38 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Assert.Contains("private Int32 FacRutPro;", Clase);
             Assert.Contains("FacRutPro=0;", Clase);
             Assert.Contains("Clase.FacRutPro=  txbox.Text;", Clase);
+        }
+
+        // The SQL Server stand-in as the instance BDSQLSERVER of the server the code names; the hosts file names
+        // servidor.example as this machine (README).
+        [Fact]
+        public void Button9CentrosDeCostoDelServidorNombrado()
+        {
+            FormPrueba F = Prueba.Abre();
+            TcpListener Libre = new TcpListener(IPAddress.Loopback, 0);
+            Libre.Start();
+            int Puerto = ((IPEndPoint)Libre.LocalEndpoint).Port;
+            Libre.Stop();
+            string Exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ServidorSql).Assembly.CodeBase).LocalPath), "SqlServidor.exe");
+            Process Servidor = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" Instancia=BDSQLSERVER Puerto=" + Puerto + " Carpeta=sql") { UseShellExecute = false, RedirectStandardOutput = true });
+            Servidor.StandardOutput.ReadLine();
+            try
+            {
+                using (SqlConnection Cn = new SqlConnection(@"Data Source=servidor.example\BDSQLSERVER;User Id=u;Password=p"))
+                {
+                    Cn.Open();
+                    new SqlCommand("CREATE DATABASE ArchivosComunes", Cn).ExecuteNonQuery();
+                    Cn.ChangeDatabase("ArchivosComunes");
+                    new SqlCommand("CREATE TABLE CECOSTO (CCCODI INT, CCNOMB VARCHAR(30)); INSERT INTO CECOSTO VALUES (230, 'Pollo Express')", Cn).ExecuteNonQuery();
+                }
+                Ayuda.Pulsa(F, "button9");
+            }
+            finally
+            {
+                SqlConnection.ClearAllPools();
+                Servidor.Kill();
+            }
+            Assert.Equal("Pollo Express", Prueba.Grilla(F, "dataGridView1").Rows[0]["CCNOMB"]);
         }
     }
 }

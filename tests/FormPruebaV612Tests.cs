@@ -158,5 +158,19 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Ayuda.Pulsa(F, "button20");
             Assert.Equal("x", Prueba.Grilla(F, "dataGridView1").Rows[0]["A"]);
         }
+
+        // CommandBehavior.SchemaOnly sends SET FMTONLY ON, which the SQL Server stand-in (issue 15) does not take yet.
+        [Fact(Skip = "SET FMTONLY in the SQL Server stand-in")]
+        public void Button19EsquemaDeUnaTablaDeSqlServer()
+        {
+            using (new ServidorSql())
+            {
+                FormPrueba F = Prueba.Abre();
+                Prueba.Graba(ClassParametros.ConexionDefecto, "CREATE TABLE Bancos1 (Codigo INT, Nombre VARCHAR(30))");
+                Prueba.Pon(F, "texBuscaNombre", "dbo.Bancos1");
+                Ayuda.Pulsa(F, "button19");
+                Assert.Equal(new[] { "Codigo", "Nombre" }, Prueba.Grilla(F, "dataGridView1").Rows.Cast<DataRow>().Select(R => R["ColumnName"].ToString()));
+            }
+        }
     }
 }
