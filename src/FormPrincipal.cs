@@ -11,6 +11,9 @@ namespace Sistema_de_Control_de_Bancos
         private ToolStripMenuItem empresasToolStripMenuItem;
         private ToolStripMenuItem comunasToolStripMenuItem;
         private ToolStripMenuItem recibosyPagosToolStripMenuItem;
+        private ToolStripMenuItem libroComprasToolStripMenuItem;
+        private ToolStripMenuItem libroVentasToolStripMenuItem;
+        private ToolStripMenuItem cuentasBancariasToolStripMenuItem;
         private ToolStripMenuItem pruebaToolStripMenuItem;
         private Label clienteLabel;
         private TextBox clienteTextBox;
@@ -62,6 +65,24 @@ namespace Sistema_de_Control_de_Bancos
             Frm.Show();
         }
 
+        private void libroComprasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormLcManFact Frm = new FormLcManFact();
+            Frm.Show();
+        }
+
+        private void libroVentasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormLvManFact Frm = new FormLvManFact();
+            Frm.Show();
+        }
+
+        private void cuentasBancariasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormCuentasBancarias Frm = new FormCuentasBancarias();
+            Frm.Show();
+        }
+
         private void pruebaToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FormPrueba Frm = new FormPrueba();
@@ -108,6 +129,9 @@ namespace Sistema_de_Control_de_Bancos
             this.empresasToolStripMenuItem = new ToolStripMenuItem();
             this.comunasToolStripMenuItem = new ToolStripMenuItem();
             this.recibosyPagosToolStripMenuItem = new ToolStripMenuItem();
+            this.libroComprasToolStripMenuItem = new ToolStripMenuItem();
+            this.libroVentasToolStripMenuItem = new ToolStripMenuItem();
+            this.cuentasBancariasToolStripMenuItem = new ToolStripMenuItem();
             this.pruebaToolStripMenuItem = new ToolStripMenuItem();
             this.clienteLabel = new Label();
             this.clienteTextBox = new TextBox();
@@ -122,6 +146,9 @@ namespace Sistema_de_Control_de_Bancos
             this.empresasToolStripMenuItem,
             this.comunasToolStripMenuItem,
             this.recibosyPagosToolStripMenuItem,
+            this.libroComprasToolStripMenuItem,
+            this.libroVentasToolStripMenuItem,
+            this.cuentasBancariasToolStripMenuItem,
             this.pruebaToolStripMenuItem});
             this.menuStrip1.Name = "menuStrip1";
             // 
@@ -154,6 +181,21 @@ namespace Sistema_de_Control_de_Bancos
             this.recibosyPagosToolStripMenuItem.Name = "recibosyPagosToolStripMenuItem";
             this.recibosyPagosToolStripMenuItem.Text = "Recibos y Pagos";
             this.recibosyPagosToolStripMenuItem.Click += new EventHandler(this.recibosyPagosToolStripMenuItem_Click);
+            this.cuentasBancariasToolStripMenuItem.Name = "cuentasBancariasToolStripMenuItem";
+            this.cuentasBancariasToolStripMenuItem.Text = "Cuentas Bancarias";
+            this.cuentasBancariasToolStripMenuItem.Click += new EventHandler(this.cuentasBancariasToolStripMenuItem_Click);
+            // 
+            // libroComprasToolStripMenuItem
+            // 
+            this.libroComprasToolStripMenuItem.Name = "libroComprasToolStripMenuItem";
+            this.libroComprasToolStripMenuItem.Text = "Libro de Compras";
+            this.libroComprasToolStripMenuItem.Click += new EventHandler(this.libroComprasToolStripMenuItem_Click);
+            // 
+            // libroVentasToolStripMenuItem
+            // 
+            this.libroVentasToolStripMenuItem.Name = "libroVentasToolStripMenuItem";
+            this.libroVentasToolStripMenuItem.Text = "Libro de Ventas";
+            this.libroVentasToolStripMenuItem.Click += new EventHandler(this.libroVentasToolStripMenuItem_Click);
             // 
             // pruebaToolStripMenuItem
             // 
@@ -178,7 +220,7 @@ namespace Sistema_de_Control_de_Bancos
             // 
             // FormPrincipal
             // 
-            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.ClientSize = new System.Drawing.Size(1024, 500);
             this.Controls.Add(this.clienteTextBox);
             this.Controls.Add(this.clienteLabel);
             this.Controls.Add(this.menuStrip1);

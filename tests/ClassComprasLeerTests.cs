@@ -11,7 +11,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         public const int Cliente = 76086428;
 
         // La empresa de trabajo (ClassParametros.RutCliente) con su base de datos y las tablas del libro.
-        public static void Empresa()
+        internal static void Empresa()
         {
             Ayuda.Inicio();
             new ADOX.Catalog().Create(Ayuda.Conexion(Ayuda.Datos));
@@ -38,19 +38,15 @@ namespace Sistema_de_Control_de_Bancos.Tests
             // el libro de compras de marzo del cliente ya tiene la factura exenta 102
             Subruti Sub = new Subruti();
             string Libro = Sub.NombreLibro("Compras", "3", "2024");
-            Directory.CreateDirectory(ClassParametros.CarpetaDatos + "\\7");
-            string Defecto = ClassParametros.ConexionDefecto;
-            ClassParametros.ConexionDefecto = ClassParametros.ConexionCliente;
-            new ClassBaseDatos().Graba(Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro));
-            new ClassBaseDatos().Graba("INSERT INTO " + Libro + " (LCOTIPO, LCORUTP, LCONUME, LCOTOTA) VALUES (2, 96512340, 102, 5000)");
-            ClassParametros.ConexionDefecto = Defecto;
+            DbfTests.GrabaDbf(ClassParametros.ConexionCliente, Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro),
+                "INSERT INTO " + Libro + " (LCOTIPO, LCORUTP, LCONUME, LCOTOTA) VALUES (2, 96512340, 102, 5000)");
             string Archivo = "RCV_COMPRA_REGISTRO_" + Cliente + "-5_202403.csv";
             string Encab = "Nro;Tipo Doc;Tipo Compra;RUT Proveedor;Razon Social;Folio;Fecha Docto;Fecha Recepcion;Fecha Acuse;Monto Exento;Monto Neto;Monto IVA Recuperable;Monto Iva No Recuperable;Codigo IVA No Rec.;Monto Total;Monto Neto Activo Fijo;IVA Activo Fijo;IVA uso Comun;Impto. Sin Derecho a Credito;IVA No Retenido;Tabacos Puros;Tabacos Cigarrillos;Tabacos Elaborados;NCE o NDE sobre Fact. de Compra;Codigo Otro Impuesto;Valor Otro Impuesto;Tasa Otro Impuesto\n";
             // la factura 101 trae dos impuestos adicionales (ILA), uno por línea
             File.WriteAllText(Archivo, Encab +
-                "1;33;Del Giro;96512340-K;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;24;500;31,5\n" +
-                "2;33;Del Giro;96512340-K;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;25;300;20,5\n" +
-                "3;34;Del Giro;96512340-K;Ferreteria Sur;102;07/03/2024;08/03/2024;;5000;0;0;;;5000;;;;;;;;;;;;\n");
+                "1;33;Del Giro;96512340-7;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;24;500;31,5\n" +
+                "2;33;Del Giro;96512340-7;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;25;300;20,5\n" +
+                "3;34;Del Giro;96512340-7;Ferreteria Sur;102;07/03/2024;08/03/2024;;5000;0;0;;;5000;;;;;;;;;;;;\n");
             ClassCompras Compra = new ClassCompras(false);
             Compra.PerioMes_ = 3; Compra.PerioAño_ = 2024; Compra.Ilas_ = true;
             FileInfo Fi = new FileInfo(Archivo);
@@ -68,6 +64,28 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Assert.Equal("101", Ds.Tables["SoloNuevas"].Rows[0]["Nro"]);
         }
 
+        // Maestros del sistema antiguo (dBASE): proveedores con su cuenta y la ficha de la empresa con sus cuentas.
+        // Con los libros de la base SQL y un proveedor en Clientes.
+        internal static void EmpresaSql(string Proveedor)
+        {
+            Empresa();
+            foreach (string Tabla in new[] { "LIBROCOMPRAS", "LIBROVENTAS", "DETALLECOMPRAS" })
+                new ClassBaseDatos().ValidaBd(Tabla);
+            ClassClientes Cli = new ClassClientes();
+            Cli.C_CRut = 96512340; Cli.C_CDv = "7"; Cli.C_CNombreRs = Proveedor;
+            Cli.Graba();
+        }
+
+        internal static void EmpresaConMaestros()
+        {
+            Empresa();
+            DbfTests.GrabaDbf(ClassParametros.ConexionDbf,
+                "CREATE TABLE PROVEED (MAEPRUT INTEGER, MAEPDIV CHAR(1), MAEPRAS CHAR(40), MAEPAPE CHAR(40), MAEPAPM CHAR(40), MAEPREL CHAR(40), MAEPCTA INTEGER)",
+                "INSERT INTO PROVEED (MAEPRUT, MAEPDIV, MAEPRAS, MAEPCTA) VALUES (96512340, '7', 'Ferreteria Sur', 5101002)",
+                "CREATE TABLE MAEP_10 (MAEPRUT INTEGER, MAEPCTE INTEGER, MAEPPRO INTEGER, MAEPVTA INTEGER, MAEPRRL INTEGER, MAEPDRL CHAR(1))",
+                "INSERT INTO MAEP_10 (MAEPRUT, MAEPCTE, MAEPPRO, MAEPVTA, MAEPRRL, MAEPDRL) VALUES (" + Cliente + ", 1201001, 2101001, 4101001, 5126663, '3')");
+        }
+
         public static string Dte(string Tipo, string Folio, string Emisor, string Neto, string Iva, string Exento, string Total)
         {
             return "<Documento><Encabezado><IdDoc><TipoDTE>" + Tipo + "</TipoDTE><Folio>" + Folio + "</Folio><FchEmis>2024-03-05</FchEmis></IdDoc>" +
@@ -82,7 +100,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         {
             Empresa();
             File.WriteAllText("dte.xml", "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?><EnvioDTE><SetDTE><DTE>" +
-                Dte("33", "501", "96512340-K", "20000", "3800", "0", "23800") + "</DTE><DTE>" + Dte("39", "9", "96512340-K", "0", "0", "0", "100") + "</DTE></SetDTE></EnvioDTE>");
+                Dte("33", "501", "96512340-7", "20000", "3800", "0", "23800") + "</DTE><DTE>" + Dte("39", "9", "96512340-7", "0", "0", "0", "100") + "</DTE></SetDTE></EnvioDTE>");
             ClassCompras Compra = new ClassCompras(false);
             Compra.PerioMes_ = 3; Compra.PerioAño_ = 2024;
             FileInfo Fi = new FileInfo("dte.xml");
@@ -103,9 +121,9 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Empresa();
             Ayuda.Libro("compras.xlsx", "Hoja1",
                 new object[] { "DOCUMENTO", "FOLIO", "FECHA DOCUMENTO", "RUT", "RAZON SOCIAL", "NETO", "IVA", "EXENTO", "TOTAL" },
-                new object[] { "FACTURA", 77, "05/03/2024", "96512340-K", "Ferreteria Sur", 1000, 190, 0, 1190 },
-                new object[] { "FACTURA", 78, "06/03/2024", "96512340-K", "Ferreteria Sur", 0, 0, 500, 500 },
-                new object[] { "NOTA DE CREDITO ELECTRONICA", 5, "07/03/2024", "96512340-K", "Ferreteria Sur", 100, 19, 0, 119 });
+                new object[] { "FACTURA", 77, "05/03/2024", "96512340-7", "Ferreteria Sur", 1000, 190, 0, 1190 },
+                new object[] { "FACTURA", 78, "06/03/2024", "96512340-7", "Ferreteria Sur", 0, 0, 500, 500 },
+                new object[] { "NOTA DE CREDITO ELECTRONICA", 5, "07/03/2024", "96512340-7", "Ferreteria Sur", 100, 19, 0, 119 });
             ClassCompras Compra = new ClassCompras(false);
             Compra.PerioMes_ = 3; Compra.PerioAño_ = 2024;
             Compra.HojaExcel_ = "Hoja1$";

@@ -12,7 +12,7 @@ using System.Data.OleDb;
 
 namespace Sistema_de_Control_de_Bancos
 {
-    public partial class FormLcManFact : System.Windows.Forms.Form, IProveedores, IFecha, IDocCompra,Iilas
+    public partial class FormLcManFact : System.Windows.Forms.Form, IProveedores, IFecha, IDocCompra,Iilas, IPlanDeCuentas, ICentrosCosto
     {
         DataSet DsLib = new DataSet();
         
@@ -145,6 +145,12 @@ namespace Sistema_de_Control_de_Bancos
         {
 
         }
+        public void RecuperaNombreCuenta(string Nombre)
+        {
+        }
+        public void RecuperaNombreCentro(string Nombre)
+        {
+        }
         private void Form2_Load(object sender, EventArgs e)
         {
             Subruti Bs = new Subruti();
@@ -162,7 +168,7 @@ namespace Sistema_de_Control_de_Bancos
             CmboAno.SelectedValue = Convert.ToInt32(Bs.MesAño(false));           
             Fac = new ClassFacturas(ClassParametros.RutCliente.ToString(), CmboMes.SelectedValue.ToString(), CmboAno.SelectedValue.ToString(), Libros.Compras.ToString(), false);
             Cli.RecuperaDatos(false, "");
-            Bs.LlenaCombo(ref comboOrigenDatos, Compra.Cbo("ProvFe"));
+            Bd.LlenaCombo(ref comboOrigenDatos, Compra.Cbo("ProvFe"));
             Cerrado();
             
         }
@@ -853,6 +859,7 @@ namespace Sistema_de_Control_de_Bancos
             string[] Cuenta = { "" };/// para llenar cuenta
             string[] Cc = new string[] { Emp.EmCtClient_.ToString(), Emp.EmCtProvee_.ToString(), Emp.EmCtVentas_.ToString() };//// para llenar cuentas desde empresa
             string[] DatCli = new string[] { "", "", "" };
+            int Grabados = 0;
             if (Dlib.Rows.Count > 0)
             {
                 progressBar1.Visible = true;
@@ -889,6 +896,7 @@ namespace Sistema_de_Control_de_Bancos
                             Cuenta = Compra.DatosFacSii(ref Dlib, i, false, false, true, Cc, ref DtClien);
                             LlenaClase(true, Cuenta, false);
                             Fac.GrabaFactura();
+                            Grabados++;
                     }
 
 
@@ -897,7 +905,7 @@ namespace Sistema_de_Control_de_Bancos
 
 
                     Cli.C_CRut = Convert.ToInt32(Cuenta[1]);
-                    Cli.C_CDv = Cuenta[2];
+                    Cli.C_CDv = Sb.validarut(Cli.C_CRut);
                     Cli.C_CNombreRs = Sb.RtLargo(Sb.ReempalzaÑ(Sb.Caracraros(Dlib.Rows[i]["Rs"].ToString())), 40);
                     if (Cli.C_CRut < 50000000)
                     {
@@ -930,7 +938,7 @@ namespace Sistema_de_Control_de_Bancos
 
 
 
-                MessageBox.Show("se grabaron " + Dlib.Rows.Count.ToString()+ " documentos");
+                MessageBox.Show("se grabaron " + Grabados.ToString()+ " documentos");
 
                 progressBar1.Visible = false;
             }
