@@ -16,6 +16,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
     {
         public const string Nombre = @"localhost\SQLEXPRESS";
         readonly Process Proceso;
+        // The server by its port, as the screens' tests name it: the SQL Browser's UDP port 1434 is one for the whole machine.
+        public static string Direccion;
 
         // While one runs as the default, Ayuda.Inicio() leaves the program working on it (Prepara).
         public static ServidorSql Activo;
@@ -31,6 +33,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Proceso = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" Puerto=" + Puerto + " \"Carpeta=" + Carpeta + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             Proceso.StandardOutput.ReadLine();
+            Direccion = "127.0.0.1," + Puerto;
             if (Defecto) Activo = this;
         }
 
@@ -42,7 +45,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
             using (FormConfiguracion Conf = new FormConfiguracion())
             {
                 Ayuda.Entra(Conf, "tabPage2");
-                Ayuda.Campo<TextBox>(Conf, "texCarpetaBd").Text = Nombre;
+                Ayuda.Campo<TextBox>(Conf, "texCarpetaBd").Text = Direccion;
                 Ayuda.Campo<TextBox>(Conf, "texBaseDatos").Text = "Bancos";
                 Ayuda.Evento(Ayuda.Campo<TextBox>(Conf, "texBaseDatos"), "OnLeave");
                 Ayuda.Pulsa(Conf, "btnGuardaBd");
@@ -50,8 +53,9 @@ namespace Sistema_de_Control_de_Bancos.Tests
                 Ayuda.Entra(Conf, "tabPage4");
                 Ayuda.Campo<ComboBox>(Conf, "cmbBdDefecto").SelectedValue = "SqlServer";
                 Ayuda.Pulsa(Conf, "btnGuardarConf");
-                Assert.Equal(new[] { "Guardado con exito", "EXITO" }, Ayuda.Mensajes);
             }
+            // the test's own messages come after these
+            Ayuda.Mensajes.Clear();
             new ClassInicioSesion();
             Assert.Equal("SqlServer", ClassParametros.BaseDatosDefecto);
         }
@@ -59,7 +63,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         // Rows of the database Bancos, read straight from the server.
         public static int Cuenta(string Tabla)
         {
-            using (SqlConnection Cn = new SqlConnection("Data Source=" + Nombre + ";Initial Catalog=Bancos;User Id=u;Password=p"))
+            using (SqlConnection Cn = new SqlConnection("Data Source=" + Direccion + ";Initial Catalog=Bancos;User Id=u;Password=p"))
             {
                 Cn.Open();
                 return Convert.ToInt32(new SqlCommand("SELECT COUNT(*) FROM " + Tabla, Cn).ExecuteScalar());
@@ -78,39 +82,24 @@ namespace Sistema_de_Control_de_Bancos.Tests
 
     public class SqlServerTests
     {
-        // The Access test's steps with SQL Server as the default; the rows of the table on the server after them.
-        static int EnSqlServer(Action Pasos, string Tabla)
+        // Each screen's Access test, its steps run with SQL Server as the default; then its table's rows on the server.
+        [Theory]
+        [InlineData(typeof(FormComunasTests), "GrabaAgregaLaCiudadYLuegoLaModifica", "Ciudad", 1)]
+        [InlineData(typeof(FormEmpresasTests), "GrabarGuardaLaEmpresaYAlVolverASuRutSeVenSusDatos", "Empresas", 1)]
+        [InlineData(typeof(FormRecibosyPagosTests), "PagosGrabaElEgresoCuadradoConElBancoYLoMuestraAlReabrirlo", "Comprobantes", 12)]
+        [InlineData(typeof(FormCuentasBancariasTests), "CuentasBancariasAgregaCuentasYEditaLaElegidaSinPerderSuTelefonoNiSuBanco", "BancosConfig", 2)]
+        [InlineData(typeof(FormLibrosTests), "LibroDeComprasVeElArchivoGrabaLosDocumentosYCentralizaYLaSegundaVezNoRepite", "LIBROCOMPRAS", 3)]
+        [InlineData(typeof(FormLibrosTests), "LibroDeVentasGrabaConLasUltimasCuentasDelClienteYLaSegundaVezNoRepite", "LIBROVENTAS", 2)]
+        // the working company is kept in the parameters file (Access) whatever the default kind
+        [InlineData(typeof(FormPrincipalTests), "EmpresaEligeLaEmpresaDeTrabajoYElSiguienteInicioLaRecuerda", "Empresas", 1)]
+        public void PantallaEnSqlServer(Type Clase, string Prueba, string Tabla, int Filas)
         {
             using (new ServidorSql())
             {
-                Pasos();
-                return ServidorSql.Cuenta(Tabla);
+                try { Clase.GetMethod(Prueba).Invoke(Activator.CreateInstance(Clase), null); }
+                catch (System.Reflection.TargetInvocationException E) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(E.InnerException).Throw(); }
+                Assert.Equal(Filas, ServidorSql.Cuenta(Tabla));
             }
-        }
-
-        [Fact]
-        public void ComunasGrabaEnSqlServer()
-        {
-            Assert.Equal(1, EnSqlServer(new FormComunasTests().GrabaAgregaLaCiudadYLuegoLaModifica, "Ciudad"));
-        }
-
-        [Fact]
-        public void EmpresasGrabaEnSqlServer()
-        {
-            Assert.Equal(1, EnSqlServer(new FormEmpresasTests().GrabarGuardaLaEmpresaYAlVolverASuRutSeVenSusDatos, "Empresas"));
-        }
-
-        [Fact]
-        public void PagosGrabaEnSqlServer()
-        {
-            Assert.NotEqual(0, EnSqlServer(new FormRecibosyPagosTests().PagosGrabaElEgresoCuadradoConElBancoYLoMuestraAlReabrirlo, "Comprobantes"));
-        }
-
-        // The working company is kept in the parameters file (Access) whatever the default kind.
-        [Fact]
-        public void EmpresaDeTrabajoSeGuardaEnLosParametrosConSqlServer()
-        {
-            Assert.Equal(1, EnSqlServer(new FormPrincipalTests().EmpresaEligeLaEmpresaDeTrabajoYElSiguienteInicioLaRecuerda, "Empresas"));
         }
 
         [Fact]
@@ -128,6 +117,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
                     Ayuda.Campo<TextBox>(Conf, "texCarpetaBd").Text = ServidorSql.Nombre;
                     Ayuda.Campo<TextBox>(Conf, "texBaseDatos").Text = "Bancos";
                     Ayuda.Evento(Ayuda.Campo<TextBox>(Conf, "texBaseDatos"), "OnLeave");
+                    // under Mono the page gets Enter again as the click moves the focus to "Guardar"
+                    Ayuda.Entra(Conf, "tabPage2");
                     Ayuda.Pulsa(Conf, "btnGuardaBd");
                     Ayuda.Pulsa(Conf, "btnBaseDatosBd");
                     Assert.Equal("Bancos", Ayuda.Campo<TextBox>(Conf, "texBaseDatos").Text);
