@@ -127,6 +127,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
             finally
             {
                 Servidor.Kill();
+                Servidor.WaitForExit();
             }
             Assert.Equal(File.ReadAllBytes("respaldo.zip"), File.ReadAllBytes("ftp/varios/respaldo.zip"));
         }

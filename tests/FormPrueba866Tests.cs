@@ -154,6 +154,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
             {
                 SqlConnection.ClearAllPools();
                 Servidor.Kill();
+                Servidor.WaitForExit();
             }
             Assert.Equal("Pollo Express", Prueba.Grilla(F, "dataGridView1").Rows[0]["CCNOMB"]);
         }
