@@ -14,6 +14,7 @@ namespace Sistema_de_Control_de_Bancos
         private ToolStripMenuItem libroComprasToolStripMenuItem;
         private ToolStripMenuItem libroVentasToolStripMenuItem;
         private ToolStripMenuItem cuentasBancariasToolStripMenuItem;
+        private ToolStripMenuItem pruebaToolStripMenuItem;
         private Label clienteLabel;
         private TextBox clienteTextBox;
 
@@ -82,6 +83,12 @@ namespace Sistema_de_Control_de_Bancos
             Frm.Show();
         }
 
+        private void pruebaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormPrueba Frm = new FormPrueba();
+            Frm.Show();
+        }
+
         private void clienteTextBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter) clienteTextBox_Leave(sender, e);
@@ -125,6 +132,7 @@ namespace Sistema_de_Control_de_Bancos
             this.libroComprasToolStripMenuItem = new ToolStripMenuItem();
             this.libroVentasToolStripMenuItem = new ToolStripMenuItem();
             this.cuentasBancariasToolStripMenuItem = new ToolStripMenuItem();
+            this.pruebaToolStripMenuItem = new ToolStripMenuItem();
             this.clienteLabel = new Label();
             this.clienteTextBox = new TextBox();
             this.menuStrip1.SuspendLayout();
@@ -140,7 +148,8 @@ namespace Sistema_de_Control_de_Bancos
             this.recibosyPagosToolStripMenuItem,
             this.libroComprasToolStripMenuItem,
             this.libroVentasToolStripMenuItem,
-            this.cuentasBancariasToolStripMenuItem});
+            this.cuentasBancariasToolStripMenuItem,
+            this.pruebaToolStripMenuItem});
             this.menuStrip1.Name = "menuStrip1";
             // 
             // configuracionToolStripMenuItem
@@ -187,6 +196,12 @@ namespace Sistema_de_Control_de_Bancos
             this.libroVentasToolStripMenuItem.Name = "libroVentasToolStripMenuItem";
             this.libroVentasToolStripMenuItem.Text = "Libro de Ventas";
             this.libroVentasToolStripMenuItem.Click += new EventHandler(this.libroVentasToolStripMenuItem_Click);
+            // 
+            // pruebaToolStripMenuItem
+            // 
+            this.pruebaToolStripMenuItem.Name = "pruebaToolStripMenuItem";
+            this.pruebaToolStripMenuItem.Text = "Prueba";
+            this.pruebaToolStripMenuItem.Click += new EventHandler(this.pruebaToolStripMenuItem_Click);
             // 
             // clienteLabel
             // 
