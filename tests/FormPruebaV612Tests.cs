@@ -159,8 +159,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Assert.Equal("x", Prueba.Grilla(F, "dataGridView1").Rows[0]["A"]);
         }
 
-        // CommandBehavior.SchemaOnly sends SET FMTONLY ON, which the SQL Server stand-in (issue 15) does not take yet.
-        [Fact(Skip = "SET FMTONLY in the SQL Server stand-in")]
+        [Fact]
         public void Button19EsquemaDeUnaTablaDeSqlServer()
         {
             using (new ServidorSql())

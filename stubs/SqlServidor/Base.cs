@@ -46,8 +46,13 @@ namespace SqlServidor
         internal List<Resultado> Ejecuta(string Sql, Dictionary<string, object> Parametros, ref Base Actual)
         {
             List<Resultado> Rs = new List<Resultado>();
-            foreach (string Sentencia in TransactSql.Sentencias(Sql))
+            bool SoloColumnas = false;
+            foreach (string Texto in TransactSql.Sentencias(Sql))
             {
+                // CommandBehavior.SchemaOnly: " SET FMTONLY ON;<command> SET FMTONLY OFF;" answers the columns with no rows
+                string Sentencia = Regex.Replace(Texto, @"\s+SET\s+FMTONLY\s+OFF\s*$", "", RegexOptions.IgnoreCase);
+                if (Regex.IsMatch(Sentencia, @"^\s*SET\s+FMTONLY\s+ON\s*$", RegexOptions.IgnoreCase)) { SoloColumnas = true; continue; }
+                if (Sentencia.Trim().Length == 0) continue;
                 Match M = Regex.Match(Sentencia, @"^\s*CREATE\s+DATABASE\s+\[?([^\s\]]+)\]?", RegexOptions.IgnoreCase);
                 if (M.Success)
                 {
@@ -67,7 +72,9 @@ namespace SqlServidor
                     continue;
                 }
                 if (Regex.IsMatch(Sentencia, @"^\s*SET\s+\w+\s+(ON|OFF)\s*$", RegexOptions.IgnoreCase)) continue;
-                Rs.AddRange(Sqlite(TransactSql.Traduce(Sentencia, Nombre), Parametros, Sentencia));
+                List<Resultado> R = Sqlite(TransactSql.Traduce(Sentencia, Nombre), Parametros, Sentencia);
+                if (SoloColumnas) R.ForEach(x => x.Filas.Clear());
+                Rs.AddRange(R);
             }
             return Rs;
         }
