@@ -220,7 +220,7 @@ namespace Sistema_de_Control_de_Bancos
             // 
             // FormPrincipal
             // 
-            this.ClientSize = new System.Drawing.Size(1024, 500);
+            this.ClientSize = new System.Drawing.Size(1100, 500);
             this.Controls.Add(this.clienteTextBox);
             this.Controls.Add(this.clienteLabel);
             this.Controls.Add(this.menuStrip1);
