@@ -37,7 +37,7 @@ namespace Sistema_de_Control_de_Bancos
             StringBuilder Filtro = new StringBuilder();
             string RutTemp = "";
 
-            if (Subs.ExisteArchivo(ClassParametros.CarpetaDatos + "\\" + ClassParametros.CodigoCliente, Tabla + ".DBF"))
+            if (Subs.ExisteArchivo(ClassParametros.CarpetaDatos + "\\" + ClassParametros.CodigoCliente + "\\", Tabla + ".DBF"))
             {
                 DataTable TbCv = Subs.Tabla(Tabla, "", ClassParametros.ConexionCliente);
 

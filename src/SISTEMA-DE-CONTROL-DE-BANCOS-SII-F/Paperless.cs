@@ -388,7 +388,7 @@ namespace Sistema_de_Control_de_Bancos
             string NombreArchivo;
             NombreArchivo = @"C" + ClassParametros.CodigoCliente.ToString() + s.mesp(Convert.ToInt32(Mes)) + Año.Substring(2, 2);
             Dt = new DataTable();
-            if (s.ExisteArchivo(ClassParametros.CarpetaDatos + @"\" + ClassParametros.CodigoCliente, NombreArchivo + ".DBF"))
+            if (s.ExisteArchivo(ClassParametros.CarpetaDatos + @"\" + ClassParametros.CodigoCliente + @"\", NombreArchivo + ".DBF"))
             {
                 Dt = s.Tabla(NombreArchivo, "", ClassParametros.ConexionCliente);
                 if (!DesdeExcel)//Visual

@@ -34,7 +34,7 @@ namespace Sistema_de_Control_de_Bancos
             StringBuilder Criterio = new StringBuilder();
             string RutConGuion = "" ;
 
-            if (Sp.ExisteArchivo(ClassParametros.CarpetaDatos + "\\" + ClassParametros.CodigoCliente, TablaLc + ".DBF"))
+            if (Sp.ExisteArchivo(ClassParametros.CarpetaDatos + "\\" + ClassParametros.CodigoCliente + "\\", TablaLc + ".DBF"))
             {
                 Dt = Sp.Tabla(TablaLc, "", ClassParametros.ConexionCliente);
                 if (!DesdeExcel)

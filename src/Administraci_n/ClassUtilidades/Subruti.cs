@@ -85,7 +85,7 @@ namespace Sistema_de_Control_de_Bancos
 
         public bool ExisteArchivo(string Ruta, string Archivo)
         {// compara si existe archivo en carpeta de datos
-            bool Existe = System.IO.File.Exists(Ruta + "\\" + Archivo);
+            bool Existe = System.IO.File.Exists(Ruta.TrimEnd('\\') + "\\" + Archivo);
             return Existe;
         }
 

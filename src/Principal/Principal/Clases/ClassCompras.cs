@@ -29,7 +29,7 @@ namespace Sistema_de_Control_de_Bancos
             if(dbf)
             {
                 Tabla = "C" + ClassParametros.CodigoCliente.ToString() + Mes + Año.Substring(2);
-                if (Sub.ExisteArchivo(ClassParametros.CarpetaDatos + "\\" + ClassParametros.CodigoCliente, Tabla + ".DBF"))
+                if (Sub.ExisteArchivo(ClassParametros.CarpetaDatos + "\\" + ClassParametros.CodigoCliente + "\\", Tabla + ".DBF"))
                 {
                     SQL = new StringBuilder("select LCOTIPO,LCOAFEC,LCOSUP,LCORUTP,LCODIGV,LCONUME,LCOCORR,LCOFEEM,LCOIVAA,LCOPETR,LCOEXEN,LCONETO,LCOIVAT,LCOTOTA ");
                     SQL.Append(" from CCODMMAA WHERE LCORUTP=99999996");                    
