@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
@@ -9,6 +10,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
     public class ClassComprasLeerTests
     {
         public const int Cliente = 76086428;
+        const string Encab = "Nro;Tipo Doc;Tipo Compra;RUT Proveedor;Razon Social;Folio;Fecha Docto;Fecha Recepcion;Fecha Acuse;Monto Exento;Monto Neto;Monto IVA Recuperable;Monto Iva No Recuperable;Codigo IVA No Rec.;Monto Total;Monto Neto Activo Fijo;IVA Activo Fijo;IVA uso Comun;Impto. Sin Derecho a Credito;IVA No Retenido;Tabacos Puros;Tabacos Cigarrillos;Tabacos Elaborados;NCE o NDE sobre Fact. de Compra;Codigo Otro Impuesto;Valor Otro Impuesto;Tasa Otro Impuesto\n";
 
         // La empresa de trabajo (ClassParametros.RutCliente) con su base de datos y las tablas del libro.
         internal static void Empresa()
@@ -31,21 +33,27 @@ namespace Sistema_de_Control_de_Bancos.Tests
             ClassParametros.DigCliente = "5";
         }
 
+        // El libro de compras de marzo del cliente (dBASE) con las facturas dadas y el RCV de marzo con las líneas dadas.
+        static string Rcv(int[] EnLibro, params string[] Lineas)
+        {
+            Subruti Sub = new Subruti();
+            string Libro = Sub.NombreLibro("Compras", "3", "2024");
+            DbfTests.GrabaDbf(ClassParametros.ConexionCliente, new[] { Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro) }
+                .Concat(EnLibro.Select(N => "INSERT INTO " + Libro + " (LCOTIPO, LCORUTP, LCONUME, LCOTOTA) VALUES (2, 96512340, " + N + ", 5000)")).ToArray());
+            string Archivo = "RCV_COMPRA_REGISTRO_" + Cliente + "-5_202403.csv";
+            File.WriteAllText(Archivo, Encab + string.Concat(Lineas));
+            return Archivo;
+        }
+
         [Fact]
         public void RcvDeComprasUneLineasDeUnDocumentoYSeparaLasNuevas()
         {
             Empresa();
-            // el libro de compras de marzo del cliente ya tiene la factura exenta 102
-            Subruti Sub = new Subruti();
-            string Libro = Sub.NombreLibro("Compras", "3", "2024");
-            DbfTests.GrabaDbf(ClassParametros.ConexionCliente, Sub.DevuelveSql("CCODMMAA", false, false, new string[0]).Replace("CCODMMAA", Libro),
-                "INSERT INTO " + Libro + " (LCOTIPO, LCORUTP, LCONUME, LCOTOTA) VALUES (2, 96512340, 102, 5000)");
-            string Archivo = "RCV_COMPRA_REGISTRO_" + Cliente + "-5_202403.csv";
-            string Encab = "Nro;Tipo Doc;Tipo Compra;RUT Proveedor;Razon Social;Folio;Fecha Docto;Fecha Recepcion;Fecha Acuse;Monto Exento;Monto Neto;Monto IVA Recuperable;Monto Iva No Recuperable;Codigo IVA No Rec.;Monto Total;Monto Neto Activo Fijo;IVA Activo Fijo;IVA uso Comun;Impto. Sin Derecho a Credito;IVA No Retenido;Tabacos Puros;Tabacos Cigarrillos;Tabacos Elaborados;NCE o NDE sobre Fact. de Compra;Codigo Otro Impuesto;Valor Otro Impuesto;Tasa Otro Impuesto\n";
-            // la factura 101 trae dos impuestos adicionales (ILA), uno por línea
-            File.WriteAllText(Archivo, Encab +
-                "1;33;Del Giro;96512340-7;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;24;500;31,5\n" +
-                "2;33;Del Giro;96512340-7;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;25;300;20,5\n" +
+            // el libro de compras de marzo del cliente ya tiene la factura exenta 102; la factura 101 trae dos impuestos
+            // adicionales (ILA), uno por línea
+            string Archivo = Rcv(new[] { 102 },
+                "1;33;Del Giro;96512340-7;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;24;500;31,5\n",
+                "2;33;Del Giro;96512340-7;Ferreteria Sur;101;05/03/2024;06/03/2024;;0;10000;1900;;;12700;;;;;;;;;;25;300;20,5\n",
                 "3;34;Del Giro;96512340-7;Ferreteria Sur;102;07/03/2024;08/03/2024;;5000;0;0;;;5000;;;;;;;;;;;;\n");
             ClassCompras Compra = new ClassCompras(false);
             Compra.PerioMes_ = 3; Compra.PerioAño_ = 2024; Compra.Ilas_ = true;
@@ -62,6 +70,24 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Assert.Equal(5000L, Dt.Rows[1]["Exento"]);
             Assert.Single(Ds.Tables["SoloNuevas"].Rows);
             Assert.Equal("101", Ds.Tables["SoloNuevas"].Rows[0]["Nro"]);
+        }
+
+        [Fact]
+        public void SoloNuevasDejaFueraLasQueYaEstanEnElLibroYSeTraspasan()
+        {
+            EmpresaConMaestros();
+            // el libro de marzo ya tiene las facturas 101 y 102, seguidas en el archivo
+            string Linea = ";33;Del Giro;96512340-7;Ferreteria Sur;{0};05/03/2024;06/03/2024;;0;10000;1900;;;11900;;;;;;;;;;;;\n";
+            string Archivo = Rcv(new[] { 101, 102 }, string.Format("1" + Linea, 101), string.Format("2" + Linea, 102), string.Format("3" + Linea, 103));
+            ClassCompras Compra = new ClassCompras(true);
+            Compra.PerioMes_ = 3; Compra.PerioAño_ = 2024; Compra.Ilas_ = true;
+            DataSet Ds = Compra.LeerLibVtaXmlSii(new FileInfo(Archivo), true, "Desde Rcv", false, new bool[4]);
+            Assert.Single(Ds.Tables["SoloNuevas"].Rows);
+            Assert.Equal("103", Ds.Tables["SoloNuevas"].Rows[0]["Nro"]);
+            Compra.GenArchCv(true, Ds, "sal", "Sii", new[] { true });
+            string[] L = File.ReadAllLines("sal\\" + Cliente + ".CEL");
+            Assert.Equal(2, L.Length);
+            Assert.Contains("000000103", L[0]);
         }
 
         // Maestros del sistema antiguo (dBASE): proveedores con su cuenta y la ficha de la empresa con sus cuentas.

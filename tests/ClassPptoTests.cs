@@ -9,12 +9,12 @@ namespace Sistema_de_Control_de_Bancos.Tests
     {
         const int Empresa = 76086428;
 
-        // La empresa de trabajo con las tablas Ppto, Comprobantes, PLCUENT y CentroCosto, y el código de cliente 7.
+        // La empresa de trabajo con las tablas Comprobantes, PLCUENT y CentroCosto, y el código de cliente 7; Ppto la crea ClassPpto.
         static void Inicio()
         {
             Ayuda.InicioCliente(Empresa, 7);
             ClassBaseDatos Bd = new ClassBaseDatos();
-            foreach (string Tabla in new[] { "Ppto", "Comprobantes", "CentroCosto" })
+            foreach (string Tabla in new[] { "Comprobantes", "CentroCosto" })
                 Bd.ValidaBd(Tabla);
             Ayuda.Cuentas(new object[] { 4101000, "Ingresos", 3 }, new object[] { 4101001, "Ventas", 3 }, new object[] { 5101001, "Compras", 4 },
                 new object[] { 1101001, "Caja", 1 });

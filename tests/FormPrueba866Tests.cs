@@ -116,14 +116,15 @@ namespace Sistema_de_Control_de_Bancos.Tests
         {
             FormPrueba F = Prueba.Abre();
             Ayuda.Entra(F, "tabPage4");
-            Ayuda.Campo<ComboBox>(F, "comboBox2").SelectedValue = "LIBROCOMPRAS";
+            Ayuda.Campo<ComboBox>(F, "comboBox2").SelectedValue = "Region";
+            Ayuda.Entra(F, "tabPage4");   // Mono: la página recibe Enter en cada cambio de foco dentro de ella
             using (CierraDialogos())
                 Ayuda.Pulsa(F, "button8");
 
             string Clase = File.ReadAllText(ClassParametros.CarpetaDatos + "\\clase.cla");
-            Assert.Contains("private Int32 FacRutPro;", Clase);
-            Assert.Contains("FacRutPro=0;", Clase);
-            Assert.Contains("Clase.FacRutPro=  txbox.Text;", Clase);
+            Assert.Contains("private string Region;", Clase);
+            Assert.Contains("Region=\"\";", Clase);
+            Assert.Contains("Clase.Nombre=  txbox.Text;", Clase);
         }
 
         // The SQL Server stand-in as the instance BDSQLSERVER of the server the code names; the hosts file names

@@ -590,6 +590,7 @@ namespace Sistema_de_Control_de_Bancos
             DataRow[] Rows;
              //uevo metodo de parametros de ultimas ctas
             int NumCta = 1301001;
+            UlCta.UltEmpresa_ = ClassParametros.RutCliente;
             UlCta.UltCliente_ = Convert.ToInt32(Rut);
             NumCta = UlCta.UltimasCtas(Lbr, Detalle, ref DtUltCtas);
             if (NumCta == 0)

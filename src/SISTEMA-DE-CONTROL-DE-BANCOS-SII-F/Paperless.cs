@@ -99,6 +99,7 @@ namespace Sistema_de_Control_de_Bancos
         private DataTable SoloNuevas(DataTable Dt, int Cual, bool compras)
         {
             DataTable SalDt = Dt.Copy();
+            SalDt.AcceptChanges();
             if (compras)
             {
                 Subruti s = new Subruti();

@@ -56,6 +56,12 @@ namespace Sistema_de_Control_de_Bancos
         private string Were, InsUpd;
         #endregion
 
+        public ClassPpto()
+        {
+            ClassBaseDatos Bd = new ClassBaseDatos();
+            Bd.ValidaBd(Tabla);
+        }
+
         #region Propiedades
         public int PctCliente_
         {

@@ -599,6 +599,7 @@ namespace Sistema_de_Control_de_Bancos
 
 		private void tabPage4_Enter(object sender, EventArgs e)
 		{
+			if (comboBox2.DataSource != null) return;
 			String[] NombresTablas = Enum.GetNames(typeof(Tablas));
 			DataTable Dt = new DataTable();
 			Dt.Columns.Add("COD", typeof(Int32));

@@ -876,10 +876,10 @@ namespace Sistema_de_Control_de_Bancos
                     //asigno nombre y creo segunda tabla con datos solo con origen tsource y cmaster
                     _LibMod.TableName = "Encabezamiento";
             
+                    _Subruti.LlenaCeroNulo(new string[] { "Iva", "Cc", "PetrMaq", "PetrTrans", "Ila27", "Ila15", "Ila15C", "Ila13", "Ila18", "Harina", "Carne" }, 0, ref _LibMod, true);
                     _EmiRedis = SoloNuevas(_LibMod, _OrigenIndice, Compras);
                     _EmiRedis.TableName = "SoloNuevas";
 
-                    _Subruti.LlenaCeroNulo(new string[] { "Iva", "Cc", "PetrMaq", "PetrTrans", "Ila27", "Ila15", "Ila15C", "Ila13", "Ila18", "Harina", "Carne" }, 0, ref _LibMod, true);
                     _dtErrores.TableName = "Error";
 
                     dv = _LibMod.DefaultView;

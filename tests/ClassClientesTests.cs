@@ -1,0 +1,22 @@
+using System.Data;
+using Xunit;
+
+namespace Sistema_de_Control_de_Bancos.Tests
+{
+    public class ClassClientesTests
+    {
+        [Fact]
+        public void RecuperaUltCtaCcLeeLaUltimaCuentaDelProveedorEnLaEmpresaDeTrabajo()
+        {
+            Ayuda.InicioCliente(76086428, 7);
+            ClassUltimaCta Ult = new ClassUltimaCta();
+            Ult.UltEmpresa_ = 76086428;
+            Ult.UltCliente_ = 96512340;
+            Ult.UltCompra_ = 5102001;
+            Assert.True(Ult.Graba());
+
+            DataTable Proveedores = new DataTable();
+            Assert.Equal("5102001", new ClassClientes().RecuperaUltCtaCc("96512340", ref Proveedores, "Compras", true, false));
+        }
+    }
+}
