@@ -756,7 +756,11 @@ namespace Sistema_de_Control_de_Bancos
                     Numletra.Insert(0, NumletraMi);
                     if (Convert.ToInt32(Det) > 30 && Convert.ToInt32(Det) < 100)
                     {
-                        Numletra.Insert(0, Decena(Det, "") + " Y ");
+                        if (Det.Trim().Substring(1, 1) != "0")
+                        {
+                            Numletra.Insert(0, " Y ");
+                        }
+                        Numletra.Insert(0, Decena(Det, ""));
                     }
                     if (Sdos.Trim().Length > 2)
                     {
