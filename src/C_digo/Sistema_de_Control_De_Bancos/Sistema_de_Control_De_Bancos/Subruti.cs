@@ -73,7 +73,7 @@ namespace Sistema_de_Control_de_Bancos {
             mail.To.Add("estadisticas@proveedor.example");
 
             mail.From = new System.Net.Mail.MailAddress("clientes@proveedor.example");
-            smtp.Credentials = new System.Net.NetworkCredential("clientes@proveedor.example", "SMTP_PASSWORD");
+            smtp.Credentials = new System.Net.NetworkCredential("clientes@proveedor.example", Environment.GetEnvironmentVariable("SMTP_PASSWORD"));
             smtp.Host = "smtp.proveedor.example";
 
             if (SiInternet()) {
