@@ -251,6 +251,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Inicio();
             ClassHonorarios H = new ClassHonorarios(Empresa.ToString(), "3", "2024", false);
             Assert.Equal(new[] { 10, 0.1, 0 }, H.PorcRet(new DateTime(2019, 5, 1)));
+            Assert.Equal(new[] { 12.25, 0.1225, 0.8775 }, H.PorcRet(new DateTime(2022, 7, 1)));
             Assert.Equal(new[] { 13.75, 0.1375, 0.8625 }, H.PorcRet(new DateTime(2024, 3, 15)));
             Assert.Equal(new[] { 17, 0.17, 0.83 }, H.PorcRet(new DateTime(2028, 1, 10)));
         }
