@@ -83,7 +83,7 @@ namespace Sistema_de_Control_de_Bancos
             SqlConnection Cn = new SqlConnection(Cadena.ConnectionString);
             Cn.Open();
             //crear la base de datos
-            SqlCommand Cmd = new SqlCommand("CREATE DATABASE " + texBaseDatos.Text, Cn);
+            SqlCommand Cmd = new SqlCommand("CREATE DATABASE " + new SqlCommandBuilder().QuoteIdentifier(texBaseDatos.Text), Cn);
 
             try
             {
