@@ -220,18 +220,18 @@ namespace Sistema_de_Control_de_Bancos
             }
             else if (Tabla == Tablas.CentroFamilia.ToString())
             {
-                if (CcFDt.Rows.Count > 0)
+                if (CcDt.Rows.Count > 0)
                 {
-                    CcFamCodigo = Convert.ToInt32(CcFDt.Rows[0]["CcFamCodigo"].ToString());
-                    CcFamNombre = CcFDt.Rows[0]["CcFamNombre"].ToString();
+                    CcFamCodigo = Convert.ToInt32(CcDt.Rows[0]["CcFamCodigo"].ToString());
+                    CcFamNombre = CcDt.Rows[0]["CcFamNombre"].ToString();
                 }
             }
             else if (Tabla == Tablas.CentroGranFam.ToString())
             {
-                if (CcGDt.Rows.Count > 0)
+                if (CcDt.Rows.Count > 0)
                 {
-                    CcGranFamCodigo = Convert.ToInt32(CcGDt.Rows[0]["CcGranFamCodigo"].ToString());
-                    CcGranFamNombre = CcGDt.Rows[0]["CcGranFamNombre"].ToString();
+                    CcGranFamCodigo = Convert.ToInt32(CcDt.Rows[0]["CcGranFamCodigo"].ToString());
+                    CcGranFamNombre = CcDt.Rows[0]["CcGranFamNombre"].ToString();
                 }
             }
         }
