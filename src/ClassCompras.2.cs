@@ -433,6 +433,7 @@ namespace Sistema_de_Control_de_Bancos
                 xmldoc.XmlResolver = null;
                 StreamReader sr = new StreamReader(Archivos[i].FullName);
                 string Txt = sr.ReadToEnd();
+                sr.Close();
                 if (Txt.Contains("<?xml"))
                 {
                     xmldoc.Load(Archivos[i].FullName);
