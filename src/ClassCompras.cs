@@ -123,12 +123,12 @@ namespace Sistema_de_Control_de_Bancos
                                 }
                                 else
                                 {
-                                    Registro.Append(DvC("CtaCargo", ref Campos));
+                                    Registro.Append(RtLargo(DvC("CtaCargo", ref Campos), 7));
                                 }
                             }
                             else
                             {
-                                Registro.Append(DvC("CtaCargo", ref Campos));
+                                Registro.Append(RtLargo(DvC("CtaCargo", ref Campos), 7));
                             }
 
                             Registro.Append(RtLargo(CtaCc(Emp.Ixviria.ToString(), ref Campos, ref Cta, ref Dt, i, false), 7));
@@ -243,7 +243,7 @@ namespace Sistema_de_Control_de_Bancos
                     break;
             }
 
-            if (Dt.Columns.Contains(Campo))
+            if (Dt.Columns.Contains(Campo) && Dt.Rows[Regis][Campo].ToString().Trim().Length > 0)
             {
                 if (Tipo == TiposCampos.Fecha.ToString())
                 {
