@@ -167,7 +167,7 @@ namespace Sistema_de_Control_de_Bancos {
         public void Recupera(string Were)
         {
             ClassBaseDatos Cbd = new ClassBaseDatos();
-            DataTable dt = Cbd.TablaConFiltro(Tabla, "SELECT * FROM " + Tabla);
+            DataTable dt = Cbd.TablaConFiltro(Tabla, "SELECT * FROM " + Tabla + " " + Were);
             HHorario = dt;
         }
         public DataTable RecuperaCbo(string Were)
