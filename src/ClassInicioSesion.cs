@@ -250,7 +250,7 @@ namespace Sistema_de_Control_de_Bancos {
             Subruti Sub = new Subruti();
             if (Directory.Exists(CarpetaParametros)) //----- Carpeta Parametros
             {
-                ClassParametros.CarpetaParametros = CarpetaDatosAccess;
+                ClassParametros.CarpetaParametros = CarpetaParametros + @"\" + Environment.UserName;
                 ClassParametros.CarpetaDatos = CarpetaDatosAccess;
                 ClassParametros.ArchivoDatos = ArchivoDatosAccess;
                 ClassParametros.ArchivoParametros = ArchivoParametros;
@@ -343,10 +343,10 @@ namespace Sistema_de_Control_de_Bancos {
         private void UltimosIngresos()
         {
             Subruti Sub = new Subruti();
-            DataTable dt = Sub.Tabla("ULTIMOSINGRESOS", " WHERE DATOSORIGEN='" + Comillas(CarpetaParametros) + "'", ConexionUsuario);
+            DataTable dt = Sub.Tabla("ULTIMOSINGRESOS", " WHERE DATOSORIGEN='" + Comillas(CarpetaDatosAccess) + "'", ConexionUsuario);
             if (dt.Rows.Count == 0)
             {
-                OleComm.CommandText = "INSERT INTO " + Tablas[1] + " (DATOSORIGEN) VALUES('" + Comillas(CarpetaParametros) + "')";
+                OleComm.CommandText = "INSERT INTO " + Tablas[1] + " (DATOSORIGEN) VALUES('" + Comillas(CarpetaDatosAccess) + "')";
                 Olecone.Open();
                 try
                 {
