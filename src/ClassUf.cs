@@ -236,6 +236,13 @@ namespace Sistema_de_Control_de_Bancos
                 " and " + " UfFechan <= #" + Desarma.ConvfechaAno(Largo[1]) + "# order by " +
                 "UfFechan";
               
+            if (ClassParametros.BaseDatosDefecto != TipoBd.Access.ToString())
+            {
+                SQL = "select * from " + Tabla + " where  " +
+                    "UfFechan>='" + Largo[0].ToString("yyyyMMdd") + "'" +
+                    " and " + " UfFechan <= '" + Largo[1].ToString("yyyyMMdd") + "' order by " +
+                    "UfFechan";
+            }
             DataTable Dt = abd.TablaConFiltro(Tabla, SQL);
             return Dt;
         }
