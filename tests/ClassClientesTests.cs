@@ -18,5 +18,24 @@ namespace Sistema_de_Control_de_Bancos.Tests
             DataTable Proveedores = new DataTable();
             Assert.Equal("5102001", new ClassClientes().RecuperaUltCtaCc("96512340", ref Proveedores, "Compras", true, false));
         }
+
+        [Fact]
+        public void GrabaGuardaSucursalDelBancoFechaDePagoYDiasDeDespacho()
+        {
+            Ayuda.InicioCliente(76086428, 7);
+            new ClassBaseDatos().ValidaBd("Clientes");
+            ClassClientes Cli = new ClassClientes();
+            Cli.C_CRut = 96512340;
+            Cli.C_CNombreRs = "FERRETERIA SUR";
+            Cli.C_CbcoSucursal = "Centro";
+            Cli.C_CFechpago = "Viernes";
+            Cli.C_CDespDias = "Lunes";
+            Assert.True(Cli.Graba());
+
+            ClassClientes Leido = new ClassClientes();
+            Leido.C_CRut = 96512340;
+            Leido.RecuperaDatos();
+            Assert.Equal(new[] { "Centro", "Viernes", "Lunes" }, new[] { Leido.C_CbcoSucursal, Leido.C_CFechpago, Leido.C_CDespDias });
+        }
     }
 }

@@ -337,7 +337,7 @@ namespace Sistema_de_Control_de_Bancos
             #region
             Subruti SsRti = new Subruti();
            
-            String[,] IsSqlStrVar = new string[32, 3];
+            String[,] IsSqlStrVar = new string[35, 3];
 
             IsSqlStrVar[0, 0] = "CRut";
             IsSqlStrVar[0, 1] = CRut.ToString();
@@ -466,6 +466,18 @@ namespace Sistema_de_Control_de_Bancos
             IsSqlStrVar[31, 0] = "CCobrarPorSucursal";
             IsSqlStrVar[31, 1] = CCobrarPorSucursal.ToString();
             IsSqlStrVar[31, 2] = (SsRti.CampoTipo(CCobrarPorSucursal.GetType().ToString()));
+
+            IsSqlStrVar[32, 0] = "CbcoSucursal";
+            IsSqlStrVar[32, 1] = CbcoSucursal.ToString();
+            IsSqlStrVar[32, 2] = (SsRti.CampoTipo(CbcoSucursal.GetType().ToString()));
+
+            IsSqlStrVar[33, 0] = "CFechpago";
+            IsSqlStrVar[33, 1] = CFechpago.ToString();
+            IsSqlStrVar[33, 2] = (SsRti.CampoTipo(CFechpago.GetType().ToString()));
+
+            IsSqlStrVar[34, 0] = "CDespDias";
+            IsSqlStrVar[34, 1] = CDespDias.ToString();
+            IsSqlStrVar[34, 2] = (SsRti.CampoTipo(CDespDias.GetType().ToString()));
             #endregion
             Retorno = IsSqlStrVar;
             return Retorno;
@@ -575,7 +587,7 @@ namespace Sistema_de_Control_de_Bancos
                     RetCad = UltimaCta;
                 }
             }
-            else
+            else if (NumCta != 0)
             { RetCad = NumCta.ToString(); }
            
             return RetCad;
@@ -777,6 +789,7 @@ namespace Sistema_de_Control_de_Bancos
                 CCiudadNombre = "";
 
                 CTelefono = "";
+                CTelefono2 = "";
                 CCelular = "";
                 CCorreo = "";
                 CClieProv = 0;
@@ -789,9 +802,15 @@ namespace Sistema_de_Control_de_Bancos
                 CHorapago = "";
                 CEncargadoPago = "";
                 CEncargadoTelef = "";
+                CEncargadoTelef2 = "";
                 CEncargadoCelu = "";
                 CEncargadoCorreo = "";
                 CDespDias = "";
+                CTipoTipoCta = "";
+                CCondPago = "";
+                CPlazoPago = 0;
+                UltimaCta = "";
+                Rs = "";
                 CCobrarPorSucursal = false;
             }
         }
