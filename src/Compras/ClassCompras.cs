@@ -55,7 +55,7 @@ namespace Sistema_de_Control_de_Bancos
                                 || (TbExcel.Rows[i]["Tipo Documento"].ToString().Trim() == "Factura Exenta Electronica"))
                                 {
                                     Filtro = new StringBuilder();
-                                    switch (TbExcel.Rows[i]["Tipo Documento"].ToString())
+                                    switch (TbExcel.Rows[i]["Tipo Documento"].ToString().Trim())
                                     {
                                         case "Factura Electronica":
                                         case "Factura Exenta Electronica":
@@ -90,7 +90,7 @@ namespace Sistema_de_Control_de_Bancos
                                 || (TbExcel.Rows[i]["Tipo"].ToString().Trim() == "61"))
                                 {
                                     Filtro = new StringBuilder();
-                                    switch (TbExcel.Rows[i]["Tipo"].ToString())
+                                    switch (TbExcel.Rows[i]["Tipo"].ToString().Trim())
                                     {
                                         case "33":
                                         case "34":
@@ -125,7 +125,7 @@ namespace Sistema_de_Control_de_Bancos
                                         || (TbExcel.Rows[i]["TIPO DTE"].ToString().Trim() == "Factura Exenta Electronica"))
                                 {
                                     Filtro = new StringBuilder();
-                                    switch (TbExcel.Rows[i]["TIPO DTE"].ToString())
+                                    switch (TbExcel.Rows[i]["TIPO DTE"].ToString().Trim())
                                     {
                                         case "Factura Electronica":
                                         case "Factura Exenta Electronica":
@@ -159,7 +159,7 @@ namespace Sistema_de_Control_de_Bancos
                 }
                 else
                 {
-                    for (int i = 0; i < TbCv.Rows.Count; i++)
+                    for (int i = 0; i < TbExcel.Rows.Count; i++)
                     {
                         switch (CualProv)
                         {
@@ -169,7 +169,7 @@ namespace Sistema_de_Control_de_Bancos
                                         || (TbExcel.Rows[i]["Tipo"].ToString().Trim() == "61"))
                                 {
                                     Filtro = new StringBuilder();
-                                    switch (TbExcel.Rows[i]["Tipo"].ToString())
+                                    switch (TbExcel.Rows[i]["Tipo"].ToString().Trim())
                                     {
                                         case "33":
                                         case "34":
