@@ -79,7 +79,7 @@ namespace Sistema_de_Control_de_Bancos
             return Dt;
         }
 
-        // Saldo de cada documento (cuenta, rut, número) de las cuentas del rango en los meses del período; el saldo de
+        // Saldo de cada documento (cuenta, rut, número) de las cuentas del rango hasta el mes hasta del período; el saldo de
         // apertura viene en los comprobantes del año, por eso se leen los del año hasta. Saldos[0]: solo los documentos con saldo;
         // Totales[0]: ACUM, el saldo acumulado del rut en su último documento; Rut "0": todos
         public DataSet CtaCte(bool[] Totales, bool[] Saldos, string Rut)
@@ -97,7 +97,7 @@ namespace Sistema_de_Control_de_Bancos
             Carga.Columns.Add("ACUM", Tipo);
 
             StringBuilder Were = new StringBuilder("CODECUE>=" + Cuentas[0] + " AND CODECUE<=" + Cuentas[1]);
-            Were.Append(" AND MONTH(CODEFEC)>=" + Periodo[2] + " AND MONTH(CODEFEC)<=" + Periodo[3]);
+            Were.Append(" AND MONTH(CODEFEC)<=" + Periodo[3]);
             if (Rut.Trim() != "0")
             {
                 Were.Append(" AND CODEANA=" + Rut);
