@@ -67,6 +67,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
             DataTable Dt = new ClassCtaCtes(true).CtaCte("1201001", 3, 2024, true);
             Assert.Equal(new[] { "11111111 Almacen Norte 801 20240110 20240215 2500000000 2500000000", "22222222 Ferreteria Sur 900 20240201 20240331 70000 ",
                 "22222222 Ferreteria Sur 905 20240310 20240630 5000 75000" }, Filas(Dt, "RUT", "NOMBRE", "DOCUMENTO", "EMISION", "VENCIM", "SALDO", "ACUM"));
+            // una cuenta sin movimientos hasta el mes
+            Assert.Equal(0, new ClassCtaCtes(true).CtaCte("1101001", 3, 2024, true).Rows.Count);
         }
 
         [Fact]

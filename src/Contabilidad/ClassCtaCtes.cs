@@ -115,7 +115,7 @@ namespace Sistema_de_Control_de_Bancos
 
             if (Monedapesos)
             {
-                rowC = tCbe.Select("PCTCODI=" + tCtaCte.Rows[0]["CODECUE"].ToString());
+                rowC = tCbe.Select("PCTCODI=" + NumCuenta.ToString());
                 if (rowC.Length > 0)
                 {
                     if (rowC[0]["PCTTIPO"] != DBNull.Value)
@@ -237,7 +237,7 @@ namespace Sistema_de_Control_de_Bancos
             }
             else
             {
-                rowC = tCbe.Select("PCTCODI=" + tCtaCte.Rows[0]["CODECUE"].ToString());
+                rowC = tCbe.Select("PCTCODI=" + NumCuenta.ToString());
                 if (rowC.Length > 0)
                 {
                     if (rowC[0]["PCTTIPO"] != DBNull.Value)
