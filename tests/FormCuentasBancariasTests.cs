@@ -85,6 +85,9 @@ namespace Sistema_de_Control_de_Bancos.Tests
                 Clic(Frm, "dataGridView10", 1);
                 Ayuda.Pulsa(Frm, "btnElimina");
                 Assert.Equal(1, Ayuda.Campo<DataGridView>(Frm, "dataGridView10").Rows.Count);
+                // borrados los campos, eliminar otra vez solo avisa
+                Ayuda.Pulsa(Frm, "btnElimina");
+                Assert.Equal("Cuenta contable no valida", Ayuda.Mensajes.Last());
             }
             Assert.Equal("123456", Cuentas().Single().Split('|')[0]);
         }

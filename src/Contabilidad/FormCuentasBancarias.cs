@@ -70,7 +70,13 @@ namespace Sistema_de_Control_de_Bancos
         {
             Bco.BcEmpresa_ = ClassParametros.RutCliente;
             Bco.BcNroCta_ = texCuentaBco.Text;
-            Bco.BcCtaContable_ = Convert.ToInt32(texCtaContable.Text);
+            int ctaContable;
+            if (!int.TryParse(texCtaContable.Text, out ctaContable))
+            {
+                MessageBox.Show("Cuenta contable no valida");
+                return;
+            }
+            Bco.BcCtaContable_ = ctaContable;
             Bco.Bcsucursal_ = texSucursal.Text;
             Bco.BcEjecutivo_ = texEjecutivo.Text;
             Bco.BcTelefono_ = texTelefono.Text;
@@ -123,7 +129,13 @@ namespace Sistema_de_Control_de_Bancos
         private void btnElimina_Click(object sender, EventArgs e)
         {
             ClassBaseDatos Bd = new ClassBaseDatos();
-            if (!Bd.EliminaRegistro(Tablas.BancosConfig.ToString(), " where BcEmpresa=" + ClassParametros.RutCliente + " and BcCtaContable=" + Convert.ToInt32(texCtaContable.Text)))
+            int ctaEliminar;
+            if (!int.TryParse(texCtaContable.Text, out ctaEliminar))
+            {
+                MessageBox.Show("Cuenta contable no valida");
+                return;
+            }
+            if (!Bd.EliminaRegistro(Tablas.BancosConfig.ToString(), " where BcEmpresa=" + ClassParametros.RutCliente + " and BcCtaContable=" + ctaEliminar))
             {
                 MessageBox.Show(ClassParametros.Mensaje);
             }
