@@ -822,7 +822,7 @@ namespace Sistema_de_Control_de_Bancos
                 EmPpm = Convert.ToDouble(EmDt.Rows[0]["EmPpm"].ToString());
                 EmMesLab = Convert.ToInt32(EmDt.Rows[0]["EmMesLab"].ToString());
                 EmActEc = Convert.ToInt32(EmDt.Rows[0]["EmActEc"].ToString());
-                EmIvaProp = false;
+                bool.TryParse(EmDt.Rows[0]["EmIvaProp"].ToString(), out EmIvaProp);
                 EmCtSueldo = Convert.ToInt32(EmDt.Rows[0]["EmCtSueldo"].ToString());
                 EmCtGratif = Convert.ToInt32(EmDt.Rows[0]["EmCtGratif"].ToString());
                 EmCtHrsExt = Convert.ToInt32(EmDt.Rows[0]["EmCtHrsExt"].ToString());
@@ -892,6 +892,7 @@ namespace Sistema_de_Control_de_Bancos
                 EmRegTrib = Convert.ToInt32(EmDt.Rows[0]["EmRegTrib"].ToString());
                 int.TryParse(EmDt.Rows[0]["EmSegSii"].ToString(), out EmSegSii);
                 bool.TryParse(EmDt.Rows[0]["EmVigente"].ToString(), out EmVigente);
+                bool.TryParse(EmDt.Rows[0]["EmSoloRta"].ToString(), out EmSoloRta);
             }
             else
             {
