@@ -851,6 +851,7 @@ namespace Sistema_de_Control_de_Bancos
             }
             switch (ClassParametros.BaseDatosDefecto)
             {
+                case "SqlServer":
                 case "Access":
                     if (Tipo == TiposCampos.Caracter.ToString())
                     {
@@ -1081,7 +1082,7 @@ namespace Sistema_de_Control_de_Bancos
                 case ("FOTO"):
                     if (SqlServer)
                     {
-                        SB.Append("VARBINARY ");
+                        SB.Append("VARBINARY(MAX) ");
                         if (Campos[Registro, 3] == "NO")
                         {
                             SB.Append(" NOT NULL");
@@ -1203,7 +1204,7 @@ namespace Sistema_de_Control_de_Bancos
                 SB.Append(Werep);
             if (ClassParametros.BaseDatosDefecto == TipoBd.SqlServer.ToString())
             {
-                SqlConnection Cn = new SqlConnection(ClassParametros.ConexionDefecto);
+                SqlConnection Cn = new SqlConnection(ClassParametros.ConexionSqlServer);
                 SqlCommand Cm = new SqlCommand(SB.ToString(), Cn);
                 Cn.Open();
                 Reg = Convert.ToInt32(Cm.ExecuteScalar());
