@@ -317,10 +317,12 @@ namespace Sistema_de_Control_de_Bancos
                     subruti.LlenaMatriz(ref strCampos, "");
                     tmpcampos[0] = dtDoc.Rows[J]["Apellidos, Nombres"].ToString().Trim();
                     ncpos[0] = tmpcampos[0].IndexOf(",");
+                    if (ncpos[0] < 0) ncpos[0] = tmpcampos[0].Length;
                     ncpos[1] = tmpcampos[0].IndexOf(" ");
+                    if (ncpos[1] < 0 || ncpos[1] > ncpos[0]) ncpos[1] = ncpos[0];
                     tmpcampos[1] = tmpcampos[0].Substring(0, ncpos[1]);
-                    tmpcampos[2] = tmpcampos[0].Substring(ncpos[1] + 1, (ncpos[0] - ncpos[1] - 1));
-                    tmpcampos[3] = tmpcampos[0].Substring(ncpos[0] + 2);
+                    tmpcampos[2] = tmpcampos[0].Substring(Math.Min(ncpos[1] + 1, ncpos[0]), Math.Max(ncpos[0] - ncpos[1] - 1, 0));
+                    tmpcampos[3] = tmpcampos[0].Substring(Math.Min(ncpos[0] + 2, tmpcampos[0].Length));
                     tmpRut = dtDoc.Rows[J]["RUT"].ToString().Replace(".", "").Replace("-", "").Replace(" ", "").Replace(",", "");
                     tmpRutSin = tmpRut.Substring(0, tmpRut.Length - 1);
                     ntmpRut = Convert.ToInt32(tmpRutSin);
