@@ -392,6 +392,7 @@ namespace Sistema_de_Control_de_Bancos
         private void tabPago_Enter(object sender, EventArgs e)
         {
             Ayudas = CualSeccion.Pagos.ToString();
+            Cbt.cbtTipo_ = 2;
         }
 
         private void BtnGraba_Click(object sender, EventArgs e)
@@ -430,7 +431,7 @@ namespace Sistema_de_Control_de_Bancos
             Cbt.cbtValorUf_ = Valoruf[0];
             Cbt.cbtDocuTipo_ = Enteros[4];
             Cbt.cbtConcepto_ = 0;
-            Cbt.AgregaLinea(NuevaLinea);
+            Cbt.AgregaLinea(true);
             NuevaLinea = true;
             if (Cbt.Graba())
             {
@@ -549,7 +550,7 @@ namespace Sistema_de_Control_de_Bancos
             Cbt.cbtValorUf_ = Valoruf[0];
             Cbt.cbtDocuTipo_ = Enteros[4];
             Cbt.cbtConcepto_ = 0;
-            Cbt.AgregaLinea(NuevaLinea);
+            Cbt.AgregaLinea(true);
             NuevaLinea = true;
             if (Cbt.Graba())
             {
@@ -567,6 +568,7 @@ namespace Sistema_de_Control_de_Bancos
 
         private void btnBuscaDocREc_Click(object sender, EventArgs e)
         {
+            Ayudas = CualSeccion.Recibos.ToString();
             Subruti Sub = new Subruti();
             Sub.LlenaClassDatosCtaCte("1201001", maskedTextRutRec.Text, Cbt.Mes_.ToString(), "0", Monedas.Pesos.ToString());
             Ayuda(CualAyuda.DocPendientes.ToString(), false);

@@ -184,6 +184,30 @@ namespace Sistema_de_Control_de_Bancos.Tests
         }
 
         [Fact]
+        public void PagosTrasPasarPorRecibosYElegirUnaLineaGrabaElEgresoConLaLineaDelBanco()
+        {
+            EmpresaConDatos();
+            using (Timer Reloj = Ayuda.CierraMensajes())
+            using (FormRecibosyPagos Frm = new FormRecibosyPagos())
+            {
+                Frm.Show();
+                TabControl Tabs = Ayuda.Campo<TabControl>(Frm, "tabControl1");
+                Tabs.SelectedTab = Ayuda.Campo<TabPage>(Frm, "tabRecibo");
+                Ayuda.Entra(Frm, "tabRecibo");
+                Tabs.SelectedTab = Ayuda.Campo<TabPage>(Frm, "tabPago");
+                Ayuda.Entra(Frm, "tabPago");
+                Encabezado(Frm, "btnBuscaFecha", "BtnNvoEgreso", "btnBuscaRut", "ferx\b");
+                Ayuda.Campo<ComboBox>(Frm, "comboTipoDoc").SelectedValue = "2";
+                Documento(Frm, "btnBuscaDoc", 0);
+                Ayuda.Pulsa(Frm, "btnAgrega");
+                Clic(Frm, "dataGridView1", 0);
+                Ayuda.Pulsa(Frm, "BtnGraba");
+                Assert.Equal(new[] { "grabación exitosa" }, Ayuda.Mensajes);
+            }
+            Assert.Equal(new[] { "1 2101001 501 100000 0", "2 1102001 0 0 100000" }, Lineas(2, 1));
+        }
+
+        [Fact]
         public void RecibosGrabaElIngresoCuadradoEnCajaConSuPropiaSerie()
         {
             EmpresaConDatos();
