@@ -251,7 +251,7 @@ namespace Sistema_de_Control_de_Bancos
                 for (int i = 0; i < TablaDetalle.Rows.Count; i++)
                 {
                     LlenaDetalle(TablaDetalle, i, false);
-                    Error = Sql.Graba(Actua.SqlGraba(Tabla[1], ISqlStr(false), TipoGrabacion.INSERT.ToString(), Were, false));
+                    Error = Sql.Graba(Actua.SqlGraba(Tabla[1], ISqlStr(false), TipoGrabacion.INSERT.ToString(), Were, false)) && Error;
                     Ult.C_CRut = DetRutPro;
                     Ult.UltimaCta_ = DetCuenta.ToString();
                     Ult.GrabaUltimaCta(FacTipo, true);
@@ -427,6 +427,11 @@ namespace Sistema_de_Control_de_Bancos
                 long.TryParse(Fila["FacIva"].ToString(), out FacIva);
                 long.TryParse(Fila["FacExento"].ToString(), out FacExento);
                 long.TryParse(Fila["FacIvaRet"].ToString(), out FacIvaRet);
+                long.TryParse(Fila["FacPetr"].ToString(), out FacPetr); long.TryParse(Fila["FacHarina"].ToString(), out FacHarina); long.TryParse(Fila["Fac65Cons"].ToString(), out Fac65Cons);
+                int.TryParse(Fila["FacRetParc"].ToString(), out FacRetParc); int.TryParse(Fila["FacRetTotal"].ToString(), out FacRetTotal);
+                long.TryParse(Fila["FacIl30"].ToString(), out FacIl30); long.TryParse(Fila["FacIl25"].ToString(), out FacIl25); long.TryParse(Fila["FacIl15C"].ToString(), out FacIl15C);
+                long.TryParse(Fila["FacIl13"].ToString(), out FacIl13); long.TryParse(Fila["FacIl18"].ToString(), out FacIl18); long.TryParse(Fila["FacIl21"].ToString(), out FacIl21);
+                int.TryParse(Fila["FacIla"].ToString(), out FacIla); int.TryParse(Fila["FacCc"].ToString(), out FacCc);
                 FacGlosa = Fila["FacGlosa"].ToString();
                 int.TryParse(Fila["FacCuenta"].ToString(), out FacCuenta);
                 int.TryParse(Fila["FacFolio"].ToString(), out FacFolio);
