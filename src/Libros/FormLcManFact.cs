@@ -828,10 +828,17 @@ namespace Sistema_de_Control_de_Bancos
             }
 
             DataTable Dlib = DsLib.Tables["Encabezamiento"];
+            if (Dlib == null)
+            {
+                MessageBox.Show("no hay datos");
+                Cursor = Cursors.Default;
+                return;
+            }
             if (ClassParametros.ClienteAlvevik == "501")
             {
 
-                Dlib.Columns.Add("Rtn", typeof(int));
+                if (!Dlib.Columns.Contains("Rtn"))
+                    Dlib.Columns.Add("Rtn", typeof(int));
 
                 string Str = "";
                 int Xt = 0;
@@ -895,8 +902,8 @@ namespace Sistema_de_Control_de_Bancos
                             
                             Cuenta = Compra.DatosFacSii(ref Dlib, i, false, false, true, Cc, ref DtClien);
                             LlenaClase(true, Cuenta, false);
-                            Fac.GrabaFactura();
-                            Grabados++;
+                            if (Fac.GrabaFactura())
+                                Grabados++;
                     }
 
 
@@ -976,7 +983,7 @@ namespace Sistema_de_Control_de_Bancos
 
                 string[] Cc = new string[] { Emp.EmCtClient_.ToString(), Emp.EmCtProvee_.ToString(), Emp.EmCtVentas_.ToString() };//// para llenar cuentas desde empresa
 
-                DataTable Dlib = DsLib.Tables["Encabezamiento"];
+                DataTable Dlib = dataGridView3.DataSource as DataTable;
 
                 DataTable DtCli = Cli.C_DtClientes;
 
