@@ -100,7 +100,7 @@ namespace Sistema_de_Control_de_Bancos
                         DaOl.Fill(Estruct);
                         break;
                     case "SQL":
-                        DaCo.SelectCommand.CommandText = Cm.ToString();
+                        DaCo.SelectCommand = new SqlCommand(Cm.ToString(), SqlConex);
                         DaCo.SelectCommand.Connection.ConnectionString = Cmt.ToString();
                         Estruct = new DataTable();
                         DaCo.Fill(Estruct);
@@ -160,10 +160,19 @@ namespace Sistema_de_Control_de_Bancos
             }
             else
             {
-                OleConex.Open();
                 CmdOle.CommandText = Sb.DevuelveSql(Cual, false, false, new string[0]);
-                try { CmdOle.ExecuteNonQuery(); } catch (Exception Ex) { MessageBox.Show(Ex.Message); }
-                OleConex.Close();
+                if (Servidor == "SQL")
+                {
+                    SqlCommand CmdSql = new SqlCommand(CmdOle.CommandText, SqlConex);
+                    try { SqlConex.Open(); CmdSql.ExecuteNonQuery(); } catch (Exception Ex) { MessageBox.Show(Ex.Message); }
+                    SqlConex.Close();
+                }
+                else
+                {
+                    OleConex.Open();
+                    try { CmdOle.ExecuteNonQuery(); } catch (Exception Ex) { MessageBox.Show(Ex.Message); }
+                    OleConex.Close();
+                }
             }
         }
 
