@@ -298,7 +298,7 @@ namespace Sistema_de_Control_de_Bancos
                 Totales = new long[] { 0, 0, 0, 0, 0 };
                 ila = new long[] { 0, 0, 0, 0, 0 };
                 Cons = 1;
-                if (Datos.Rows[row]["FacTipoSii"].ToString() == "61")
+                if (Datos.Rows[row]["FacTipoSii"].ToString() == "61" || Datos.Rows[row]["FacTipoSii"].ToString() == "60")
                     Cons = -1;
                 long.TryParse(Datos.Rows[row]["FacIl30"].ToString(), out ila[0]);
                 long.TryParse(Datos.Rows[row]["FacIl25"].ToString(), out ila[1]);
@@ -307,7 +307,7 @@ namespace Sistema_de_Control_de_Bancos
                 long.TryParse(Datos.Rows[row]["FacIl18"].ToString(), out ila[4]);
                 for (int x=0;x<ila.Length;x++)
                     ila[x] = ila[x] * Cons;
-                if (Datos.Rows[row]["FacTipoSii"].ToString() == "61")
+                if (Datos.Rows[row]["FacTipoSii"].ToString() == "61" || Datos.Rows[row]["FacTipoSii"].ToString() == "60")
                 {
                     Datos.Rows[row]["FacIl30"]= ila[0] ;
                     Datos.Rows[row]["FacIl25"]= ila[1] ;
