@@ -49,6 +49,7 @@ namespace Sistema_de_Control_de_Bancos
                 xmld.XmlResolver = null;
                 StreamReader srparametro = new StreamReader(Archivos[x].FullName);
                 String parametros2 = srparametro.ReadToEnd();
+                srparametro.Close();
                
                 if (!parametros2.Contains("<?xml"))
                 {
@@ -192,10 +193,10 @@ namespace Sistema_de_Control_de_Bancos
                         fila["Fecha"] = TablaExcel.Rows[i]["FECHA EMISION"].ToString().Trim();
                         fila["Rut"] = TablaExcel.Rows[i]["RUT RECEPTOR"].ToString().Trim();
                         fila["Rs"] = TablaExcel.Rows[i]["RAZON SOCIAL"].ToString().Trim();
-                        fila["Neto"] = TablaExcel.Rows[i]["MONTO NETO"].ToString().Trim();
-                        fila["Exento"] = TablaExcel.Rows[i]["MONTO EXENTO"].ToString().Trim();
-                        fila["Iva"] = TablaExcel.Rows[i]["MONTO IVA"].ToString().Trim();
-                        fila["Total"] = TablaExcel.Rows[i]["MONTO TOTAL"].ToString().Trim();
+                        fila["Neto"] = MontoExcel(TablaExcel.Rows[i]["MONTO NETO"]);
+                        fila["Exento"] = MontoExcel(TablaExcel.Rows[i]["MONTO EXENTO"]);
+                        fila["Iva"] = MontoExcel(TablaExcel.Rows[i]["MONTO IVA"]);
+                        fila["Total"] = MontoExcel(TablaExcel.Rows[i]["MONTO TOTAL"]);
                         lng[0] = 0;
                         lng[1] = 0;
                         lng[2] = 0;
@@ -227,7 +228,7 @@ namespace Sistema_de_Control_de_Bancos
             for (int i = 1; i < Tabla2.Rows.Count; i++)
             {
                 lng[1] = Convert.ToInt64(Tabla2.Rows[i]["Nro"].ToString());
-                if (!(lng[0] + 1 == lng[1]))
+                if (lng[1] > lng[0] + 1 && Tabla2.Rows[i]["Tipo"].ToString() == Tabla2.Rows[i - 1]["Tipo"].ToString())
                 {
                     if (lng[1] - (lng[0] + 1) > 1)
                     {
@@ -248,6 +249,16 @@ namespace Sistema_de_Control_de_Bancos
             ds.Tables.Add(tablae);
             ds.Tables.Add(Correlativos);
             return ds;
+        }
+
+        private static long MontoExcel(object valor)
+        {
+            decimal monto;
+            if (decimal.TryParse(valor.ToString().Trim(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out monto))
+            {
+                return Convert.ToInt64(monto);
+            }
+            return 0;
         }
     }
 }
