@@ -124,12 +124,19 @@ namespace Sistema_de_Control_de_Bancos
                                 case "34":
                                     Sblinea.Append("LCOTIPO=2");
                                     break;
+                                case "55":
+                                    Sblinea.Append("LCOTIPO=3");
+                                    break;
+                                case "60":
+                                    Sblinea.Append("LCOTIPO=5");
+                                    break;
                                 case "61":
                                     Sblinea.Append("LCOTIPO=6");
                                     break;
                                 case "914":
                                     Sblinea.Append("LCOTIPO=7");
                                     break;
+                                case "45":
                                 case "46":
                                     Sblinea.Append("LCOTIPO=9");
                                     break;
@@ -138,7 +145,7 @@ namespace Sistema_de_Control_de_Bancos
                             rut = rut.Substring(0, rut.Length - 2);
                             Sblinea.Append(" AND LCORUTP=" + rut);
                             Sblinea.Append(" AND LCONUME=" + SalDt.Rows[i]["Nro"].ToString());
-                            drows = dtrs.Select(Sblinea.ToString(), "");
+                            drows = Sblinea.ToString().StartsWith(" AND") ? new DataRow[0] : dtrs.Select(Sblinea.ToString(), "");
                             if (drows.Length > 0)
                             {
                                 SalDt.Rows[i].Delete();
