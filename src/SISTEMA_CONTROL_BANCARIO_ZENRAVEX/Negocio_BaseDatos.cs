@@ -404,7 +404,7 @@ namespace Sistema_de_Control_de_Bancos
                         if (Filtro.Trim().Length > 0)
                         {
                             Where.Append("PCTCODI>0 AND ");
-                            Where.Append(this.DevStr("Subst", Leng, "PCTCODI") + "),5,3)<>'000' AND ");
+                            Where.Append(this.DevStr("Subst", Leng, "PCTCODI") + ")),5,3)<>'000' AND ");
                             if (ClassParametros.BaseDatosDefecto == TipoBd.SqlServer.ToString())
                             {
                                 Where.Append(" CAST(" + CamAy[0] + " AS NVARCHAR) LIKE '%" + Filtro + "%'");
