@@ -174,7 +174,7 @@ namespace Sistema_de_Control_de_Bancos
         public bool c_PctDobleMoneda
         {
             get { return BoolRetorna(PCTAFUF); }
-            set { PctDobleMOneda = value; }
+            set { PctDobleMOneda = value; PCTAFUF = RetornaBoll(PctDobleMOneda); }
         }
         /*entrega  entrega PctRut*/
         public bool PctRut_
@@ -510,7 +510,8 @@ namespace Sistema_de_Control_de_Bancos
                 DataTable Dt = SubRut.Tabla(Tabla, " WHERE PCTCODI=" + PCTCODI, ClassParametros.ConexionDbf);
                 DtPlcuent = Dt;
                 SubRut.LlenaCeroNulo(new string[] { "PCTHABE", "PCTDEBE", "PCTANAL", "PCTACIN", "PCTAFUF" }, 0, ref Dt, true);
-                LlenaClaseDbf(ref Dt, 0);
+                if (Dt.Rows.Count > 0)
+                    LlenaClaseDbf(ref Dt, 0);
             }
         }
         //metodo al cual se le da el TraspasoDbf
