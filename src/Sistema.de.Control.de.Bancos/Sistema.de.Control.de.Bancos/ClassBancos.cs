@@ -142,8 +142,8 @@ namespace Sistema_de_Control_de_Bancos
             miSqlStr[0, 1] = BcCodigo.ToString();
             miSqlStr[0, 2] = sruti.CampoTipo(BcCodigo.GetType().ToString());
             miSqlStr[1, 0] = "BcNombre";
-            miSqlStr[1, 1] = BcNombre.ToString();
-            miSqlStr[1, 2] = sruti.CampoTipo(BcNombre.GetType().ToString());
+            miSqlStr[1, 1] = (BcNombre ?? "").ToString();
+            miSqlStr[1, 2] = sruti.CampoTipo((BcNombre ?? "").GetType().ToString());
 
             ISqlStr = miSqlStr;
             return ISqlStr;
