@@ -140,6 +140,10 @@ namespace Sistema_de_Control_de_Bancos
                             long.TryParse(Dt.Rows[Reg]["Monto"].ToString(), out LlaveResitro[0]);
                             Row["Año" + OSubruti.mesp (DesdeHastaW[2].Year)] = LlaveResitro[0];
                         }
+                        else
+                        {
+                            LlenaMeses(Row, Dt.Rows[Reg], DesdeHastaW[2].Year);
+                        }
                         Rs.Rows.Add(Row);
                         
                     }
@@ -149,6 +153,10 @@ namespace Sistema_de_Control_de_Bancos
                         {
                             long.TryParse(Dt.Rows[Reg]["Monto"].ToString(), out LlaveResitro[0]);
                             Dr[0]["Año" + OSubruti.mesp(DesdeHastaW[2].Year)] = LlaveResitro[0];
+                        }
+                        else
+                        {
+                            LlenaMeses(Dr[0], Dt.Rows[Reg], DesdeHastaW[2].Year);
                         }
                     }
                 }
@@ -192,6 +200,22 @@ namespace Sistema_de_Control_de_Bancos
             dt.LlenaRs(ref Rs, "Rut", "Nombre");
 
             return Rs;
+        }
+
+        private void LlenaMeses(DataRow Destino, DataRow Origen, int Año)
+        {
+            Subruti OSubruti = new Subruti();
+            long Monto;
+            for (int m = 1; m <= 12; m++)
+            {
+                string Col = "AñoMes" + OSubruti.mesp(Año) + OSubruti.mesp(m);
+                if (Destino.Table.Columns.Contains(Col))
+                {
+                    Monto = 0;
+                    long.TryParse(Origen["M" + OSubruti.mesp(Convert.ToInt32(Año.ToString() + m.ToString().PadLeft(2, Convert.ToChar("0"))))].ToString(), out Monto);
+                    Destino[Col] = Monto;
+                }
+            }
         }
 
         public DataTable Estadisticas(string[,] DesdeHasta,bool[] AnualIva,bool Compras)
