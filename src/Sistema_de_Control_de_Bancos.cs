@@ -373,7 +373,7 @@ namespace Sistema_de_Control_de_Bancos
         {
             ClassBaseDatos Bd = new ClassBaseDatos();
             DataTable Tabladb = Bd.TablaConFiltro(Tabla,
-                                                "SELECT * FROM " + Tabla);
+                                                "SELECT * FROM " + Tabla + Were);
             FpFormasPago = Tabladb;
             return Tabladb;
         }
@@ -487,7 +487,7 @@ namespace Sistema_de_Control_de_Bancos
             }
             else
             {
-                InsUpd = TipoGrabacion.UPDATE.ToString(); Were = Tabla + DevuelveWere(false);
+                InsUpd = TipoGrabacion.UPDATE.ToString(); Were = DevuelveWere(false);
             }
             return Existe;
         }
