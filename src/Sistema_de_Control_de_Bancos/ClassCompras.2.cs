@@ -30,7 +30,7 @@ namespace Sistema_de_Control_de_Bancos
             {
                 for (int n = 0; n < dt.Rows.Count; n++)
                 {
-                    dt.Rows[n]["MONTO EXENTO"] = (Convert.ToInt64(dt.Rows[n]["MONTO TOTAL"].ToString()) - Convert.ToInt64(dt.Rows[n]["MONTO NETO"].ToString()) - Convert.ToInt64(dt.Rows[n]["MONTO IVA"].ToString())); 
+                    dt.Rows[n]["MONTO EXENTO"] = (NumCeroNulo(dt.Rows[n]["MONTO TOTAL"]) - NumCeroNulo(dt.Rows[n]["MONTO NETO"]) - NumCeroNulo(dt.Rows[n]["MONTO IVA"])); 
                 }
                 var dtp = lib.Tabla("PROVEED", "", ClassParametros.ConexionDbf);
                 var nd = new[] { 0, 0 };
@@ -126,6 +126,7 @@ namespace Sistema_de_Control_de_Bancos
             }
             else
             {
+                str3.Close();
                 archpap = Ruta + "\\vtas" + ClassParametros.RutCliente.ToString() + "-" + lib.validarut(ClassParametros.RutCliente) + "_" + this.PerioAño.ToString() + lib.mesp(this.PerioMes) + ".csv";
                 f3 = new FileStream(archpap, FileMode.Create, System.IO.FileAccess.Write);
                 str3 = new StreamWriter(f3);
@@ -138,7 +139,7 @@ namespace Sistema_de_Control_de_Bancos
                                 "Numero Interno","Codigo Sucursal","NCE o NDE sobre Fact.de Compra","Codigo Otro Imp.","Valor Otro Imp.","Tasa Otro Imp."};
                 for (int n = 0; n < dt.Rows.Count; n++)
                 {
-                    dt.Rows[n]["MONTO EXENTO"] = (Convert.ToInt64(dt.Rows[n]["MONTO TOTAL"].ToString()) - Convert.ToInt64(dt.Rows[n]["MONTO NETO"].ToString()) - Convert.ToInt64(dt.Rows[n]["MONTO IVA"].ToString()));
+                    dt.Rows[n]["MONTO EXENTO"] = (NumCeroNulo(dt.Rows[n]["MONTO TOTAL"]) - NumCeroNulo(dt.Rows[n]["MONTO NETO"]) - NumCeroNulo(dt.Rows[n]["MONTO IVA"]));
                 }
                 linea = new string[43]; lib.LlenaMatriz(ref linea, ""); for (int i = 0; i < encab.Length; i++) linea[i] = encab[i];
                 str3.WriteLine(DevLinea(linea,";"));
@@ -261,10 +262,10 @@ namespace Sistema_de_Control_de_Bancos
                         {
                             if (tdoc == 61 || tdoc == 60)
                             {
-                                rdt["Neto"] = (Convert.ToInt64(dt.Rows[n]["NETO"].ToString()) * -1).ToString();
-                                rdt["Iva"] = (Convert.ToInt64(dt.Rows[n]["IVA"].ToString()) * -1).ToString();
-                                rdt["Exento"] = (Convert.ToInt64(dt.Rows[n]["EXENTO"].ToString()) * -1).ToString();
-                                rdt["Total"] = (Convert.ToInt64(dt.Rows[n]["TOTAL"].ToString()) * -1).ToString();
+                                rdt["Neto"] = (NumCeroNulo(dt.Rows[n]["NETO"]) * -1).ToString();
+                                rdt["Iva"] = (NumCeroNulo(dt.Rows[n]["IVA"]) * -1).ToString();
+                                rdt["Exento"] = (NumCeroNulo(dt.Rows[n]["EXENTO"]) * -1).ToString();
+                                rdt["Total"] = (NumCeroNulo(dt.Rows[n]["TOTAL"]) * -1).ToString();
                             }
                         }
                         
@@ -320,7 +321,7 @@ namespace Sistema_de_Control_de_Bancos
                     linea.Append(RtLargo(dto.Rows[n]["Cc"].ToString(), 7));
                     linea.Append(RtLargo(dto.Rows[n]["Neto"].ToString(), 10));
                     linea.Append(RtLargo(dto.Rows[n]["Exento"].ToString(), 10));
-                    linea.Append(RtLargo((Convert.ToInt64(dto.Rows[n]["Neto"].ToString())+ Convert.ToInt64(dto.Rows[n]["Exento"].ToString())).ToString(), 10));
+                    linea.Append(RtLargo((NumCeroNulo(dto.Rows[n]["Neto"])+ NumCeroNulo(dto.Rows[n]["Exento"])).ToString(), 10));
                     linea.Append(RtLargo("0", 10));
                     linea.Append(RtLargo("0", 10));
                     linea.Append(Convert.ToDateTime(dto.Rows[n]["FechaEm"].ToString()).ToShortDateString());
@@ -363,7 +364,7 @@ namespace Sistema_de_Control_de_Bancos
                     linea.Append(RtLargo(dto.Rows[n]["Neto"].ToString().Trim(), 9));
                     linea.Append(RtLargo(dto.Rows[n]["Exento"].ToString().Trim(), 9));
                     linea.Append(RtLargo("001", 3));
-                    linea.Append(RtLargo((Convert.ToInt64(dto.Rows[n]["Neto"].ToString()) + Convert.ToInt64(dto.Rows[n]["Exento"].ToString())).ToString(), 9));
+                    linea.Append(RtLargo((NumCeroNulo(dto.Rows[n]["Neto"]) + NumCeroNulo(dto.Rows[n]["Exento"])).ToString(), 9));
                     linea.Append(RtLargo(dto.Rows[n]["Tipo"].ToString(), 2));
                     linea.Append(RtLargo(dto.Rows[n]["Folio"].ToString().Trim(), 9));
                     linea.Append(Convert.ToDateTime(dto.Rows[n]["FechaEm"].ToString()).ToShortDateString());
@@ -377,6 +378,12 @@ namespace Sistema_de_Control_de_Bancos
             }
             str3.Close();
             return "se genero archivo " + archpap;
+        }
+
+        private static long NumCeroNulo(object v)
+        {
+            string s = v.ToString().Trim();
+            return s.Length == 0 ? 0 : Convert.ToInt64(s);
         }
 
     }
