@@ -439,10 +439,10 @@ namespace Sistema_de_Control_de_Bancos
                                 RegistroLinea[11] = TablaLib.Rows[ContLinea]["LCORUTP"].ToString().Trim();
                                 RegistroLinea[12] = subruti.validarut(Convert.ToInt32(RegistroLinea[11]));
                                 DataRow[] ArregloClient;
-                                ArregloClient = TablaCli.Select("MAEPRUT=" + TablaLib.Rows[ContLinea]["LCORUTP"].ToString());
+                                ArregloClient = TablaCli.Select((SelSii ? "MAEPRUT=" : "CRut=") + TablaLib.Rows[ContLinea]["LCORUTP"].ToString());
                                 if (ArregloClient.Length > 0)
                                 {
-                                    RegistroLinea[13] = ArregloClient[0]["MAEPREL"].ToString();
+                                    RegistroLinea[13] = ArregloClient[0][SelSii ? "MAEPREL" : "CNombreRs"].ToString();
                                 }
                                 else
                                 {
