@@ -314,6 +314,16 @@ namespace Sistema_de_Control_de_Bancos
             Bd.TablaConFiltro(Tablas.Comprobantes.ToString(), Asiento + Where.ToString(), ref Dt);
             return Dt;
         }
+        //Convierte texto a valor numérico para la tabla de impresión
+        private static object ValorNumerico(String Valor)
+        {
+            decimal Num;
+            if (Decimal.TryParse(Valor.Trim(), out Num))
+            {
+                return Num;
+            }
+            return DBNull.Value;
+        }
         //formatea tabla concil para mostrar en report
         public DataTable MovConcImpresion(int CartolaNro)
         {
@@ -330,13 +340,13 @@ namespace Sistema_de_Control_de_Bancos
             for (int i = 0; i < Dt.Rows.Count; i++)
             {
                 Dr = DtConcil.NewRow();
-                Dr["CHEQUE"] = Dt.Rows[i]["cbtDocum"].ToString();
+                Dr["CHEQUE"] = ValorNumerico(Dt.Rows[i]["cbtDocum"].ToString());
                 Dr["FECHAE"] = Dt.Rows[i]["cbtFechaEmi"].ToString();
                 Dr["NOMBRE"] = Dt.Rows[i]["cbtNombre"].ToString();
-                Dr["DEPOSI"] = Dt.Rows[i]["cbtDebe"].ToString();
-                Dr["GIROS"] = Dt.Rows[i]["cbtHaber"].ToString();
-                Dr["MOVIMI"] = Dt.Rows[i]["cbtNumero"].ToString();
-                Dr["CARTOL"] = Dt.Rows[i]["cbtCartola"].ToString();
+                Dr["DEPOSI"] = ValorNumerico(Dt.Rows[i]["cbtDebe"].ToString());
+                Dr["GIROS"] = ValorNumerico(Dt.Rows[i]["cbtHaber"].ToString());
+                Dr["MOVIMI"] = ValorNumerico(Dt.Rows[i]["cbtNumero"].ToString());
+                Dr["CARTOL"] = ValorNumerico(Dt.Rows[i]["cbtCartola"].ToString());
                 DtConcil.Rows.Add(Dr);
             }
             //order depositos por S.Total,Giros por total
