@@ -725,6 +725,34 @@ namespace Sistema_de_Control_de_Bancos
                             break;
                     }
                     break;
+                case "AñoAnt":
+                    switch (CualPto)
+                    {
+                        case "Mes":
+                            long.TryParse(Dr[0]["ANOANT"].ToString(), out Mat[0]);
+                            break;
+                        case "Acum":
+                            long.TryParse(Dr[0]["ANOACANT"].ToString(), out Mat[0]);
+                            break;
+                        case "Tot":
+                            long.TryParse(Dr[0]["ANOANTTOT"].ToString(), out Mat[0]);
+                            break;
+                    }
+                    break;
+                case "AñoAnt1":
+                    switch (CualPto)
+                    {
+                        case "Mes":
+                            long.TryParse(Dr[0]["ANOANT1"].ToString(), out Mat[0]);
+                            break;
+                        case "Acum":
+                            long.TryParse(Dr[0]["ANOACANT1"].ToString(), out Mat[0]);
+                            break;
+                        case "Tot":
+                            long.TryParse(Dr[0]["ANOANT1TOT"].ToString(), out Mat[0]);
+                            break;
+                    }
+                    break;
             }
             return Mat[0];
         }
