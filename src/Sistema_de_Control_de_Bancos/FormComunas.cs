@@ -176,6 +176,7 @@ namespace Sistema_de_Control_de_Bancos
 
         private void cboRegion_DropDownClosed(object sender, EventArgs e)
         {
+            if (cboRegion.SelectedIndex < 0 || cboRegion.SelectedValue == null) { return; }
             texREgionCodigo.Text = cboRegion.SelectedValue.ToString();
             texRegionNombre.Text = Ciu.C_CiuRegTabla.Rows[cboRegion.SelectedIndex]["Nombre"].ToString();
             ActualizaClase();
@@ -183,6 +184,7 @@ namespace Sistema_de_Control_de_Bancos
 
         private void cboCiudad_DropDownClosed(object sender, EventArgs e)
         {
+            if (cboCiudad.SelectedIndex < 0 || cboCiudad.SelectedValue == null) { return; }
             texCiudadCodigo.Text = cboCiudad.SelectedValue.ToString();
             texCiudadNombre.Text = Ciu.C_CiuCiuTabla.Rows[cboCiudad.SelectedIndex]["Nombre"].ToString();
             ActualizaClase();
@@ -222,6 +224,7 @@ namespace Sistema_de_Control_de_Bancos
 
         private void cboComuna_DropDownClosed(object sender, EventArgs e)
         {
+            if (cboComuna.SelectedIndex < 0 || cboComuna.SelectedValue == null) { return; }
             texComunaCodigo.Text = cboComuna.SelectedValue.ToString () ;
             texComunaNombre.Text =  Ciu.C_CiuComTabla.Rows[cboComuna.SelectedIndex]["Nombre"].ToString();
             ActualizaClase();
@@ -266,10 +269,13 @@ namespace Sistema_de_Control_de_Bancos
                     GrabaEst = true;
                     if (new string[3] { Tablas.Comuna.ToString(), Tablas.Ciudad.ToString(), Tablas.Region.ToString() }[i] == Tablas.Comuna.ToString())
                     {
-                        BCiudades.C_CiuComCodigo = D1.Rows[j]["comuna"].ToString();
-                        BCiudades.C_CiuComNombre = D1.Rows[j]["comunaNombre"].ToString();
-                        BCiudades.C_CiuCiuCodigo = D1.Rows[j]["comuna"].ToString().Trim().Substring(0, D1.Rows[j]["comuna"].ToString().Trim().Length - 2);
-                        
+                        if (D1.Rows[j]["comuna"].ToString().Trim().Length >= 2)
+                        {
+                            BCiudades.C_CiuComCodigo = D1.Rows[j]["comuna"].ToString();
+                            BCiudades.C_CiuComNombre = D1.Rows[j]["comunaNombre"].ToString();
+                            BCiudades.C_CiuCiuCodigo = D1.Rows[j]["comuna"].ToString().Trim().Substring(0, D1.Rows[j]["comuna"].ToString().Trim().Length - 2);
+                        }
+                        else { GrabaEst = false; }
                     }
                     else if (new string[3] { Tablas.Comuna.ToString(), Tablas.Ciudad.ToString(), Tablas.Region.ToString() }[i] == Tablas.Ciudad.ToString())
                     {
