@@ -138,6 +138,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
                 Ayuda.Campo<TextBox>(Form, "texCalle").Text = "Apoquindo";
                 Ayuda.Campo<TextBox>(Form, "texPpm").Text = "1,5";
                 Ayuda.Campo<TextBox>(Form, "texCtaSueldo").Text = "4101001";
+                Ayuda.Campo<TextBox>(Form, "texCtaProv").Text = "2101002";
+                Ayuda.Campo<CheckBox>(Form, "checkIvaProp").Checked = true;
                 ComboBox Ciudad = Ayuda.Campo<ComboBox>(Form, "comboCiudad");
                 Ciudad.SelectedValue = "131";
                 Ayuda.Evento(Ciudad, "OnLeave");
@@ -160,6 +162,8 @@ namespace Sistema_de_Control_de_Bancos.Tests
                 Assert.Equal("Apoquindo", Ayuda.Campo<TextBox>(Form, "texCalle").Text);
                 Assert.Equal("1,5", Ayuda.Campo<TextBox>(Form, "texPpm").Text);
                 Assert.Equal("4101001", Ayuda.Campo<TextBox>(Form, "texCtaSueldo").Text);
+                Assert.Equal("2101002", Ayuda.Campo<TextBox>(Form, "texCtaProv").Text);
+                Assert.True(Ayuda.Campo<CheckBox>(Form, "checkIvaProp").Checked);
                 Assert.Equal("131", Ciudad.SelectedValue);
                 Assert.Equal("13114", Comuna.SelectedValue);
                 Assert.True(Ayuda.Campo<CheckBox>(Form, "chkAfCcaf").Checked);

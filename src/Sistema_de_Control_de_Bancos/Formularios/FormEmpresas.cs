@@ -150,11 +150,11 @@ namespace Sistema_de_Control_de_Bancos
                     Emp.EmCtOtDesc_ = Convert.ToInt32(texCtaOtDesc.Text);
                     Emp.EmCtHonxpa_ = Convert.ToInt32(texCtaHonxPagar.Text);
                     Emp.EmCtRetxpa_ = Convert.ToInt32(texCtaRetHon.Text);
-                    Emp.EmCtClient_ = 1201001;
-                    Emp.EmCtCliebo_ = 1201001;
+                    Emp.EmCtClient_ = Convert.ToInt32(texCtaCliente.Text) > 0 ? Convert.ToInt32(texCtaCliente.Text) : 1201001;
+                    Emp.EmCtCliebo_ = Convert.ToInt32(texCtaClieBoleta.Text) > 0 ? Convert.ToInt32(texCtaClieBoleta.Text) : 1201001;
                     Emp.EmCtIvaDeb_ = Convert.ToInt32(texCtaIvaDebito.Text);
                     Emp.EmCtVentas_ = Convert.ToInt32(texCtaVtas.Text);
-                    Emp.EmCtProvee_ = 2101001;
+                    Emp.EmCtProvee_ = Convert.ToInt32(texCtaProv.Text) > 0 ? Convert.ToInt32(texCtaProv.Text) : 2101001;
                     Emp.EmCtIvaCre_ = Convert.ToInt32(texCtaIvaCred.Text);
                     Emp.EmCtIvaIla_ = Convert.ToInt32(texCtaIla.Text);
                     Emp.EmCtIvaRetC_ = Convert.ToInt32(texCtaIvaRetC.Text);
