@@ -70,6 +70,10 @@ namespace Sistema_de_Control_de_Bancos
                 }
             }
             ArchivoTexto = new System.IO.StreamReader(archivo);
+            if (Emp == OrigXml.Paperless.ToString())
+            {
+                ArchivoTexto.ReadLine();
+            }
 
             int Lin = 0;
             string[] vCampos1=new string[0];
@@ -371,7 +375,7 @@ namespace Sistema_de_Control_de_Bancos
         public Int64 Reajuste(Int64 Capital, DateTime Fecha)
         {
             Subruti Sub=new Subruti();
-            int ano = Fecha.Year;
+            int ano = DateTime.Today.Year;
             DataTable Tabla = Sub.Tabla("CORMONET", " WHERE CORANO<=" + ano.ToString(), ClassParametros.ConexionDbf);
             DataRow[] Dr;
             double[] Valores = new Double[3];
