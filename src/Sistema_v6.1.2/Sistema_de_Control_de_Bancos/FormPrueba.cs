@@ -604,6 +604,10 @@ private void button17_Click(object sender, EventArgs e)
                             {
                                 Fec = new DateTime(Convert.ToInt32(cadena.Substring(0,4)), Convert.ToInt32(cadena.Substring(4, 2)), Convert.ToInt32(cadena.Substring(6, 2)));
                             }
+                            else
+                            {
+                                Fec = new DateTime(1900, 1, 1);
+                            }
                         }
                         Linea.Append(Fec.Year.ToString() + Sb.mesp(Fec.Month) + Sb.mesp(Fec.Day));
                     }
