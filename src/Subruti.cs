@@ -400,7 +400,7 @@ namespace Sistema_de_Control_de_Bancos
                 if (DateTime.Now.Month <= 4)
                 {
                     Data[0] = "12";
-                    Data[1] = DateTime.Now.AddMonths(-1).Year.ToString();      
+                    Data[1] = DateTime.Now.AddYears(-1).Year.ToString();      
                 }
                 else
                 {
