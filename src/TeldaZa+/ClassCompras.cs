@@ -417,7 +417,7 @@ namespace Sistema_de_Control_de_Bancos
                                             Criterio.Append("Nota de Credito Electronica");
                                             break;
                                     }
-                                    Criterio.Append("' AND [RUT EMISOR]=" + Dt.Rows[i]["LCORUTP"].ToString());
+                                    Criterio.Append("' AND [RUT EMISOR]='" + Dt.Rows[i]["LCORUTP"].ToString() + "-" + Sp.validarut(System.Convert.ToInt32(Dt.Rows[i]["LCORUTP"].ToString())) + "'");
                                     Criterio.Append(" AND FOLIO=" + Dt.Rows[i]["LCONUME"].ToString());
                                     var rows = TbExcel.Select(Criterio.ToString(), "");
                                     if (rows.Length > 0)
