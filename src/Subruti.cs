@@ -718,6 +718,20 @@ namespace Sistema_de_Control_de_Bancos
             return Datos;
         }
 
+        // Escapa los comodines de un patron LIKE de RowFilter ([, ], * y %)
+        public string EscapaLike(string Texto)
+        {
+            StringBuilder Sb = new StringBuilder();
+            foreach (char c in Texto)
+            {
+                if (c == '[' || c == ']' || c == '*' || c == '%')
+                    Sb.Append('[').Append(c).Append(']');
+                else
+                    Sb.Append(c);
+            }
+            return Sb.ToString();
+        }
+
         public string RtLargo(string Texto,int Largo)
         {
             string Dato = "";
