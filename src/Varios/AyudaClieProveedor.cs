@@ -71,7 +71,7 @@ namespace Sistema_de_Control_de_Bancos
 
             if (Filtro.Length > 2)
             {
-                Filtro = Filtro.Replace("'", "''");
+                Filtro = fru.EscapaLike(Filtro.Replace("'", "''"));
                 if (CualBusca == CualFiltro.Nombre.ToString())
                 {
                     if (DBF)
