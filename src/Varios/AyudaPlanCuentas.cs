@@ -43,7 +43,7 @@ namespace Sistema_de_Control_de_Bancos
 
         private void texFiltro_TextChanged(object sender, EventArgs e)
         {
-            string Filtro = texFiltro.Text.Trim().Replace("'", "''");
+            string Filtro = new Subruti().EscapaLike(texFiltro.Text.Trim().Replace("'", "''"));
             if (Filtro.Length > 0)
             {
                 Dtv.RowFilter = "Convert(PCTCODI, 'System.String') LIKE '%" + Filtro + "%' OR PCTNOMB LIKE '%" + Filtro + "%'";
