@@ -202,7 +202,7 @@ namespace Sistema_de_Control_de_Bancos
             Subruti M = new Subruti();
             InsUpd = TipoGrabacion.DELETE.ToString();
 
-            WereLlena(false);
+            WereLlena(true);
             ClassBaseDatos Tb = new ClassBaseDatos();
             Elimino = Tb.EliminaRegistro(Tabla, Were);
             if (Elimino)
