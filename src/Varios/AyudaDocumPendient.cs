@@ -45,7 +45,7 @@ namespace Sistema_de_Control_de_Bancos
 
             TextInfo ti = new CultureInfo("es-CL", false).TextInfo;
             Filtro = ti.ToUpper(Filtro);
-            Filtro = Filtro.Replace("'", "''");
+            Filtro = fru.EscapaLike(Filtro.Replace("'", "''"));
 
             // validaciones filtro
             StringBuilder sb = new StringBuilder();
