@@ -93,7 +93,7 @@ namespace Sistema_de_Control_de_Bancos
                                 (TbExcel.Rows[i]["Tipo"].ToString().Trim() == "914"))
                                 {
                                     Criterio = new StringBuilder();
-                                    switch (TbExcel.Rows[i]["Tipo"].ToString())
+                                    switch (TbExcel.Rows[i]["Tipo"].ToString().Trim())
                                     {
                                         case "33":
                                         case "34":
@@ -152,7 +152,7 @@ namespace Sistema_de_Control_de_Bancos
                                      (TbExcel.Rows[i]["TIPO DTE"].ToString().Trim() == "Factura Exenta Electronica"))
                                 {
                                     Criterio = new StringBuilder();
-                                    switch (TbExcel.Rows[i]["TIPO DTE"].ToString())
+                                    switch (TbExcel.Rows[i]["TIPO DTE"].ToString().Trim())
                                     {
                                         case "Factura Electronica":
                                         case "Factura Exenta Electronica":
@@ -185,7 +185,7 @@ namespace Sistema_de_Control_de_Bancos
                                (TbExcel.Rows[i]["Tipo"].ToString().Trim() == "61"))
                                 {
                                     Criterio = new StringBuilder();
-                                    switch (TbExcel.Rows[i]["Tipo"].ToString())
+                                    switch (TbExcel.Rows[i]["Tipo"].ToString().Trim())
                                     {
                                         case "33":
                                         case "34":
@@ -216,7 +216,7 @@ namespace Sistema_de_Control_de_Bancos
                                 if (TbExcel.Rows[i]["Documento"].ToString().Trim() == "Factura Electrónica" || TbExcel.Rows[i]["Documento"].ToString().Trim() == "Nota de Crédito Electrónica" || TbExcel.Rows[i]["Documento"].ToString().Trim() == "Factura No Afecta o Exenta Electrónica" || TbExcel.Rows[i]["Documento"].ToString().Trim() == "Nota de Crédito" )
                                 {
                                     Criterio = new StringBuilder();
-                                    switch (TbExcel.Rows[i]["Documento"].ToString())
+                                    switch (TbExcel.Rows[i]["Documento"].ToString().Trim())
                                     {
                                         case "Factura Electrónica":
                                             Criterio.Append("LCOTIPO=2");
