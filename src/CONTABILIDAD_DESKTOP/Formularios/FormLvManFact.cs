@@ -724,8 +724,8 @@ namespace Sistema_de_Control_de_Bancos
                         LlenaClase(true, Li, true);
                         Li = Compra.DatosFacSii(ref DtLib, j, false, false, false, INa1, ref DtFechaUc);
                         LlenaClase(true, Li, false);
-                        Fac.GrabaFactura();
-                        Grabados++;
+                        if (Fac.GrabaFactura())
+                            Grabados++;
                     }
                     Cli.C_CRut = Convert.ToInt32(Li[1]);
                     Cli.C_CDv = Sub.validarut(Cli.C_CRut);
