@@ -935,7 +935,7 @@ namespace Sistema_de_Control_de_Bancos
                 for (int i = 0; i < TablaDetalle.Rows.Count; i++)
                 {
                     LlenaDetalle(TablaDetalle, i);
-                    Error = Sql.Graba(Actua.SqlGraba(Tabla[1], ISqlStr(false), TipoGrabacion.INSERT.ToString(), Were, false));
+                    Error = Sql.Graba(Actua.SqlGraba(Tabla[1], ISqlStr(false), TipoGrabacion.INSERT.ToString(), Were, false)) && Error;
                     Ult.C_CRut = DetRutPro;
                     Ult.UltimaCta_ = DetCuenta.ToString();
                     Ult.GrabaUltimaCta(Libros.Honorarios.ToString(), true);
