@@ -11,14 +11,14 @@ namespace Sistema_de_Control_de_Bancos
         private string Tabla = Tablas.CentroCosto.ToString();
 
         private int CcCodigo;
-        private string CcNombre;
+        private string CcNombre = "";
         private bool CcCierre;
-        private string CcEncargado;
-        private string CcCorreo;
+        private string CcEncargado = "";
+        private string CcCorreo = "";
         private int CcFamCodigo;
-        private string CcFamNombre;
+        private string CcFamNombre = "";
         private int CcGranFamCodigo;
-        private string CcGranFamNombre;
+        private string CcGranFamNombre = "";
         private DataTable CcCDt;
         private DataTable CcFDt;
         private DataTable CcGDt;
