@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    // Comparar el libro con una planilla: ComparaLcExcel (TeldaZa+/ClassCompras.cs y Paperless.cs), ComparaLvExcel (Compras/ClassCompras.cs)
+    // Comparar el libro con una planilla: ComparaLcExcel (ClassCompras.ComparaLcExcel.cs y ClassCompras.ValidaArchivoSii.cs), ComparaLvExcel (ClassCompras.ComparaLvExcel.cs)
     public class ClassComprasComparaTests
     {
         static DataTable Planilla(params object[][] Filas)

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    // El archivo complementario de compras del SII: ComplCompra, ComplArch y GenCompl (ClassCompras.cs), GeneraComplem (Paperless.cs)
+    // El archivo complementario de compras del SII: ComplCompra, ComplArch y GenCompl (ClassCompras.GenArchCvCompl.cs), GeneraComplem (ClassCompras.ValidaArchivoSii.cs)
     public class ClassComprasComplTests
     {
         [Fact]

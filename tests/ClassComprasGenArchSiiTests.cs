@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    // Sistema_de_Control_de_Bancos/ClassCompras.cs: GenArchSii, el libro de compras del cliente (dBASE) para el SII, Nubox, Palleros y Paperless
+    // Compras/ClassCompras.GenArchSii.cs: GenArchSii, el libro de compras del cliente (dBASE) para el SII, Nubox, Palleros y Paperless
     public class ClassComprasGenArchSiiTests
     {
         // El libro de compras de marzo de 2024 del cliente 7: una factura electrónica, una exenta y una de activo fijo.

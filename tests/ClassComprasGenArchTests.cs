@@ -5,8 +5,8 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    // Los archivos .ele de importación: GenArchCv de ClassCompras.cs, de Sistema_de_Control_de_Bancos/ClassCompras.2.cs
-    // (y GenArchCvPaperless) y de Sistema_de_Control_Ventas_y_Compras_2016
+    // Los archivos .ele de importación: GenArchCv de ClassCompras.GenArchCvCompl.cs, de ClassCompras.GenArchCvPaperless.cs
+    // (y GenArchCvPaperless) y de ClassCompras.GenArchCvCel.cs
     public class ClassComprasGenArchTests
     {
         static string[] Lineas(string Archivo)

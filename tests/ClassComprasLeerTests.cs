@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    // Sistema_de_Control_de_Bancos_VB_NET/Componentes/ClassCompras.cs (LeerLibVtaXmlSii) y SII-F/Paperless.cs (ValidaArchivoXmlSii, SoloNuevas)
+    // Compras/ClassCompras.LeerLibVtaXmlSii.cs (LeerLibVtaXmlSii) y ClassCompras.ValidaArchivoSii.cs (ValidaArchivoXmlSii, SoloNuevas)
     public class ClassComprasLeerTests
     {
         public const int Cliente = 76086428;

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    // REGISTRO_TRIBUTA/Clases/Reportes/Compras.cs: LeerXml y sus folios que faltan
+    // Compras/ClassCompras.LeerXml.cs: LeerXml y sus folios que faltan
     public class ClassComprasLeerXmlTests
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    // Principal/Principal/Clases/ClassCompras.cs: el libro de compras (Libro) y su detalle de ILA (DetalleIla)
+    // Compras/ClassCompras.Libro.cs: el libro de compras (Libro) y su detalle de ILA (DetalleIla)
     public class ClassComprasLibroTests
     {
         // Las estructuras del sistema antiguo que el libro toma como molde (CCODMMAA, ACODMMAA).

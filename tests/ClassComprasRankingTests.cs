@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    // Sistema_Control_Bancos/ClassCompras.cs: Cbo/TablasCbo, Estadisticas y Ranking
+    // Compras/ClassCompras.cs: Cbo/TablasCbo, Estadisticas y Ranking
     public class ClassComprasRankingTests
     {
         static string Fac(string Libro, int Ano, int Mes, int Rut, int TipoSii, long Total, long Iva)

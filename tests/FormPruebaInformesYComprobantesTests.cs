@@ -8,8 +8,8 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    // Sistema_v6.1.2/Sistema_de_Control_de_Bancos/FormPrueba.cs: books per month, budget against actual, Transbank, vouchers, tools.
-    public class FormPruebaV612Tests
+    // FormPrueba.InformesYComprobantes.cs: books per month, budget against actual, Transbank, vouchers, tools.
+    public class FormPruebaInformesYComprobantesTests
     {
         // A workbook of two sheets: Ayuda.Libro's workbook with the second one's sheet added.
         static void Libro2(string Archivo, string Hoja1, object[][] Filas1, string Hoja2, object[][] Filas2)

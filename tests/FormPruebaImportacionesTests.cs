@@ -8,8 +8,8 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    // FormPrueba.2.cs: the SII sales file, vouchers and budgets from Excel, fixed assets to DBF, personnel to Pers.csv, a DBF.
-    public class FormPrueba2Tests
+    // FormPrueba.Importaciones.cs: the SII sales file, vouchers and budgets from Excel, fixed assets to DBF, personnel to Pers.csv, a DBF.
+    public class FormPruebaImportacionesTests
     {
         [Fact]
         public void GenVen11VentasDelSiiAlArchivoDeTraspaso()
@@ -115,7 +115,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
         {
             FormPrueba F = Prueba.Abre();
             File.WriteAllBytes("respaldo.zip", new byte[] { 80, 75, 0, 1, 255, 13, 10 });
-            string Exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(FormPrueba2Tests).Assembly.CodeBase).LocalPath), "FtpServidor.exe");
+            string Exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(FormPruebaImportacionesTests).Assembly.CodeBase).LocalPath), "FtpServidor.exe");
             Process Servidor = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" Carpeta=ftp") { UseShellExecute = false, RedirectStandardOutput = true });
             Servidor.StandardOutput.ReadLine();
             try

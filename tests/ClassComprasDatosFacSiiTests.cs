@@ -5,8 +5,8 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    // ClassCompras.2.cs: DatosFacSii (una fila importada a los campos del libro) y LeerXmlBol
-    public class ClassCompras2Tests
+    // Compras/ClassCompras.DatosFacSii.cs: DatosFacSii (una fila importada a los campos del libro) y LeerXmlBol
+    public class ClassComprasDatosFacSiiTests
     {
         static DataTable Importa(bool Compras, params string[] Documentos)
         {

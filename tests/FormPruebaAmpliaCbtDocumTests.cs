@@ -5,8 +5,8 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    // C_/Codigo/FormPrueba.cs: label2 widens Comprobantes.cbtDocum on SQL Server.
-    public class FormPruebaCodigoTests
+    // FormPrueba.AmpliaCbtDocum.cs: label2 widens Comprobantes.cbtDocum on SQL Server.
+    public class FormPruebaAmpliaCbtDocumTests
     {
         [Fact]
         public void Label2AgrandaCbtDocumEnSqlServer()

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Sistema_de_Control_de_Bancos.Tests
 {
-    public class FormPrueba866Tests
+    public class FormPruebaDj1866Tests
     {
         // Closes the MessageBoxes (kept in Ayuda.Mensajes) and the folder dialog, whose SelectedPath the test has set.
         static Timer CierraDialogos()
