@@ -133,9 +133,9 @@ namespace Sistema_de_Control_de_Bancos
         }
         private string ExisteRegistro()
         {
-            ClassBaseDatos ExisteRegisto = new ClassBaseDatos();
+            ClassBaseDatos Bd = new ClassBaseDatos();
             //Si no existe el registro, agrega uno
-            if (!ExisteRegisto.ExisteRegistro("SELECT COUNT(*) FROM CondPago WHERE CpCodigo='" + this.CodigoSql() + "'"))
+            if (!Bd.ExisteRegistro("SELECT COUNT(*) FROM CondPago WHERE CpCodigo='" + this.CodigoSql() + "'"))
             {
                 this.InsUpd = TipoGrabacion.INSERT.ToString();
                 this.Were = "";

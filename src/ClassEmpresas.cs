@@ -647,7 +647,7 @@ namespace Sistema_de_Control_de_Bancos
             DataTable dt = dc.TablaConFiltro("Empresas", SqlStr.ToString());
             EmDts = dt;
         }
-        public byte[] ReucuperaLogo(string Rt)
+        public byte[] RecuperaLogo(string Rt)
         {
             byte[] Ret = new byte[1];
             long Rut;

@@ -45,7 +45,7 @@ namespace Sistema_de_Control_de_Bancos {
             set { RutEmpresa = value; }
         }
 
-        public string UltimoFoleder_
+        public string UltimoFolder_
         {
             get { return UltimoFolder; }
             set { UltimoFolder = value; }

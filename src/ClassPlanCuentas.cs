@@ -57,7 +57,7 @@ namespace Sistema_de_Control_de_Bancos
         private int PCTVEND = 0;
 
         private bool PctCc = false;
-        private bool PctDobleMOneda = false;
+        private bool PctDobleMoneda = false;
         private bool PctRut = false;
         private bool PctDoc = false;
         private bool PctFec = false;
@@ -174,7 +174,7 @@ namespace Sistema_de_Control_de_Bancos
         public bool c_PctDobleMoneda
         {
             get { return BoolRetorna(PCTAFUF); }
-            set { PctDobleMOneda = value; PCTAFUF = RetornaBoll(PctDobleMOneda); }
+            set { PctDobleMoneda = value; PCTAFUF = RetornaBoll(PctDobleMoneda); }
         }
         /*entrega  entrega PctRut*/
         public bool PctRut_
@@ -577,7 +577,7 @@ namespace Sistema_de_Control_de_Bancos
             PCTSII  = "" ;
 
             PctCc = false;
-            PctDobleMOneda = false;
+            PctDobleMoneda = false;
             PctRut = false;
             PctDoc = false;
             PctBco = false; 
@@ -587,8 +587,8 @@ namespace Sistema_de_Control_de_Bancos
         //Este constructor verifica que exista la tabla, sino la crea y la actualiza
         public ClassPlanCuentas()
         {
-            ClassBaseDatos ClsBaseBatos = new ClassBaseDatos();
-            ClsBaseBatos.ValidaBd(Tablas.PLCUENT.ToString ());
+            ClassBaseDatos ClsBaseDatos = new ClassBaseDatos();
+            ClsBaseDatos.ValidaBd(Tablas.PLCUENT.ToString ());
             PCTDE01 = 0;
             PCTDE02 = 0;
             PCTDE03 = 0;
@@ -617,7 +617,7 @@ namespace Sistema_de_Control_de_Bancos
             PCTSII = "";
 
             PctCc = false;
-            PctDobleMOneda = false;
+            PctDobleMoneda = false;
             PctRut = false;
             PctDoc = false;
             PctBco = false; 

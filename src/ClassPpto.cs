@@ -760,7 +760,7 @@ namespace Sistema_de_Control_de_Bancos
         {
             long[] Mat = new long[2];
             Subruti c = new Subruti();
-            string Ptocion="";
+            string CampoMes="";
             switch (Cual)
             {
                 case "PptoVsReal":
@@ -768,15 +768,15 @@ namespace Sistema_de_Control_de_Bancos
                     switch (CualPto)
                     {
                         case "Mes":
-                            Ptocion = "PCTPT" + c.mesp(HastaMes);
-                            long.TryParse(Dr[Ptocion].ToString(), out Mat[0]);
+                            CampoMes = "PCTPT" + c.mesp(HastaMes);
+                            long.TryParse(Dr[CampoMes].ToString(), out Mat[0]);
                             break;
                         case "Acum":
                             for (int i = 1; i <= HastaMes; i++)
                             {
                                 Mat[1] = 0;
-                                Ptocion = "PCTPT" + c.mesp(i);
-                                long.TryParse(Dr[Ptocion].ToString(), out Mat[1]);
+                                CampoMes = "PCTPT" + c.mesp(i);
+                                long.TryParse(Dr[CampoMes].ToString(), out Mat[1]);
                                 Mat[0] = Mat[0] + Mat[1];
                             }
                             break;
@@ -784,8 +784,8 @@ namespace Sistema_de_Control_de_Bancos
                             for (int i = 1; i <= 12; i++)
                             {
                                 Mat[1] = 0;
-                                Ptocion = "PCTPT" + c.mesp(i);
-                                long.TryParse(Dr[Ptocion].ToString(), out Mat[1]);
+                                CampoMes = "PCTPT" + c.mesp(i);
+                                long.TryParse(Dr[CampoMes].ToString(), out Mat[1]);
                                 Mat[0] = Mat[0] + Mat[1];
                             }
                             break;
@@ -797,38 +797,38 @@ namespace Sistema_de_Control_de_Bancos
                     switch (CualPto)
                     {
                         case "Mes":
-                            Ptocion = "PCTDE" + c.mesp(HastaMes);
+                            CampoMes = "PCTDE" + c.mesp(HastaMes);
                             Mat[1] = 0;
-                            long.TryParse(Dr[Ptocion].ToString(), out Mat[1]);
+                            long.TryParse(Dr[CampoMes].ToString(), out Mat[1]);
                             Mat[0] = Mat[0] + Mat[1];
                             Mat[1] = 0;
-                            Ptocion = "PCTHA" + c.mesp(HastaMes);
-                            long.TryParse(Dr[Ptocion].ToString(), out Mat[1]);
+                            CampoMes = "PCTHA" + c.mesp(HastaMes);
+                            long.TryParse(Dr[CampoMes].ToString(), out Mat[1]);
                             Mat[0] = Mat[0] - Mat[1];
                             break;
                         case "Acum":
                             for (int i = 1; i <= HastaMes; i++)
                             {
-                                Ptocion = "PCTDE" + c.mesp(i);
+                                CampoMes = "PCTDE" + c.mesp(i);
                                 Mat[1] = 0;
-                                long.TryParse(Dr[Ptocion].ToString(), out Mat[1]);
+                                long.TryParse(Dr[CampoMes].ToString(), out Mat[1]);
                                 Mat[0] = Mat[0] + Mat[1];
                                 Mat[1] = 0;
-                                Ptocion = "PCTHA" + c.mesp(i);
-                                long.TryParse(Dr[Ptocion].ToString(), out Mat[1]);
+                                CampoMes = "PCTHA" + c.mesp(i);
+                                long.TryParse(Dr[CampoMes].ToString(), out Mat[1]);
                                 Mat[0] = Mat[0] - Mat[1];
                             }
                             break;
                         case "Tot":
                             for (int i = 1; i <= 12; i++)
                             {
-                                Ptocion = "PCTDE" + c.mesp(i);
+                                CampoMes = "PCTDE" + c.mesp(i);
                                 Mat[1] = 0;
-                                long.TryParse(Dr[Ptocion].ToString(), out Mat[1]);
+                                long.TryParse(Dr[CampoMes].ToString(), out Mat[1]);
                                 Mat[0] = Mat[0] + Mat[1];
                                 Mat[1] = 0;
-                                Ptocion = "PCTHA" + c.mesp(i);
-                                long.TryParse(Dr[Ptocion].ToString(), out Mat[1]);
+                                CampoMes = "PCTHA" + c.mesp(i);
+                                long.TryParse(Dr[CampoMes].ToString(), out Mat[1]);
                                 Mat[0] = Mat[0] - Mat[1];
                             }
                             break;
@@ -895,11 +895,11 @@ namespace Sistema_de_Control_de_Bancos
         {
             long[] Mat = new long[14];
             Subruti Sub = new Subruti();
-            string Ptocion = "";
+            string CampoMes = "";
             for (int i = 1; i <= 12; i++)
             {
-                Ptocion = "PCTPT" + Sub.mesp(i);
-                long.TryParse(Dr[Ptocion].ToString(),out Mat[i]);
+                CampoMes = "PCTPT" + Sub.mesp(i);
+                long.TryParse(Dr[CampoMes].ToString(),out Mat[i]);
             }
             return Mat;  
         }

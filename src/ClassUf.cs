@@ -94,7 +94,7 @@ namespace Sistema_de_Control_de_Bancos
             Subruti des = new Subruti();
             DataTable dtExcel = des.RecuperaHojaExcel(Archivo, Hoja);   //recupera una hoja ...de excel
     
-           string Anno= ClassEstatica.Rigth(Hoja.Trim().Replace("$","").Replace("'",""),5);  //devuelve los ultimos 5 caracteres
+           string Anno= ClassEstatica.Right(Hoja.Trim().Replace("$","").Replace("'",""),5);  //devuelve los ultimos 5 caracteres
             DataColumn dc = dtExcel.Columns.Add("Año", typeof(System.Int32));
             dc.SetOrdinal(0);
             int I;

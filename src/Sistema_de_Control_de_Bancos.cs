@@ -92,7 +92,7 @@ namespace Sistema_de_Control_de_Bancos
         {
             string[,] StrRetorno = new string[1, 0];
             Subruti Subs = new Subruti();
-            string[,] TestArray = new string[3, 3]{
+            string[,] Campos = new string[3, 3]{
                 {"CcFamCodigo", CcFamCodigo.ToString(),
                 Subs.CampoTipo(CcFamCodigo.GetType().ToString())},
 
@@ -102,7 +102,7 @@ namespace Sistema_de_Control_de_Bancos
                 {"CcGranFamCodigo", CcGranFamCodigo.ToString(),
                 Subs.CampoTipo(CcGranFamCodigo.GetType().ToString())}
                 };
-            StrRetorno = TestArray;
+            StrRetorno = Campos;
             return StrRetorno;
         }
         public bool Graba()
@@ -273,13 +273,13 @@ namespace Sistema_de_Control_de_Bancos
             string[,] StrRetorno = new string[1, 0];
             Subruti Subs = new Subruti();
 
-            string[,] TestArray = new string[2, 3]{
+            string[,] Campos = new string[2, 3]{
                 {"FecPagoCodigo", FecPagoCodigo.ToString(),
                 Subs.CampoTipo(FecPagoCodigo.GetType().ToString())},
 
                 {"FecPagoNombre", FecPagoNombre.ToString(),
                 Subs.CampoTipo(FecPagoNombre.GetType().ToString())}};
-            StrRetorno = TestArray;
+            StrRetorno = Campos;
             return StrRetorno;
         }
     }
@@ -399,13 +399,13 @@ namespace Sistema_de_Control_de_Bancos
             string[,] StrRetorno = new string[1, 0];
             Subruti Subs = new Subruti();
 
-            string[,] TestArray = new string[2, 3]{
+            string[,] Campos = new string[2, 3]{
                 {"FpCodigo", FpCodigo.ToString(),
                 Subs.CampoTipo(FpCodigo.GetType().ToString())},
 
                 {"FpNombre", FpNombre.ToString(),
                 Subs.CampoTipo(FpNombre.GetType().ToString())}};
-            StrRetorno = TestArray;
+            StrRetorno = Campos;
             return StrRetorno;
         }
     }
@@ -521,7 +521,7 @@ namespace Sistema_de_Control_de_Bancos
             string[,] StrRetorno = new string[1, 0];
             Subruti Subs = new Subruti();
 
-            string[,] TestArray = new string[4, 3]{
+            string[,] Campos = new string[4, 3]{
                 {"EmRut", EmRut.ToString(),
                 Subs.CampoTipo(EmRut.GetType().ToString())},
 
@@ -535,7 +535,7 @@ namespace Sistema_de_Control_de_Bancos
                 Subs.CampoTipo(EmHasta.GetType().ToString())}
                 };
 
-            StrRetorno = TestArray;
+            StrRetorno = Campos;
             return StrRetorno;
         }
 

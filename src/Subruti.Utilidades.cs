@@ -697,7 +697,7 @@ namespace Sistema_de_Control_de_Bancos
             Numletra.Insert(0, Decuni(Det, ""));
             if (Convert.ToInt32(Det) > 30 && Convert.ToInt32(Det) < 100)
             {
-                if ( ClassEstatica.Rigth(Valor.ToString().Trim(),1) != "0")
+                if ( ClassEstatica.Right(Valor.ToString().Trim(),1) != "0")
                 {
                     Numletra.Insert(0, " Y ");
                 }
@@ -749,7 +749,7 @@ namespace Sistema_de_Control_de_Bancos
                     {
                         NumletraMi.Append(" MILLONES ");
                     }
-                    if (ClassEstatica.Rigth(Valor.ToString().Trim(), 6) == "000000")
+                    if (ClassEstatica.Right(Valor.ToString().Trim(), 6) == "000000")
                     {
                         NumletraMi.Append("DE ");
                     }
@@ -843,7 +843,7 @@ namespace Sistema_de_Control_de_Bancos
             return Param;
         }
 
-        public string Centena(string Det, string Paltra)
+        public string Centena(string Det, string Palabra)
         {
             int Cod = Convert.ToInt32(Det.Substring(Det.Length - 3, 1));
             string[] Arre =  {"","CIEN",
@@ -860,11 +860,11 @@ namespace Sistema_de_Control_de_Bancos
             {
                 Arre[1] = "CIENTO";
             }
-            Paltra = Arre[Cod];
-            return Paltra;
+            Palabra = Arre[Cod];
+            return Palabra;
         }
 
-        public string Decena(string Det, string Paltra)
+        public string Decena(string Det, string Palabra)
         {
             int Cod = Convert.ToInt32(Det.Substring(Det.Length - 2, 1));
             string[] Arre = {"","UN" 
@@ -876,11 +876,11 @@ namespace Sistema_de_Control_de_Bancos
 						,"SETENTA"
 						,"OCHENTA"
 						,"NOVENTA"};
-            Paltra = Arre[Cod];
-            return Paltra;
+            Palabra = Arre[Cod];
+            return Palabra;
         }
 
-        public string Decuni(string Det, string Paltra)
+        public string Decuni(string Det, string Palabra)
         {
             int Cod = Convert.ToInt32(Det);
             if (Cod > 30)
@@ -894,7 +894,7 @@ namespace Sistema_de_Control_de_Bancos
 						"CUATRO", "CINCO", "SEIS", "SIETE", "OCHO", "NUEVE"};
 
                 Arre = Arri;
-                Paltra = Arre[Cod];
+                Palabra = Arre[Cod];
             }
             else
             {
@@ -920,9 +920,9 @@ namespace Sistema_de_Control_de_Bancos
 						,"VEINTINUEVE",
                     "TREINTA"};
                 Arre = Arri;
-                Paltra = Arre[(Cod - 10)];
+                Palabra = Arre[(Cod - 10)];
             }
-            return Paltra;
+            return Palabra;
         }
 
         public Int64 TotCuenta(ref DataTable Dt, int Cuenta, int Desde, int Hasta)

@@ -183,15 +183,15 @@ namespace Sistema_de_Control_de_Bancos
 
         public bool SiFaltanCampos(string[] Campos, ref System.Data.DataTable Dt)
         {
-            bool SiJodidos = false;
+            bool Faltan = false;
             DataColumnCollection Cols = Dt.Columns;
 
             for (int nCa = 0; nCa < Campos.Length; nCa++)
             {
-                if (!Cols.Contains(Campos[nCa])) { SiJodidos = true; }
-                if (SiJodidos) { break; }
+                if (!Cols.Contains(Campos[nCa])) { Faltan = true; }
+                if (Faltan) { break; }
             }
-            return SiJodidos;
+            return Faltan;
         }
 
     }

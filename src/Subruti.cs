@@ -17,7 +17,7 @@ namespace Sistema_de_Control_de_Bancos
         {
 
            
-            string[,] moax =new string[,] { { "" } };
+            string[,] Matriz =new string[,] { { "" } };
             string[,] matfelec = new string[,] {{ "1","FACTURAS NORMALES","F.NOR"}
                                                ,{ "2","FACTURAS ELECTRONICAS","F.ELE"}
                                                ,{ "3","N.D. NORMALES    ","ND.NO"}
@@ -91,29 +91,29 @@ namespace Sistema_de_Control_de_Bancos
             {
                 case "1":
                     if (TIPO != "1")
-                        moax = matclasei;
+                        Matriz = matclasei;
                     break;
                 case "2":
                     if (BOL == 0)
                     {
                         if (TIPO == "1")
-                            moax = mamanual;
+                            Matriz = mamanual;
                         else
-                            moax = maclase;
+                            Matriz = maclase;
                     }
                     else
                     {
                         if (TIPO == "1")
-                            moax = mafactura;
+                            Matriz = mafactura;
                         else
-                            moax = maclase;
+                            Matriz = maclase;
                     }
                     break;
 
 
 
             }
-            return moax;
+            return Matriz;
         }
 
         public long Totmatriz(long[] Matriz)
@@ -173,7 +173,7 @@ namespace Sistema_de_Control_de_Bancos
             return Cuan;
         }
 
-        public double ConvDoule(string Dato)
+        public double ConvDouble(string Dato)
         {
             double Cuan = 0;
             double.TryParse(Dato, out Cuan);
@@ -378,7 +378,7 @@ namespace Sistema_de_Control_de_Bancos
 
         }
 
-        public byte[] ReucuperaLogo(string Rut)
+        public byte[] RecuperaLogo(string Rut)
         {
             byte[] mabyte = new[] {new byte() };
             DataTable datos = Tabla("CLIENTES", " WHERE MAEPRUT=" + Conv64(Rut).ToString(), Sistema_de_Control_de_Bancos.ClassParametros.ConexionDatos);
@@ -519,10 +519,10 @@ namespace Sistema_de_Control_de_Bancos
         public int CuantosRegistros(string Tablap, string Werep, string Campo, bool Dbf)
         {
             int Cuantos = 0;
-            StringBuilder Quey = new StringBuilder("SELECT COUNT(" + Campo + ") FROM " + Tablap);
+            StringBuilder SqlCuenta = new StringBuilder("SELECT COUNT(" + Campo + ") FROM " + Tablap);
             
             if (Werep.Trim().Length > 0)
-                Quey.Append(Werep);
+                SqlCuenta.Append(Werep);
 
             OleDbConnection Conexion = new OleDbConnection();
             if (Dbf)
@@ -533,7 +533,7 @@ namespace Sistema_de_Control_de_Bancos
 
 
            
-            OleDbCommand Consulta = new OleDbCommand(Quey.ToString(), Conexion);
+            OleDbCommand Consulta = new OleDbCommand(SqlCuenta.ToString(), Conexion);
             Conexion.Open();
             Cuantos = Convert.ToInt32(Consulta.ExecuteScalar());
             Conexion.Close();
@@ -606,7 +606,7 @@ namespace Sistema_de_Control_de_Bancos
         }
 
 
-        public string ReempalzaÑ(string Texto)
+        public string ReemplazaÑ(string Texto)
         {
             
             Texto = Texto.Replace('Ñ', 'N').Replace('ñ','n');
@@ -736,7 +736,7 @@ namespace Sistema_de_Control_de_Bancos
         {
             string Dato = "";
             long t;
-            char[] Lole = new char[2] { '0',' '};
+            char[] Relleno = new char[2] { '0',' '};
             if (Texto.Length > Largo)
             {
                 Dato = Texto.Substring(0, Largo);
@@ -744,11 +744,11 @@ namespace Sistema_de_Control_de_Bancos
             else
                 if (Int64.TryParse(Texto, out t))
                 {
-                    Dato = Texto.PadLeft(Largo, Lole[0]);
+                    Dato = Texto.PadLeft(Largo, Relleno[0]);
                 }
                 else
                 {
-                    Dato = Texto.PadRight(Largo, Lole[1]);
+                    Dato = Texto.PadRight(Largo, Relleno[1]);
                 }
 
 

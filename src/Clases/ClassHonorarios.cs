@@ -394,12 +394,12 @@ namespace Sistema_de_Control_de_Bancos
                     Cadenas[2] = Actua.RtLargo(Actua.mesp(FacAno), 4);
                     Cadenas[3] = Actua.RtLargo(IntRut.ToString(), 8);
                     Cadenas[4] = Actua.validarut(IntRut);
-                    Cadenas[5] = Actua.RtLargo(Actua.ReempalzaÑ(Actua.Caracraros(Dt1.Rows[i]["Rs"].ToString().Trim())), 20);
+                    Cadenas[5] = Actua.RtLargo(Actua.ReemplazaÑ(Actua.Caracraros(Dt1.Rows[i]["Rs"].ToString().Trim())), 20);
                     Cadenas[6] = Actua.RtLargo(" ", 20);
                     Cadenas[7] = Actua.RtLargo(" ", 20);
                     if (IntRut < 50000000)
                     {
-                        Campos = Actua.RsDesglose(Actua.ReempalzaÑ(Dt1.Rows[i]["Rs"].ToString()).Trim());
+                        Campos = Actua.RsDesglose(Actua.ReemplazaÑ(Dt1.Rows[i]["Rs"].ToString()).Trim());
                         Cadenas[5] = Actua.RtLargo(Campos[0].Trim(), 20);
                         Cadenas[6] = Actua.RtLargo(Campos[1].Trim(), 20);
                         Cadenas[7] = Actua.RtLargo(Campos[2].Trim(), 20);

@@ -115,7 +115,7 @@ namespace Sistema_de_Control_de_Bancos
                                     Criterio.Append(" AND LCORUTP=" + RutConGuion);
                                     if (TbExcel.Rows[i]["Tipo"].ToString().Trim() == "914")
                                     {
-                                        int TmpProvNC = System.Convert.ToInt32(ClassEstatica.Rigth(TbExcel.Rows[i]["Nro"].ToString().Trim(), 7));
+                                        int TmpProvNC = System.Convert.ToInt32(ClassEstatica.Right(TbExcel.Rows[i]["Nro"].ToString().Trim(), 7));
                                         Criterio.Append(" AND LCONUME=" + TmpProvNC.ToString());
                                     }
                                     else
@@ -513,7 +513,7 @@ namespace Sistema_de_Control_de_Bancos
             }
             if(Buscar[0] == "914")
             {
-                Buscar[1] = System.Convert.ToInt32(ClassEstatica.Rigth(Dt.Rows[i]["LCONUME"].ToString(),7)).ToString();
+                Buscar[1] = System.Convert.ToInt32(ClassEstatica.Right(Dt.Rows[i]["LCONUME"].ToString(),7)).ToString();
             }
             else
             {
@@ -524,7 +524,7 @@ namespace Sistema_de_Control_de_Bancos
             {
                 if (Buscar[0] == "914")
                 {
-                    if (Xls.Rows[k][Col1].ToString().Trim() == Buscar[0] && System.Convert.ToInt32(ClassEstatica.Rigth(Xls.Rows[k][Col2].ToString().Trim(),7)).ToString() == Buscar[1] && Xls.Rows[k][Col3].ToString().Trim() == Buscar[2])
+                    if (Xls.Rows[k][Col1].ToString().Trim() == Buscar[0] && System.Convert.ToInt32(ClassEstatica.Right(Xls.Rows[k][Col2].ToString().Trim(),7)).ToString() == Buscar[1] && Xls.Rows[k][Col3].ToString().Trim() == Buscar[2])
                     {
                         Existe = true;
                         break;

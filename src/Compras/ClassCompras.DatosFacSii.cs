@@ -45,12 +45,12 @@ namespace Sistema_de_Control_de_Bancos
                             F[0] = " 1";
                             F[1] = RtLargo(RtNum.ToString(), 8);
                             F[2] = sbr.validarut(RtNum);
-                            F[3] = RtLargo(sbr.ReempalzaÑ(sbr.Caracraros(Dt1.Rows[i]["Rs"].ToString().Trim())), 20);
+                            F[3] = RtLargo(sbr.ReemplazaÑ(sbr.Caracraros(Dt1.Rows[i]["Rs"].ToString().Trim())), 20);
                             F[4] = RtLargo(" ", 20);
                             F[5] = RtLargo(" ", 20);
                             if (RtNum < 50000000)
                             {
-                                RsSep = sbr.RsDesglose(sbr.ReempalzaÑ(Dt1.Rows[i]["Rs"].ToString()).Trim());
+                                RsSep = sbr.RsDesglose(sbr.ReemplazaÑ(Dt1.Rows[i]["Rs"].ToString()).Trim());
                                 F[3] = RtLargo(RsSep[0].Trim(), 20);
                                 F[4] = RtLargo(RsSep[1].Trim(), 20);
                                 F[5] = RtLargo(RsSep[2].Trim(), 20);
@@ -170,7 +170,7 @@ namespace Sistema_de_Control_de_Bancos
                             F[5] = RtLargo(" ", 20);
                             if (RtNum < 50000000)
                             {
-                                RsSep = sbr.RsDesglose(sbr.ReempalzaÑ(Dt1.Rows[i]["Rs"].ToString()).Trim());
+                                RsSep = sbr.RsDesglose(sbr.ReemplazaÑ(Dt1.Rows[i]["Rs"].ToString()).Trim());
                                 F[3] = RtLargo(RsSep[0].Trim(), 20);
                                 F[4] = RtLargo(RsSep[1].Trim(), 20);
                                 F[5] = RtLargo(RsSep[2].Trim(), 20);
@@ -245,7 +245,7 @@ namespace Sistema_de_Control_de_Bancos
                             F[5] = RtLargo(" ", 20);
                             if (RtNum < 50000000)
                             {
-                                RsSep = sbr.RsDesglose(sbr.ReempalzaÑ(Dt1.Rows[i]["Rs"].ToString()).Trim());
+                                RsSep = sbr.RsDesglose(sbr.ReemplazaÑ(Dt1.Rows[i]["Rs"].ToString()).Trim());
                                 F[3] = RtLargo(RsSep[0].Trim(), 20);
                                 F[4] = RtLargo(RsSep[1].Trim(), 20);
                                 F[5] = RtLargo(RsSep[2].Trim(), 20);
@@ -359,13 +359,13 @@ namespace Sistema_de_Control_de_Bancos
         }
         private string RtLargo(string Texto, int Largo)
         {
-            string RtLaro = "";
+            string Salida = "";
             char[] caracter = new char[2] { '0', ' ' };
             long k;
 
             if (Texto.Length > Largo)
             {
-                RtLaro = Texto.Substring(0, Largo);
+                Salida = Texto.Substring(0, Largo);
             }
             else
             {
@@ -373,19 +373,19 @@ namespace Sistema_de_Control_de_Bancos
                 {
                     if (Texto.Contains("-"))
                     {
-                        RtLaro = Texto.PadRight(Largo, caracter[1]);
+                        Salida = Texto.PadRight(Largo, caracter[1]);
                     }
                     else
                     {
-                        RtLaro = Texto.PadLeft(Largo, caracter[0]);
+                        Salida = Texto.PadLeft(Largo, caracter[0]);
                     }
                 }
                 else
                 {
-                    RtLaro = Texto.PadRight(Largo, caracter[1]);
+                    Salida = Texto.PadRight(Largo, caracter[1]);
                 }
             }
-            return RtLaro;
+            return Salida;
         }
         public DataSet LeerXmlBol(FileInfo[] Archivos)
         {

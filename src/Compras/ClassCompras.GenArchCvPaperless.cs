@@ -37,7 +37,7 @@ namespace Sistema_de_Control_de_Bancos
                 var tot = new[] { 0, 0, 0, 0 };
                 str3 = new StreamWriter(f3);
                 StringBuilder line = new StringBuilder();
-                string cliente = "", codrescat="";
+                string cliente = "", RutSinDv="";
                 string[] lstcampos = { "MONTO IVA", "MONTO EXENTO", "MONTO NETO", "MONTO TOTAL"};
 
                 if (dt.Rows.Count > 0)
@@ -57,14 +57,14 @@ namespace Sistema_de_Control_de_Bancos
                                     {
                                         lib.LlenaCeroNulo(lstcampos, n, ref dt, false);
                                         cliente = dt.Rows[n]["RUT RECEPTOR"].ToString().Replace(".", "").Replace("-", "").Replace(" ", "").Replace(",", "");
-                                        codrescat = cliente.Substring(0, cliente.Length - 1);
+                                        RutSinDv = cliente.Substring(0, cliente.Length - 1);
                                         for (int i = 0; i < lstcampos.Length; i++)
                                             tot[i] = Convert.ToInt32(dt.Rows[n][lstcampos[i]].ToString());
 
-                                        int racli = Convert.ToInt32(codrescat);
-                                        DataRow[] drpro = dtp.Select("MAEPRUT=" + racli.ToString());
+                                        int RutCli = Convert.ToInt32(RutSinDv);
+                                        DataRow[] drpro = dtp.Select("MAEPRUT=" + RutCli.ToString());
                                         nd = doc.DevDocOfired(Ventas, tdoc);
-                                        line = new StringBuilder(" 1" + RtLargo(racli.ToString(), 8) + lib.validarut(racli));
+                                        line = new StringBuilder(" 1" + RtLargo(RutCli.ToString(), 8) + lib.validarut(RutCli));
                                         line.Append(RtLargo(lib.Caracraros(dt.Rows[n]["RAZON SOCIAL"].ToString().Trim()), 20));
                                         line.Append(RtLargo(" ", 20));
                                         line.Append(RtLargo(" ", 20));
@@ -90,7 +90,7 @@ namespace Sistema_de_Control_de_Bancos
                                         line.Append(RtLargo("0", 9));
                                         str3.WriteLine(line.ToString());
 
-                                        line = new StringBuilder(" 2" + RtLargo(racli.ToString(), 8));
+                                        line = new StringBuilder(" 2" + RtLargo(RutCli.ToString(), 8));
                                         line.Append(RtLargo(lib.Caracraros(dt.Rows[n]["RAZON SOCIAL"].ToString().Trim()), 20));
                                         line.Append(RtLargo(" ", 20));
                                         line.Append(RtLargo(" ", 20));
@@ -185,7 +185,7 @@ namespace Sistema_de_Control_de_Bancos
             DataRow [] Rpro;
             int tdoc=0;
             int [] tmp = {0,0};
-            string cliente = "", codrescat = "";
+            string cliente = "", RutSinDv = "";
             var drcli = lib.Tabla("PROVEED", "", ClassParametros.ConexionDbf);
             var maec = lib.Tabla("MAEP_10", " WHERE MAEPRUT=" + ClassParametros.RutCliente.ToString(),ClassParametros.ConexionDbf);
             string archpap = ""; if (Compras) archpap = Ruta + "\\lc" + lib.mesp(Convert.ToInt32(Peri[1])) + Peri[0].Substring(2, 2) + ".ele"; else archpap = Ruta + "\\lv" + lib.mesp(Convert.ToInt32(Peri[1])) + Peri[0].Substring(2, 2) + ".ele";
@@ -213,9 +213,9 @@ namespace Sistema_de_Control_de_Bancos
                         rdt["FechaEm"]= Convert.ToDateTime(dt.Rows[n]["FECHA"].ToString()).ToShortDateString();
                         rdt["FechaVen"]=Convert.ToDateTime(dt.Rows[n]["FECHA"].ToString()).ToShortDateString();
                         cliente = dt.Rows[n]["RUT"].ToString().Replace(".", "").Replace("-", "").Replace(" ", "").Replace(",", "");
-                        codrescat = cliente.Substring(0, cliente.Length - 1);
-                        int racli = Convert.ToInt32(codrescat);
-                        Rpro = drcli.Select("MAEPRUT=" + racli.ToString());
+                        RutSinDv = cliente.Substring(0, cliente.Length - 1);
+                        int RutCli = Convert.ToInt32(RutSinDv);
+                        Rpro = drcli.Select("MAEPRUT=" + RutCli.ToString());
                         if (Compras)
                         {
                             rdt["CtaProv"] = maec.Rows[0]["MAEPPRO"].ToString();
@@ -279,11 +279,11 @@ namespace Sistema_de_Control_de_Bancos
             for (int n = 0; n < dto.Rows.Count; n++)
             {
                 cliente = dto.Rows[n]["Rut"].ToString().Replace(".", "").Replace("-", "").Replace(" ", "").Replace(",", "");
-                codrescat = cliente.Substring(0, cliente.Length - 1);
-                int racli = Convert.ToInt32(codrescat);
+                RutSinDv = cliente.Substring(0, cliente.Length - 1);
+                int RutCli = Convert.ToInt32(RutSinDv);
                 if (Compras)
                 {
-                    linea = new StringBuilder(" 1" + RtLargo(racli.ToString(), 8) + lib.validarut(racli));
+                    linea = new StringBuilder(" 1" + RtLargo(RutCli.ToString(), 8) + lib.validarut(RutCli));
                     linea.Append(RtLargo(lib.Caracraros(dto.Rows[n]["Rs"].ToString().Trim()), 20));
                     linea.Append(RtLargo(" ", 20));
                     linea.Append(RtLargo(" ", 20));
@@ -309,7 +309,7 @@ namespace Sistema_de_Control_de_Bancos
                     linea.Append(RtLargo((n + 1).ToString(), 10));
                     str3.WriteLine(linea.ToString());
 
-                    linea = new StringBuilder(" 2" + RtLargo(racli.ToString(), 8));
+                    linea = new StringBuilder(" 2" + RtLargo(RutCli.ToString(), 8));
                     linea.Append(RtLargo(lib.Caracraros(dto.Rows[n]["Glosa"].ToString().Trim()), 20));
                     linea.Append(RtLargo(" ", 20));
                     linea.Append(RtLargo(" ", 20));
@@ -329,7 +329,7 @@ namespace Sistema_de_Control_de_Bancos
                 }
                 else
                 {
-                    linea = new StringBuilder(" 1" + RtLargo(racli.ToString(), 8) + lib.validarut(racli));
+                    linea = new StringBuilder(" 1" + RtLargo(RutCli.ToString(), 8) + lib.validarut(RutCli));
                     linea.Append(RtLargo(lib.Caracraros(dto.Rows[n]["Rs"].ToString().Trim()), 20));
                     linea.Append(RtLargo(" ", 20));
                     linea.Append(RtLargo(" ", 20));
@@ -355,7 +355,7 @@ namespace Sistema_de_Control_de_Bancos
                     linea.Append(RtLargo("0", 9));
                     str3.WriteLine(linea.ToString());
 
-                    linea = new StringBuilder(" 2" + RtLargo(racli.ToString(), 8));
+                    linea = new StringBuilder(" 2" + RtLargo(RutCli.ToString(), 8));
                     linea.Append(RtLargo(lib.Caracraros(dto.Rows[n]["Glosa"].ToString().Trim()), 20));
                     linea.Append(RtLargo(" ", 20));
                     linea.Append(RtLargo(" ", 20));

@@ -44,7 +44,7 @@ namespace Sistema_de_Control_de_Bancos
             }
 
         }
-        private void LlenaOtImp(ref DataRow Dr, ref DataTable DtCvs, int i)
+        private void LlenaOtImp(ref DataRow Dr, ref DataTable DtCsv, int i)
         {
             Int64[] modnum = new Int64[3];
             if (Dr["CodOtImp"].ToString().Trim().Length > 0)
@@ -207,12 +207,12 @@ namespace Sistema_de_Control_de_Bancos
         //*******************************************************************************
         public bool ValidaArchivoXmlSii(FileInfo Fi, string Hoja, string[] Peri, bool Excel, bool Compras, bool desdeDte)
         {
-            string Kyp = Fi.Extension.ToUpper().Replace(".", "");
+            string TipoArchivo = Fi.Extension.ToUpper().Replace(".", "");
             bool OkArchivo = true;
             Subruti subru = new Subruti();
             ClassBaseDatos ClsBd = new ClassBaseDatos();
             ClassParametros.Mensaje = "";
-            switch (Kyp)
+            switch (TipoArchivo)
             {
                 case "XML":
                     XmlDataDocument xmldoc = new XmlDataDocument();
@@ -418,22 +418,22 @@ namespace Sistema_de_Control_de_Bancos
         {
             Subruti subru = new Subruti();
             DataTable Dte, Rdt;
-            string Tablon;
+            string NombreTabla;
             int[] Per = subru.Peri(Año, "0", Mes, "0");
-            DateTime[] TmpDex = { new DateTime(Per[0], Per[2], 1),
+            DateTime[] Fechas = { new DateTime(Per[0], Per[2], 1),
             new DateTime(1900,1,1),new DateTime(1900,1,1)};
-            TmpDex[1] = TmpDex[0].AddMonths(Cuantos * -1);
-            TmpDex[2] = TmpDex[1];
-            Tablon = subru.NombreLibro(Libros.Compras.ToString(), TmpDex[2].Month.ToString(), TmpDex[2].Year.ToString());
-            Dte = subru.Tabla(Tablon, "", ClassParametros.ConexionCliente);
+            Fechas[1] = Fechas[0].AddMonths(Cuantos * -1);
+            Fechas[2] = Fechas[1];
+            NombreTabla = subru.NombreLibro(Libros.Compras.ToString(), Fechas[2].Month.ToString(), Fechas[2].Year.ToString());
+            Dte = subru.Tabla(NombreTabla, "", ClassParametros.ConexionCliente);
             Rdt = new DataTable();
-            TmpDex[2] = TmpDex[2].AddMonths(1);
-            for (DateTime Tmpz = TmpDex[2]; Tmpz < TmpDex[0]; Tmpz = Tmpz.AddMonths(1))
+            Fechas[2] = Fechas[2].AddMonths(1);
+            for (DateTime Fecha = Fechas[2]; Fecha < Fechas[0]; Fecha = Fecha.AddMonths(1))
             {
-                Tablon = subru.NombreLibro(Libros.Compras.ToString(), Tmpz.Month.ToString(), Tmpz.Year.ToString());
-                if (subru.ExisteArchivo(false, Tablon))
+                NombreTabla = subru.NombreLibro(Libros.Compras.ToString(), Fecha.Month.ToString(), Fecha.Year.ToString());
+                if (subru.ExisteArchivo(false, NombreTabla))
                 {
-                    Rdt = subru.Tabla(Tablon, "", ClassParametros.ConexionCliente);
+                    Rdt = subru.Tabla(NombreTabla, "", ClassParametros.ConexionCliente);
                     foreach (DataRow dtrow in Rdt.Rows)
                     {
                         Dte.ImportRow(dtrow);

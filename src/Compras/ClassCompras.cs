@@ -85,7 +85,7 @@ namespace Sistema_de_Control_de_Bancos
                 new DateTime(DesdeHasta[1],DesdeHasta[0],1)
             };
 
-            long[] LlaveResitro = { 0, 0 };
+            long[] Montos = { 0, 0 };
             Subruti OSubruti = new Subruti();
             DataTable Dt = new DataTable();
             DataRow[] Dr;
@@ -129,7 +129,7 @@ namespace Sistema_de_Control_de_Bancos
 
                 for (int Reg = 0; Reg < Dt.Rows.Count; Reg++)
                 {
-                    LlaveResitro[0] = 0;
+                    Montos[0] = 0;
                     Dr = Rs.Select("Rut=" + Dt.Rows[Reg]["Rut"].ToString());
                     if (Dr.Length == 0)
                     {
@@ -137,8 +137,8 @@ namespace Sistema_de_Control_de_Bancos
                         Row["Rut"] = Dt.Rows[Reg]["Rut"].ToString();
                         if (PorAño)
                         {
-                            long.TryParse(Dt.Rows[Reg]["Monto"].ToString(), out LlaveResitro[0]);
-                            Row["Año" + OSubruti.mesp (DesdeHastaW[2].Year)] = LlaveResitro[0];
+                            long.TryParse(Dt.Rows[Reg]["Monto"].ToString(), out Montos[0]);
+                            Row["Año" + OSubruti.mesp (DesdeHastaW[2].Year)] = Montos[0];
                         }
                         else
                         {
@@ -151,8 +151,8 @@ namespace Sistema_de_Control_de_Bancos
                     {
                         if (PorAño)
                         {
-                            long.TryParse(Dt.Rows[Reg]["Monto"].ToString(), out LlaveResitro[0]);
-                            Dr[0]["Año" + OSubruti.mesp(DesdeHastaW[2].Year)] = LlaveResitro[0];
+                            long.TryParse(Dt.Rows[Reg]["Monto"].ToString(), out Montos[0]);
+                            Dr[0]["Año" + OSubruti.mesp(DesdeHastaW[2].Year)] = Montos[0];
                         }
                         else
                         {
@@ -167,32 +167,32 @@ namespace Sistema_de_Control_de_Bancos
             //Suma la columna Total
             for (int Reg = 0; Reg < Rs.Rows.Count; Reg++)
             {
-                LlaveResitro[0] = 0;
-                LlaveResitro[1] = 0;                
+                Montos[0] = 0;
+                Montos[1] = 0;                
                 for (int col =3 /*Parte 3era. columna*/; col < Rs.Columns.Count; col++)
                 {
-                    LlaveResitro[1] = 0;
-                    long.TryParse(Rs.Rows[Reg][col].ToString(), out LlaveResitro[1]);                    
-                    LlaveResitro[0] += LlaveResitro[1];                    
+                    Montos[1] = 0;
+                    long.TryParse(Rs.Rows[Reg][col].ToString(), out Montos[1]);                    
+                    Montos[0] += Montos[1];                    
                 }
-                Rs.Rows[Reg]["Total"] = LlaveResitro[0];
+                Rs.Rows[Reg]["Total"] = Montos[0];
             }
 
             Rs.Columns.Add("Porc", typeof(Int32)).SetOrdinal(3);//Este codigo inserta la columna en la 4ta. posición
-            LlaveResitro[0] = 0;
-            long.TryParse(Rs.Compute("Sum(Total)", "").ToString(), out LlaveResitro[0]);
-            double[] LlaveResitro1 = { 0, 0 };
-            if (LlaveResitro[0] > 0)
+            Montos[0] = 0;
+            long.TryParse(Rs.Compute("Sum(Total)", "").ToString(), out Montos[0]);
+            double[] Porcentaje = { 0, 0 };
+            if (Montos[0] > 0)
             {
                 for (int Reg = 0; Reg < Rs.Rows.Count; Reg++)
                 {
-                    LlaveResitro[1] = 0;
-                    LlaveResitro1[0] = 0;
-                    LlaveResitro1[1] = 0;
-                    long.TryParse(Rs.Rows[Reg]["Total"].ToString(), out LlaveResitro[1]);
-                    double.TryParse((((double)LlaveResitro[1] / (double)LlaveResitro[0])).ToString(), out LlaveResitro1[0]);
-                    LlaveResitro1[0] = LlaveResitro1[0] * 100;
-                    Rs.Rows[Reg]["Porc"] = (Int64)LlaveResitro1[0];
+                    Montos[1] = 0;
+                    Porcentaje[0] = 0;
+                    Porcentaje[1] = 0;
+                    long.TryParse(Rs.Rows[Reg]["Total"].ToString(), out Montos[1]);
+                    double.TryParse((((double)Montos[1] / (double)Montos[0])).ToString(), out Porcentaje[0]);
+                    Porcentaje[0] = Porcentaje[0] * 100;
+                    Rs.Rows[Reg]["Porc"] = (Int64)Porcentaje[0];
                 }
             }
 

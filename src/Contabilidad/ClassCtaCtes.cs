@@ -652,12 +652,12 @@ namespace Sistema_de_Control_de_Bancos
             MessageBox.Show("ARCHIVO " + xArchivo + " CREADO EN " + ClassParametros.CarpetaDatos);
         }
 
-        public void TraspasoComprob(String ArchExcl, String Hoja, String Plantilla, String Plc, String[] Per)
+        public void TraspasoComprob(String ArchExcel, String Hoja, String Plantilla, String Plc, String[] Per)
         {
             // usando la plantilla indicada y leyendo la tabla de planes de cuentas
 
             Subruti x = new Subruti();
-            DataTable tTmpExcel = x.RecuperaHojaExcel(ArchExcl, Hoja);
+            DataTable tTmpExcel = x.RecuperaHojaExcel(ArchExcel, Hoja);
             string[,] Campos = PlantillaCbt(Plantilla, DBF);
 
             DataTable tPlan = x.RecuperaHojaExcel(Plc, "Hoja1$");
@@ -773,11 +773,11 @@ namespace Sistema_de_Control_de_Bancos
             return reg;
         }
 
-        public void ArchivoTexto(String ArchExcl, String Plantilla, String Plc)
+        public void ArchivoTexto(String ArchExcel, String Plantilla, String Plc)
         {
             Subruti x = new Subruti();
 
-            DataTable tTmpExcel = x.RecuperaHojaExcel(ArchExcl, "Hoja1$");
+            DataTable tTmpExcel = x.RecuperaHojaExcel(ArchExcel, "Hoja1$");
             string[,] Campos = PlantillaCbt(Plantilla, DBF);
             
             StringBuilder xSql = new StringBuilder();

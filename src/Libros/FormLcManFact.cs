@@ -17,7 +17,7 @@ namespace Sistema_de_Control_de_Bancos
         DataSet DsLib = new DataSet();
         
         string[] CualDoc = new string[] { "Compras", "Tipo" };
-        string CuaFecha = "Emisión";
+        string CualFecha = "Emisión";
         string CualCuenta = "Encab";
         string CualProve = "Prove";
         ClassCompras Compra = new ClassCompras(false);
@@ -30,7 +30,7 @@ namespace Sistema_de_Control_de_Bancos
         const int Licores = 0;
         const int Vinos = 1;
         const int Cervezas = 2;
-        const int BebAnhal = 3;
+        const int BebAnalc = 3;
         const int BebAzucar = 4;
         const int TotalIla = 5;
         DataTable DtDetalle = new DataTable();
@@ -117,7 +117,7 @@ namespace Sistema_de_Control_de_Bancos
         public void RecuperaFecha(string Fecha)
         {
 
-            switch (Fac.DevuelveEnum(Enum.GetNames(typeof(TipoFecha)), CuaFecha))
+            switch (Fac.DevuelveEnum(Enum.GetNames(typeof(TipoFecha)), CualFecha))
             {
                 case (int)TipoFecha.Emision:
                     
@@ -388,10 +388,10 @@ namespace Sistema_de_Control_de_Bancos
                 Ilas[Licores] = Fac.FacIl30_;
                 Ilas[Vinos] = Fac.FacIl25_;
                 Ilas[Cervezas] = Fac.FacIl15C_;
-                Ilas[BebAnhal] = Fac.FacIl13_;
+                Ilas[BebAnalc] = Fac.FacIl13_;
                 Ilas[BebAzucar] = Fac.FacIl18_;
 
-                Ilas[TotalIla] = Ilas[Licores] + Ilas[Vinos] + Ilas[Cervezas] + Ilas[BebAnhal] + Ilas[BebAzucar];
+                Ilas[TotalIla] = Ilas[Licores] + Ilas[Vinos] + Ilas[Cervezas] + Ilas[BebAnalc] + Ilas[BebAzucar];
 
             }
 
@@ -419,14 +419,14 @@ namespace Sistema_de_Control_de_Bancos
 
         private void btnFechaEm_Click(object sender, EventArgs e)
         {
-            CuaFecha = TipoFecha.Emision.ToString();
+            CualFecha = TipoFecha.Emision.ToString();
             FormAyudaFecha frm = new FormAyudaFecha();
             frm.Show(this);
         }
 
         private void btnFechaVen_Click(object sender, EventArgs e)
         {
-            CuaFecha = TipoFecha.Vencimiento.ToString();
+            CualFecha = TipoFecha.Vencimiento.ToString();
             FormAyudaFecha frm = new FormAyudaFecha();
             frm.Show(this);
         }
@@ -752,23 +752,23 @@ namespace Sistema_de_Control_de_Bancos
             FileInfo Fi = new FileInfo(texARchExcel.Text);
             string[] PeriMes = new string[] { CmboMes.SelectedValue.ToString().PadLeft(2, '0'), CmboAno.SelectedValue.ToString() };
 
-            bool Monof = false; 
-            bool Val = false;
+            bool Excel = false; 
+            bool DesdeDte = false;
             bool Resp = true;
             if (!comboOrigenDatos.Visible)
             {
-                Resp = Compra.ValidaArchivoXmlSii(Fi, "", PeriMes, Monof, true, Val);
+                Resp = Compra.ValidaArchivoXmlSii(Fi, "", PeriMes, Excel, true, DesdeDte);
             }
             if (Resp)
             {
                 if (!comboOrigenDatos.Visible)
                 {
-                    DsLib = Compra.LeerLibVtaXmlSii(Fi, true, "Desde Rcv", Val, ParamCompras());
+                    DsLib = Compra.LeerLibVtaXmlSii(Fi, true, "Desde Rcv", DesdeDte, ParamCompras());
                 }
                 else
                 {
                     Compra.HojaExcel_ = comboHoja.Text;
-                    DsLib = Compra.LeerLibVtaXmlSii(Fi, true, "Excel", Val, ParamCompras());
+                    DsLib = Compra.LeerLibVtaXmlSii(Fi, true, "Excel", DesdeDte, ParamCompras());
                 }
                 MuestraDatos();
             }
@@ -913,10 +913,10 @@ namespace Sistema_de_Control_de_Bancos
 
                     Cli.C_CRut = Convert.ToInt32(Cuenta[1]);
                     Cli.C_CDv = Sb.validarut(Cli.C_CRut);
-                    Cli.C_CNombreRs = Sb.RtLargo(Sb.ReempalzaÑ(Sb.Caracraros(Dlib.Rows[i]["Rs"].ToString())), 40);
+                    Cli.C_CNombreRs = Sb.RtLargo(Sb.ReemplazaÑ(Sb.Caracraros(Dlib.Rows[i]["Rs"].ToString())), 40);
                     if (Cli.C_CRut < 50000000)
                     {
-                        DatCli = Sb.RsDesglose(Sb.ReempalzaÑ(Sb.Caracraros(Dlib.Rows[i]["Rs"].ToString()).Trim()));
+                        DatCli = Sb.RsDesglose(Sb.ReemplazaÑ(Sb.Caracraros(Dlib.Rows[i]["Rs"].ToString()).Trim()));
                         Cli.C_CNombreRs = Sb.RtLargo(DatCli[0].Trim(), 40);
                         Cli.C_CApPaterno = Sb.RtLargo(DatCli[1].Trim(), 20); ;
                         Cli.C_CApMaterno = Sb.RtLargo(DatCli[2].Trim(), 20); ;

@@ -18,7 +18,7 @@ namespace Sistema_de_Control_de_Bancos
         IDocCompra, Iilas
     {
         string[] CualDoc = { "Ventas", "Tipo" };
-        string CuaFecha = "Emisión";
+        string CualFecha = "Emisión";
         string CualCuenta = "Encab";
         string CualProve = "Prove";
 
@@ -38,7 +38,7 @@ namespace Sistema_de_Control_de_Bancos
         private const int Licores = 0;
         private const int Vinos = 1;
         private const int Cervezas = 2;
-        private const int BebAnhal = 3;
+        private const int BebAnalc = 3;
         private const int BebAzucar = 4;
         private const int TotalIla = 5;
         #endregion
@@ -120,7 +120,7 @@ namespace Sistema_de_Control_de_Bancos
             Fac.FacIl30_ = Ilas[Licores];
             Fac.FacIl25_ = Ilas[Vinos];
             Fac.FacIl15C_ = Ilas[Cervezas];
-            Fac.FacIl13_ = Ilas[BebAnhal];
+            Fac.FacIl13_ = Ilas[BebAnalc];
             Fac.FacIl18_ = Ilas[BebAzucar];
             Fac.FacIl21_ = Ilas[TotalIla];
             Fac.FacIla_ = Convert.ToInt32(Fac.Ilaa());
@@ -206,14 +206,14 @@ namespace Sistema_de_Control_de_Bancos
 
         private void btnFechaEm_Click(object sender, EventArgs e)
         {
-            CuaFecha = Convert.ToString(TipoFecha.Emision);
+            CualFecha = Convert.ToString(TipoFecha.Emision);
             FormAyudaFecha GF = new FormAyudaFecha();
             GF.Show(this);
         }
 
         private void btnFechaVen_Click(object sender, EventArgs e)
         {
-            CuaFecha = Convert.ToString(TipoFecha.Vencimiento);
+            CualFecha = Convert.ToString(TipoFecha.Vencimiento);
             FormAyudaFecha GF = new FormAyudaFecha();
             GF.Show(this);
         }
@@ -480,25 +480,25 @@ namespace Sistema_de_Control_de_Bancos
                 ClassBaseDatos Consql = new ClassBaseDatos();
                 FileInfo fileArchivo = new FileInfo(texARchExcel.Text);
                 string[] DatPerio ={ CmboMes.SelectedValue.ToString().PadLeft(2, '0') , CmboAno.SelectedValue.ToString()};
-                bool ExistePerio, Datper, AuxVal;
-                ExistePerio = false;
-                Datper = false;
+                bool Excel, DesdeDte, AuxVal;
+                Excel = false;
+                DesdeDte = false;
                 AuxVal = true;
                 if (comboOrigenDatos.Visible == false)
                 {
-                    AuxVal = Compra.ValidaArchivoXmlSii(fileArchivo, "", DatPerio, ExistePerio, false, Datper);
+                    AuxVal = Compra.ValidaArchivoXmlSii(fileArchivo, "", DatPerio, Excel, false, DesdeDte);
                 }
 
                 if (AuxVal || ClassParametros.Elmetia == "s")
                 {
                     if (comboOrigenDatos.Visible == false)
                     {
-                        DsLib = Compra.LeerLibVtaXmlSii(fileArchivo, false, "Desde Rcv", Datper, ParamCompras());
+                        DsLib = Compra.LeerLibVtaXmlSii(fileArchivo, false, "Desde Rcv", DesdeDte, ParamCompras());
                     }
                     else
                     {
                         Compra.HojaExcel_ = comboHoja.Text;
-                        DsLib = Compra.LeerLibVtaXmlSii(fileArchivo, false, "Excel", Datper, ParamCompras());
+                        DsLib = Compra.LeerLibVtaXmlSii(fileArchivo, false, "Excel", DesdeDte, ParamCompras());
                     }
                     MuestraDatos();
                 }
@@ -536,7 +536,7 @@ namespace Sistema_de_Control_de_Bancos
 
 		private void btnAyuFechaB_Click(object sender, EventArgs e)
         {
-            CuaFecha = "Boleta";
+            CualFecha = "Boleta";
             FormAyudaFecha GF = new FormAyudaFecha();
             GF.Show(this);
 	    }
@@ -623,7 +623,7 @@ namespace Sistema_de_Control_de_Bancos
 
         private void btnAyuFec_Click(object sender, EventArgs e)
         {
-            CuaFecha = "DetalleMod";
+            CualFecha = "DetalleMod";
             FormAyudaFecha GF = new FormAyudaFecha();
             GF.Show(this);
         }
@@ -729,10 +729,10 @@ namespace Sistema_de_Control_de_Bancos
                     }
                     Cli.C_CRut = Convert.ToInt32(Li[1]);
                     Cli.C_CDv = Sub.validarut(Cli.C_CRut);
-                    Cli.C_CNombreRs = Sub.RtLargo(Sub.ReempalzaÑ(Sub.Caracraros(DtLib.Rows[j]["Rs"].ToString())), 40);
+                    Cli.C_CNombreRs = Sub.RtLargo(Sub.ReemplazaÑ(Sub.Caracraros(DtLib.Rows[j]["Rs"].ToString())), 40);
                     if (Cli.C_CRut < 50000000)
                     {
-                        XX2 = Sub.RsDesglose(Sub.ReempalzaÑ(Sub.Caracraros(DtLib.Rows[j]["Rs"].ToString()).Trim()));
+                        XX2 = Sub.RsDesglose(Sub.ReemplazaÑ(Sub.Caracraros(DtLib.Rows[j]["Rs"].ToString()).Trim()));
                         Cli.C_CNombreRs = Sub.RtLargo(XX2[0].Trim(), 40);
                         Cli.C_CApPaterno = Sub.RtLargo(XX2[1].Trim(), 20);
                         Cli.C_CApMaterno = Sub.RtLargo(XX2[2].Trim(), 20);
@@ -801,13 +801,13 @@ namespace Sistema_de_Control_de_Bancos
                     long.TryParse(Li[26], out Ilas[Licores]);
                     long.TryParse(Li[27], out Ilas[Vinos]);
                     long.TryParse(Li[28], out Ilas[Cervezas]);
-                    long.TryParse(Li[29], out Ilas[BebAnhal]);
+                    long.TryParse(Li[29], out Ilas[BebAnalc]);
                     long.TryParse(Li[30], out Ilas[BebAzucar]);
-                    Ilas[TotalIla] = Ilas[Licores] + Ilas[Vinos] + Ilas[Cervezas] + Ilas[BebAnhal] + Ilas[BebAzucar];
+                    Ilas[TotalIla] = Ilas[Licores] + Ilas[Vinos] + Ilas[Cervezas] + Ilas[BebAnalc] + Ilas[BebAzucar];
                     Fac.FacIl30_ = Ilas[Licores];
                     Fac.FacIl25_ = Ilas[Vinos];
                     Fac.FacIl15C_ = Ilas[Cervezas];
-                    Fac.FacIl13_ = Ilas[BebAnhal];
+                    Fac.FacIl13_ = Ilas[BebAnalc];
                     Fac.FacIl18_ = Ilas[BebAzucar];
                     Fac.FacIl21_ = Ilas[TotalIla];
                     
