@@ -36,7 +36,7 @@ namespace Sistema_de_Control_de_Bancos
                 if (Docs[i, 1] == TipoDte || Docs[i, 2] == TipoDte)
                 {
                     Salida[0] = Docs[i, 0];
-                    Salida[1] = 1;
+                    Salida[1] = Convert.ToInt32(Desden.Afecto);
                     if (Docs[i, 1] != Docs[i, 2] && Docs[i, 2] == TipoDte && Docs[i, 0] != 9)
                     {
                         Salida[1] = Ventas ? 2 : Convert.ToInt32(Desden.Exento);
@@ -55,9 +55,9 @@ namespace Sistema_de_Control_de_Bancos
         {
             switch (Desd)
             {
-                case 3: return 2;
-                case 4: return 3;
-                case 7: return 8;
+                case (int)Desden.Exento: return 2;
+                case (int)Desden.AfectoyExento: return 3;
+                case (int)Desden.AfectoIla: return 8;
             }
             return Desd;
         }

@@ -268,22 +268,22 @@ namespace Sistema_de_Control_de_Bancos
 
                     Fac.FacRetParc_ = 0;
                     Fac.FacRetTotal_ = 0;
-                    this.Ilas = Ilas = new long[6];
+                    Ilas = new long[6];
 
-                                long.TryParse(Li[26], out Ilas[0]);
-                                long.TryParse(Li[27], out Ilas[1]);
-                                long.TryParse(Li[28], out Ilas[2]);
-                                long.TryParse(Li[29], out Ilas[3]);
-                                long.TryParse(Li[30], out Ilas[4]);
+                                long.TryParse(Li[26], out Ilas[Licores]);
+                                long.TryParse(Li[27], out Ilas[Vinos]);
+                                long.TryParse(Li[28], out Ilas[Cervezas]);
+                                long.TryParse(Li[29], out Ilas[BebAnalc]);
+                                long.TryParse(Li[30], out Ilas[BebAzucar]);
 
-                                Ilas[5] = Ilas[0] + Ilas[1] + Ilas[2] + Ilas[3] + Ilas[4];
+                                Ilas[TotalIla] = Ilas[Licores] + Ilas[Vinos] + Ilas[Cervezas] + Ilas[BebAnalc] + Ilas[BebAzucar];
 
-                                Fac.FacIl30_ = Ilas[0];
-                                Fac.FacIl25_ = Ilas[1];
-                                Fac.FacIl15C_ = Ilas[2];
-                                Fac.FacIl13_ = Ilas[3];
-                                Fac.FacIl18_ = Ilas[4];
-                                Fac.FacIl21_ = Ilas[5];
+                                Fac.FacIl30_ = Ilas[Licores];
+                                Fac.FacIl25_ = Ilas[Vinos];
+                                Fac.FacIl15C_ = Ilas[Cervezas];
+                                Fac.FacIl13_ = Ilas[BebAnalc];
+                                Fac.FacIl18_ = Ilas[BebAzucar];
+                                Fac.FacIl21_ = Ilas[TotalIla];
                                 Fac.FacIla_ = Convert.ToInt32(Fac.Ilaa());
 
                     if (Fac.FacTipoSii_ == 34)
