@@ -229,7 +229,7 @@ namespace Sistema_de_Control_de_Bancos
             DocPend.Columns.Add("FechaVencim", typeof(DateTime));
             if (Dbf)
             {
-                // los comprobantes dBASE se leen en un issue posterior
+                // desde dBASE no se leen: la ayuda de documentos pide los de la base de datos
             }
             else
             {
