@@ -71,7 +71,6 @@ namespace Sistema_de_Control_de_Bancos
         }
         private string[,] ISqlStr(string Cual)
         {
-            string[,] StrRetorno = new string[1, 0];
 
             Subruti Subr = new Subruti();            
 
@@ -108,8 +107,7 @@ namespace Sistema_de_Control_de_Bancos
             Campos[7, 0] = "CcFamCodigo";
             Campos[7, 1] = this.CcFamCodigo.ToString();
             Campos[7, 2] = Subr.CampoTipo(this.CcFamCodigo.GetType().ToString());
-            StrRetorno = Campos;
-            return StrRetorno;
+            return Campos;
         }
 
         public void Recupera()

@@ -151,7 +151,6 @@ namespace Sistema_de_Control_de_Bancos
 
         private string[,] ISqlStr(string Cual)
         {
-            string[,] StrRetorno = new string[1, 0];
 
             Subruti Subr = new Subruti();
 
@@ -170,9 +169,8 @@ namespace Sistema_de_Control_de_Bancos
             Campos[2, 2] = Subr.CampoTipo(this.CpPlazo.GetType().ToString());
 
 
-            StrRetorno = Campos;
 
-            return StrRetorno;
+            return Campos;
         }
         public bool Elimina()
         {

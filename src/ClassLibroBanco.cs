@@ -302,7 +302,6 @@ namespace Sistema_de_Control_de_Bancos
         public DataTable MovConcil(int CartolaNro)
         {
             ClassBaseDatos Bd = new ClassBaseDatos();
-            DataSet Ds = new DataSet();
             String Asiento;
             Asiento = " select * from CompNoConcil";
             StringBuilder Where = new StringBuilder(" where");

@@ -69,7 +69,6 @@ namespace Sistema_de_Control_de_Bancos
 
         private void FormPruebas_Load(object sender, EventArgs e)
         {
-            ClassBaseDatos BdsqlServer = new ClassBaseDatos();
         }
 
 

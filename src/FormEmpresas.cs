@@ -369,7 +369,7 @@ namespace Sistema_de_Control_de_Bancos
                     texAccTr.Text = Convert.ToDouble(Emp.EmAccTr_).ToString(); 
                     texPpm.Text = Convert.ToDouble(Emp.EmPpm_).ToString();
                     comboMesLab.SelectedValue = Emp.EmMesLab_.ToString();
-                    texActEc.Text = Convert.ToInt32(Emp.EmActEc_).ToString().ToString();
+                    texActEc.Text = Convert.ToInt32(Emp.EmActEc_).ToString();
 
                     checkIvaProp.Checked = Convert.ToBoolean(Emp.EmIvaProp_);
                     texCtaSueldo.Text = Convert.ToInt32(Emp.EmCtSueldo_).ToString();

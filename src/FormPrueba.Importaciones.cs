@@ -241,7 +241,6 @@ namespace Sistema_de_Control_de_Bancos
 
         private void button13_Click(object sender, EventArgs e)
         {
-            ClassBaseDatos clsbasdat = new ClassBaseDatos();
             Subruti subruti = new Subruti();
             string[,] MCmpPpto = new string[,] { { "MRUT", "RUT" }, { "MDIG", "" }, { "MCODIG", "" }, { "MAPPAT", "Apellidos, Nombres" }, { "MAPMAT", "" }, { "MNOMBR", "" }, { "MESCIV", "Estado Civil" }, { "MDIREC", "Dirección" }, { "MCOMUN", "Comuna" }, { "MCIUDA", "Comuna" }, { "MCARGO", "Cargo" }, { "MCENCO", "Centro de Costos" }, { "MTICON", "" }, { "MTIPSU", "1" }, { "MVALSU", "Renta Mensual" }, { "MGRATI", "1" }, { "MCARGA", "N CARGAS" }, { "MCARGA1", "" }, { "MCARGA2", "" }, { "MBONO", "" }, { "MFINIC", "Desde" }, { "MFTERM", "Hasta" }, { "MFNACI", "Nacimiento" }, { "MCODAF", "AFP" }, { "MAHORR", "Cuenta 2" }, { "MCODIS", "Isapre" }, { "MTICOT", "0" }, { "MPACTA", "PACTA" }, { "MDOSPO", "" }, { "MSEXO", "" }, { "MMOVIL", "" }, { "MCOLAC", "" }, { "MINDEM", "" }, { "MSUFAM", "TRAMO" }, { "MFPAGO", "" }, { "MNUMCT", "" }, { "MBANCO", "" }, { "MOFBCO", "" }, { "MFONO", "" }, { "MPORC2", "" }, { "MVOLUN", "" }, { "BOR", "" }, { "MGRZON", "" }, { "MBONUS", "" }, { "MAHOTIP", "" }, { "MAHOINS", "" }, { "MAHOMON", "" }, { "MSEGCES", "" }, { "MFECAMB", "" }, { "MDEPCOM", "" }, { "MSEGINS", "" }, { "MINDEM1", "" }, { "MINTASA", "" }, { "MINSINDE", "" }, { "MHRCONT", "" }, { "MJUBILA", "" }, { "MNACION", "Nacionalidad" }, { "MCOMISI", "" }, { "MSC11", "" },  { "MSUEEMP", "" }, };
             string[,] MAfp = new string[,] {

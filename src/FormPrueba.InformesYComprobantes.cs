@@ -283,7 +283,6 @@ private void button17_Click(object sender, EventArgs e)
             SqlTextoArchivo2.WriteLine("use maep_10 new ");
             SqlTextoArchivo2.WriteLine("delete for maepcod=" + Dt4.Rows[0]["CODIG"].ToString() + ";");
 
-            StringBuilder strb1 = new StringBuilder();
 
             for (int i = 1; i < Dt4.Rows.Count; i++)
             {

@@ -90,7 +90,6 @@ namespace Sistema_de_Control_de_Bancos
         }
         string[,] ISqlStr(string Cual)
         {
-            string[,] StrRetorno = new string[1, 0];
             Subruti Subs = new Subruti();
             string[,] Campos = new string[3, 3]{
                 {"CcFamCodigo", CcFamCodigo.ToString(),
@@ -102,8 +101,7 @@ namespace Sistema_de_Control_de_Bancos
                 {"CcGranFamCodigo", CcGranFamCodigo.ToString(),
                 Subs.CampoTipo(CcGranFamCodigo.GetType().ToString())}
                 };
-            StrRetorno = Campos;
-            return StrRetorno;
+            return Campos;
         }
         public bool Graba()
         {
@@ -270,7 +268,6 @@ namespace Sistema_de_Control_de_Bancos
 
         string[,] ISqlStr(string Cual)
         {
-            string[,] StrRetorno = new string[1, 0];
             Subruti Subs = new Subruti();
 
             string[,] Campos = new string[2, 3]{
@@ -279,8 +276,7 @@ namespace Sistema_de_Control_de_Bancos
 
                 {"FecPagoNombre", FecPagoNombre.ToString(),
                 Subs.CampoTipo(FecPagoNombre.GetType().ToString())}};
-            StrRetorno = Campos;
-            return StrRetorno;
+            return Campos;
         }
     }
 }
@@ -396,7 +392,6 @@ namespace Sistema_de_Control_de_Bancos
 
         string[,] ISqlStr(string Cual)
         {
-            string[,] StrRetorno = new string[1, 0];
             Subruti Subs = new Subruti();
 
             string[,] Campos = new string[2, 3]{
@@ -405,8 +400,7 @@ namespace Sistema_de_Control_de_Bancos
 
                 {"FpNombre", FpNombre.ToString(),
                 Subs.CampoTipo(FpNombre.GetType().ToString())}};
-            StrRetorno = Campos;
-            return StrRetorno;
+            return Campos;
         }
     }
 
@@ -518,7 +512,6 @@ namespace Sistema_de_Control_de_Bancos
 
         string[,] ISqlStr(string Cual)
         {
-            string[,] StrRetorno = new string[1, 0];
             Subruti Subs = new Subruti();
 
             string[,] Campos = new string[4, 3]{
@@ -535,8 +528,7 @@ namespace Sistema_de_Control_de_Bancos
                 Subs.CampoTipo(EmHasta.GetType().ToString())}
                 };
 
-            StrRetorno = Campos;
-            return StrRetorno;
+            return Campos;
         }
 
         /// <summary>

@@ -558,13 +558,13 @@ namespace Sistema_de_Control_de_Bancos
             Subruti Actua = new Subruti();
             if (Encab)
             {
-                Actualizar = new string[20, 3] { { "FacRutEmpresa", FacRutEmpresa.ToString(), Actua.CampoTipo(((Object)FacRutEmpresa).GetType().ToString()) }, { "FacMes", FacMes.ToString(), Actua.CampoTipo(((Object)FacMes).GetType().ToString()) }, { "FacAno", FacAno.ToString(), Actua.CampoTipo(((Object)FacAno).GetType().ToString()) }, { "FacRutPro", FacRutPro.ToString(), Actua.CampoTipo(((Object)FacRutPro).GetType().ToString()) }, { "FacTipoDoc", FacTipoDoc.ToString(), Actua.CampoTipo(((Object)FacTipoDoc).GetType().ToString()) }, { "FacTipoSii", FacTipoSii.ToString(), Actua.CampoTipo(((Object)FacTipoSii).GetType().ToString()) }, { "FacAfe", FacAfe.ToString(), Actua.CampoTipo(((Object)FacAfe).GetType().ToString()) }, { "FacNumero", FacNumero.ToString(), Actua.CampoTipo(((Object)FacNumero).GetType().ToString()) }, { "FacFolio", FacFolio.ToString(), Actua.CampoTipo(((Object)FacFolio).GetType().ToString()) }, { "FacFechaEm", FacFechaEm.ToString(), Actua.CampoTipo(((Object)FacFechaEm).GetType().ToString()) }, { "FacFechaVen", FacFechaVen.ToString(), Actua.CampoTipo(((Object)FacFechaVen).GetType().ToString()) }, { "FacCondPago", FacCondPago.ToString(), Actua.CampoTipo(((Object)FacCondPago).GetType().ToString()) }, { "FacTotal", FacTotal.ToString(), Actua.CampoTipo(((Object)FacTotal).GetType().ToString()) }, { "FacRetenc", FacRetenc.ToString(), Actua.CampoTipo(((Object)FacRetenc).GetType().ToString()) }, { "FacAPago", FacAPago.ToString(), Actua.CampoTipo(((Object)FacAPago).GetType().ToString()) }, { "FacTc", FacTc.ToString(), Actua.CampoTipo(((Object)FacTc).GetType().ToString()) }, { "FacTotalUs", FacTotalUs.ToString(), Actua.CampoTipo(((Object)FacTotalUs).GetType().ToString()) }, { "FacGlosa", FacGlosa.ToString(), Actua.CampoTipo(FacGlosa.GetType().ToString()) }, { "FacCuenta", FacCuenta.ToString(), Actua.CampoTipo(((Object)FacCuenta).GetType().ToString()) }, { "FacCc", FacCc.ToString(), Actua.CampoTipo(((Object)FacCc).GetType().ToString()) } };
+                Actualizar = new string[20, 3] { { "FacRutEmpresa", FacRutEmpresa.ToString(), Actua.CampoTipo(FacRutEmpresa.GetType().ToString()) }, { "FacMes", FacMes.ToString(), Actua.CampoTipo(FacMes.GetType().ToString()) }, { "FacAno", FacAno.ToString(), Actua.CampoTipo(FacAno.GetType().ToString()) }, { "FacRutPro", FacRutPro.ToString(), Actua.CampoTipo(FacRutPro.GetType().ToString()) }, { "FacTipoDoc", FacTipoDoc.ToString(), Actua.CampoTipo(FacTipoDoc.GetType().ToString()) }, { "FacTipoSii", FacTipoSii.ToString(), Actua.CampoTipo(FacTipoSii.GetType().ToString()) }, { "FacAfe", FacAfe.ToString(), Actua.CampoTipo(FacAfe.GetType().ToString()) }, { "FacNumero", FacNumero.ToString(), Actua.CampoTipo(FacNumero.GetType().ToString()) }, { "FacFolio", FacFolio.ToString(), Actua.CampoTipo(FacFolio.GetType().ToString()) }, { "FacFechaEm", FacFechaEm.ToString(), Actua.CampoTipo(FacFechaEm.GetType().ToString()) }, { "FacFechaVen", FacFechaVen.ToString(), Actua.CampoTipo(FacFechaVen.GetType().ToString()) }, { "FacCondPago", FacCondPago.ToString(), Actua.CampoTipo(FacCondPago.GetType().ToString()) }, { "FacTotal", FacTotal.ToString(), Actua.CampoTipo(FacTotal.GetType().ToString()) }, { "FacRetenc", FacRetenc.ToString(), Actua.CampoTipo(FacRetenc.GetType().ToString()) }, { "FacAPago", FacAPago.ToString(), Actua.CampoTipo(FacAPago.GetType().ToString()) }, { "FacTc", FacTc.ToString(), Actua.CampoTipo(FacTc.GetType().ToString()) }, { "FacTotalUs", FacTotalUs.ToString(), Actua.CampoTipo(FacTotalUs.GetType().ToString()) }, { "FacGlosa", FacGlosa.ToString(), Actua.CampoTipo(FacGlosa.GetType().ToString()) }, { "FacCuenta", FacCuenta.ToString(), Actua.CampoTipo(FacCuenta.GetType().ToString()) }, { "FacCc", FacCc.ToString(), Actua.CampoTipo(FacCc.GetType().ToString()) } };
 
             }
             else
             {
 
-                Actualizar = new string[14, 3] { { "DetRutEmpresa", DetRutEmpresa.ToString(), Actua.CampoTipo(((Object)DetRutEmpresa).GetType().ToString()) }, { "DetMes", DetMes.ToString(), Actua.CampoTipo(((Object)DetMes).GetType().ToString()) }, { "DetAno", DetAno.ToString(), Actua.CampoTipo(((Object)DetAno).GetType().ToString()) }, { "DetRutPro", DetRutPro.ToString(), Actua.CampoTipo(((Object)DetRutPro).GetType().ToString()) }, { "DetTipoDoc", DetTipoDoc.ToString(), Actua.CampoTipo(((Object)DetTipoDoc).GetType().ToString()) }, { "DetTipoSii", DetTipoSii.ToString(), Actua.CampoTipo(((Object)DetTipoSii).GetType().ToString()) }, { "DetAfec", DetAfec.ToString(), Actua.CampoTipo(((Object)DetAfec).GetType().ToString()) }, { "DetNumero", DetNumero.ToString(), Actua.CampoTipo(((Object)DetNumero).GetType().ToString()) }, { "DetFechaEm", DetFechaEm.ToString(), Actua.CampoTipo(((Object)DetFechaEm).GetType().ToString()) }, { "DetCuenta", DetCuenta.ToString(), Actua.CampoTipo(((Object)DetCuenta).GetType().ToString()) }, { "DetCc", DetCc.ToString(), Actua.CampoTipo(((Object)DetCc).GetType().ToString()) }, { "DetNet", DetNet.ToString(), Actua.CampoTipo(((Object)DetNet).GetType().ToString()) }, { "DetTot", DetTot.ToString(), Actua.CampoTipo(((Object)DetTot).GetType().ToString()) }, { "DetExe", DetExe.ToString(), Actua.CampoTipo(((Object)DetExe).GetType().ToString()) } };
+                Actualizar = new string[14, 3] { { "DetRutEmpresa", DetRutEmpresa.ToString(), Actua.CampoTipo(DetRutEmpresa.GetType().ToString()) }, { "DetMes", DetMes.ToString(), Actua.CampoTipo(DetMes.GetType().ToString()) }, { "DetAno", DetAno.ToString(), Actua.CampoTipo(DetAno.GetType().ToString()) }, { "DetRutPro", DetRutPro.ToString(), Actua.CampoTipo(DetRutPro.GetType().ToString()) }, { "DetTipoDoc", DetTipoDoc.ToString(), Actua.CampoTipo(DetTipoDoc.GetType().ToString()) }, { "DetTipoSii", DetTipoSii.ToString(), Actua.CampoTipo(DetTipoSii.GetType().ToString()) }, { "DetAfec", DetAfec.ToString(), Actua.CampoTipo(DetAfec.GetType().ToString()) }, { "DetNumero", DetNumero.ToString(), Actua.CampoTipo(DetNumero.GetType().ToString()) }, { "DetFechaEm", DetFechaEm.ToString(), Actua.CampoTipo(DetFechaEm.GetType().ToString()) }, { "DetCuenta", DetCuenta.ToString(), Actua.CampoTipo(DetCuenta.GetType().ToString()) }, { "DetCc", DetCc.ToString(), Actua.CampoTipo(DetCc.GetType().ToString()) }, { "DetNet", DetNet.ToString(), Actua.CampoTipo(DetNet.GetType().ToString()) }, { "DetTot", DetTot.ToString(), Actua.CampoTipo(DetTot.GetType().ToString()) }, { "DetExe", DetExe.ToString(), Actua.CampoTipo(DetExe.GetType().ToString()) } };
             }
             return Actualizar;
         }
@@ -975,14 +975,12 @@ namespace Sistema_de_Control_de_Bancos
             Subruti Actua = new Subruti();
             String Archi = Actua.NombreLibro(Libros.Honorarios.ToString(), FacMes.ToString(), FacAno.ToString());
 
-            ClassDocSii fu = new ClassDocSii();
             System.Data.DataSet Ds = RecupArchivos(Libros.Honorarios.ToString(), FacMes.ToString(), FacAno.ToString(), true);
 
             string Encabezamiento = EncabDetalle.Encabezamiento.ToString();
             string Detalle = EncabDetalle.Detalle.ToString();
             DataRow[] FillaD;
             DataRow Fila;
-            DataTable DtWere = new DataTable();
 
             long[] Montos = new long[5];
             ClassEmpresas Emp = new ClassEmpresas();
@@ -1242,7 +1240,7 @@ namespace Sistema_de_Control_de_Bancos
                 { "DetRutEmpresa", FacRutEmpresa.ToString(), TipoCampo(FacRutEmpresa.GetType().ToString()) },
                 { "DetAno", FacAno.ToString(), TipoCampo(FacAno.GetType().ToString()) },
                 { "DetRutPro", FacRutPro.ToString(), TipoCampo(FacRutPro.GetType().ToString()) },
-                { "DetCuenta", DetCuenta.ToString().ToString(), TipoCampo(DetCuenta.GetType().ToString()) },
+                { "DetCuenta", DetCuenta.ToString(), TipoCampo(DetCuenta.GetType().ToString()) },
                 { "DetCc", DetCc.ToString(), TipoCampo(DetCc.GetType().ToString()) }};
             return Actualizar;
         }
@@ -1262,7 +1260,7 @@ namespace Sistema_de_Control_de_Bancos
             { "DetAfec", FacAfe.ToString(), TipoCampo(FacAfe.GetType().ToString()) },
             { "DetNumero", FacNumero.ToString(), TipoCampo(FacNumero.GetType().ToString()) },
             { "DetFechaEm",FacFechaEm.ToShortDateString(), TipoCampo(FacFechaEm.GetType().ToString()) },
-            { "DetCuenta", DetCuenta.ToString().ToString(), TipoCampo(DetCuenta.GetType().ToString()) }, 
+            { "DetCuenta", DetCuenta.ToString(), TipoCampo(DetCuenta.GetType().ToString()) }, 
             { "DetCc", DetCc.ToString(), TipoCampo(DetCc.GetType().ToString()) },
             { "DetNet", DetNet.ToString(), TipoCampo(DetNet.GetType().ToString()) },
             { "DetExe", DetExe.ToString(), TipoCampo(DetExe.GetType().ToString()) },

@@ -505,8 +505,7 @@ namespace Sistema_de_Control_de_Bancos
             ClassBaseDatos Base = new ClassBaseDatos();
             System.Data.DataTable Dtx = Base.TablaConFiltro(Tabla, "SELECT * FROM " + Tabla+" WHERE " + "CRut=" + CRut.ToString());
             //Rutina par llenar campo nulo
-            Subruti sR = Srutina;
-            sR.LlenaCeroNulo(new string[] { "CCondPago", "CCobrarPorSucursal" }, 0, ref Dtx, true);
+            Srutina.LlenaCeroNulo(new string[] { "CCondPago", "CCobrarPorSucursal" }, 0, ref Dtx, true);
             DtCliente = Dtx;
 
             UlCta.UltEmpresa_ = ClassParametros.RutCliente;
@@ -538,8 +537,7 @@ namespace Sistema_de_Control_de_Bancos
             Strsql.Append(" from PROVEED ");
             DtDbf= Srutina.Tabla(Strsql, ClassParametros.ConexionDbf);
             //Rutina par llenar campo nulo
-            Subruti sR = Srutina;
-            sR.LlenaEspacioNulo(new string[] { "MAEPRAS", "MAEPAPE", "MAEPAPM" }, true, 0, ref DtDbf, "c");
+            Srutina.LlenaEspacioNulo(new string[] { "MAEPRAS", "MAEPAPE", "MAEPAPM" }, true, 0, ref DtDbf, "c");
         }
         /// <param name="Femis">La Fecha de Emision</param>
         /// <param name="Rut">El Rut del Cliente</param>
@@ -552,8 +550,7 @@ namespace Sistema_de_Control_de_Bancos
             ClassBaseDatos Base = new ClassBaseDatos();
             System.Data.DataTable Dtx = Base.TablaConFiltro(Tabla, "SELECT CCondPago FROM " + Tabla + " WHERE " + "CRut=" + CRut.ToString());
             //Rutina par llenar campo nulo
-            Subruti sR = Srutina;
-            sR.LlenaCeroNulo(new string[] { "CCondPago" }, 0, ref Dtx, true);
+            Srutina.LlenaCeroNulo(new string[] { "CCondPago" }, 0, ref Dtx, true);
             if (Dtx.Rows.Count > 0)
             {
                 Int32.TryParse(Dtx.Rows[0]["CCondPago"].ToString(), out Cond);
@@ -701,8 +698,7 @@ namespace Sistema_de_Control_de_Bancos
             if (DtCliente.Rows.Count > 0)
             {
                 Subruti Srt = new Subruti();
-                Subruti Sr = Srt;
-                Sr.LlenaCeroNulo(new string[] { "CCobrarPorSucursal" }, 0, ref DtCliente,false);
+                Srt.LlenaCeroNulo(new string[] { "CCobrarPorSucursal" }, 0, ref DtCliente,false);
                 CDv = Srt.validarut(CRut);
                 CNombreRs = DtCliente.Rows[0]["CNombreRs"].ToString();
                 CApMaterno = DtCliente.Rows[0]["CApMaterno"].ToString();
@@ -840,8 +836,7 @@ namespace Sistema_de_Control_de_Bancos
             if (DtCliente.Rows.Count > 0)
             {
                 Subruti Srt = new Subruti();
-                Subruti Sr = Srt;
-                Sr.LlenaCeroNulo(new string[] { "MAEPDDD" }, 0, ref DtCliente, false);
+                Srt.LlenaCeroNulo(new string[] { "MAEPDDD" }, 0, ref DtCliente, false);
                 CDv = DtCliente.Rows[0]["MAEPDIV"].ToString();
                 CNombreRs = DtCliente.Rows[0]["MAEPRAS"].ToString();
                 CApMaterno = DtCliente.Rows[0]["MAEPAPM"].ToString();

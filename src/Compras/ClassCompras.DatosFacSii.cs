@@ -390,7 +390,6 @@ namespace Sistema_de_Control_de_Bancos
         public DataSet LeerXmlBol(FileInfo[] Archivos)
         {
             Subruti sbr = new Subruti();
-            ClassBaseDatos bd = new ClassBaseDatos();
             DataTable Dt1 = new DataTable();
             Dt1.Columns.Add("Tipo", typeof(string));
             Dt1.Columns.Add("Nro", typeof(string));
@@ -426,7 +425,6 @@ namespace Sistema_de_Control_de_Bancos
             DataRow dr;
 
             XmlNodeList nodeRef, nodeEnca, nodeTot, nodeRecep, nodeDetalle;
-            StringBuilder sb = new StringBuilder();
             for (int i = 0; i < Archivos.Length; i++)
             {
                 XmlDataDocument xmldoc = new XmlDataDocument();

@@ -34,7 +34,7 @@ namespace Sistema_de_Control_de_Bancos
             }
             else
             {
-                _Empresa = _BaseDatos.TablaConFiltro(((object)Tablas.Empresas).ToString(), " Select * from Empresas WHERE EmRut=" + ClassParametros.RutCliente.ToString());
+                _Empresa = _BaseDatos.TablaConFiltro(Tablas.Empresas.ToString(), " Select * from Empresas WHERE EmRut=" + ClassParametros.RutCliente.ToString());
                 _Proveed = _Cliente.RecuperaDatos(false, "");
                 _Cliente.UltimasCtas();
             }
@@ -228,7 +228,6 @@ namespace Sistema_de_Control_de_Bancos
                                     System.Xml.XmlNodeList _lEmisor = ((System.Xml.XmlElement)_Documento[i]).GetElementsByTagName(_RutEmiDesArchCmp);
                                     System.Xml.XmlNodeList _lExpress = ((System.Xml.XmlElement)_Documento[i]).GetElementsByTagName(_Detal[_OrigenIndice]);
 
-                                    StringBuilder _GlosaDte = new StringBuilder();
 
 
                                     foreach (System.Xml.XmlElement _Mtotales in _lTotales)
@@ -341,7 +340,7 @@ namespace Sistema_de_Control_de_Bancos
                                         {
                                             if (Compras)
                                             {
-                                                _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed, ((object)Libros.Compras).ToString(), true, DBF);
+                                                _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed, Libros.Compras.ToString(), true, DBF);
                                             }
                                             else
                                             {
@@ -353,11 +352,11 @@ namespace Sistema_de_Control_de_Bancos
                                         {
                                             if (Compras)
                                             {
-                                                _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed, ((object)Libros.Compras).ToString(), true, DBF);
+                                                _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed, Libros.Compras.ToString(), true, DBF);
                                             }
                                             else
                                             {
-                                                _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Empresa, ((object)Libros.Ventas).ToString(), true, DBF);
+                                                _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Empresa, Libros.Ventas.ToString(), true, DBF);
                                             }
                                         }
 
@@ -470,7 +469,7 @@ namespace Sistema_de_Control_de_Bancos
 
                                     if (Compras)
                                     {
-                                        _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed, ((object)Libros.Compras).ToString(), true, DBF);
+                                        _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed, Libros.Compras.ToString(), true, DBF);
 
                                     }
                                     else
@@ -481,7 +480,7 @@ namespace Sistema_de_Control_de_Bancos
                                         }
                                         else
                                         {
-                                            _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Empresa, ((object)Libros.Ventas).ToString(), true, DBF);
+                                            _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Empresa, Libros.Ventas.ToString(), true, DBF);
 
                                         }
                                     }
@@ -624,7 +623,7 @@ namespace Sistema_de_Control_de_Bancos
                     _NombreEmisor = "";
                     ClassUf _ClassUf = new ClassUf();
 
-                    _Libro2 = _BaseDatos.Leertxt(Archivos.FullName, ';', true, ((object)OrigXml.Sii).ToString());
+                    _Libro2 = _BaseDatos.Leertxt(Archivos.FullName, ';', true, OrigXml.Sii.ToString());
 
                     _Ecuenta = new string[] { _Neto[_OrigenIndice], _Iva[_OrigenIndice], _Exento[_OrigenIndice], _Total[_OrigenIndice], 
                                              _OtrImpCod[_OrigenIndice], _OtrImpVal[_OrigenIndice],  _RetencionIva[_OrigenIndice], _RetencionCabecera[_OrigenIndice] };
@@ -663,7 +662,7 @@ namespace Sistema_de_Control_de_Bancos
                             {
                                 double[] _TotalesSii = new double[4];
                                 _TotalesSii[0] = Convert.ToDouble(_Libro2.Rows[_FilaDato][_Total[_OrigenIndice]].ToString());
-                                _TotalesSii[1] = _ClassUf.Devuelve(Convert.ToDateTime(_Registro["Fecha"].ToString()), ((object)Monedas.Dolar).ToString());
+                                _TotalesSii[1] = _ClassUf.Devuelve(Convert.ToDateTime(_Registro["Fecha"].ToString()), Monedas.Dolar.ToString());
                                 _TotalesSii[2] = _TotalesSii[0] * _TotalesSii[1];
 
                                 _Registro["Neto"] = 0;
@@ -759,8 +758,8 @@ namespace Sistema_de_Control_de_Bancos
 
                             if (Compras)
                             {
-                                _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed, ((object)Libros.Compras).ToString(), true, DBF);
-                                _Registro["CtaCliePro"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Empresa, ((object)Libros.Compras).ToString(), false, DBF);
+                                _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Proveed, Libros.Compras.ToString(), true, DBF);
+                                _Registro["CtaCliePro"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Empresa, Libros.Compras.ToString(), false, DBF);
                             }
                             else
                             {
@@ -771,10 +770,10 @@ namespace Sistema_de_Control_de_Bancos
                                 }
                                 else
                                 {
-                                    _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Empresa, ((object)Libros.Ventas).ToString(), true, DBF);
+                                    _Registro["Cuenta"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Empresa, Libros.Ventas.ToString(), true, DBF);
                                 }
 
-                                _Registro["CtaCliePro"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Empresa, ((object)Libros.Ventas).ToString(), false, DBF);
+                                _Registro["CtaCliePro"] = _Cliente.RecuperaUltCtaCc(_BaseDatos.RutCondig(_Registro["Rut"].ToString()), ref _Empresa, Libros.Ventas.ToString(), false, DBF);
                             }
 
 

@@ -13,7 +13,6 @@ namespace Sistema_de_Control_de_Bancos
         public DataSet LeerXml(FileInfo[] Archivos, Boolean Compras, string ArchExcel)
         {
             Subruti Sbt = new Subruti();
-            ClassBaseDatos Cls = new ClassBaseDatos();
             DataTable tabla = new DataTable();
             tabla.Columns.Add("Tipo", typeof(string));
             tabla.Columns.Add("Nro", typeof(long));
@@ -87,7 +86,6 @@ namespace Sistema_de_Control_de_Bancos
                         XmlNodeList ListaEmisor = ((XmlElement)nodoss[i]).GetElementsByTagName(TE);
                         XmlNodeList ListaDetalles = ((XmlElement)nodoss[i]).GetElementsByTagName("Detalle");
 
-                        StringBuilder sbDetalle = new StringBuilder();
 
                         foreach (XmlElement n in lista2)
                         {

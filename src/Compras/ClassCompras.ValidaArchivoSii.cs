@@ -210,7 +210,6 @@ namespace Sistema_de_Control_de_Bancos
             string TipoArchivo = Fi.Extension.ToUpper().Replace(".", "");
             bool OkArchivo = true;
             Subruti subru = new Subruti();
-            ClassBaseDatos ClsBd = new ClassBaseDatos();
             ClassParametros.Mensaje = "";
             switch (TipoArchivo)
             {

@@ -342,8 +342,8 @@ namespace Sistema_de_Control_de_Bancos
                             }
                             else
                             {
-                                dr["CODEDEB"] = Convert.ToDouble(Convert.ToDouble(tCtaCte.Rows[ix][Campos[0].ToString()].ToString()));
-                                dr["CODEHAB"] = Convert.ToDouble(Convert.ToDouble(tCtaCte.Rows[ix][Campos[1].ToString()].ToString()));
+                                dr["CODEDEB"] = Convert.ToDouble(tCtaCte.Rows[ix][Campos[0].ToString()].ToString());
+                                dr["CODEHAB"] = Convert.ToDouble(tCtaCte.Rows[ix][Campos[1].ToString()].ToString());
                             }
                             dr["CODEANA"] = Convert.ToInt32(tCtaCte.Rows[ix]["CODEANA"].ToString());
                             if (tCtaCte.Rows[ix]["CODEFVE"] != DBNull.Value)

@@ -132,7 +132,6 @@ namespace Sistema_de_Control_de_Bancos
         {
             Subruti Sub = new Subruti();
             ClassBaseDatos Consql = new ClassBaseDatos();
-            ClassDocSii d = new ClassDocSii();
             toolStripLblRut.Text = "Rut : " + String.Format("{0:0,0}", ClassParametros.RutCliente);
             toolStripLblRSocial.Text = ClassParametros.RazonSocialCliente;
             DataTable mds = Sub.Meses(true);
