@@ -133,7 +133,7 @@ namespace Sistema_de_Control_de_Bancos
             this.Cursor = Cursors.WaitCursor;
             FtpWebRequest request = ((FtpWebRequest)FtpWebRequest.Create("ftp://archivos.example/varios/" + openFileDialog1.SafeFileName));
             request.Method = WebRequestMethods.Ftp.UploadFile;
-            request.Credentials = new NetworkCredential("respaldo@archivos.example", "<FTP_PASSWORD>");
+            request.Credentials = new NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["FtpUsuario"], System.Configuration.ConfigurationManager.AppSettings["FtpClave"]);
             request.UsePassive = true;
             request.UseBinary = true;
             request.KeepAlive = true;

@@ -337,7 +337,8 @@ private void button17_Click(object sender, EventArgs e)
         private void label1_Click(object sender, EventArgs e)
         {
             OleDbConnection cn = new OleDbConnection(ClassParametros.ConexionDbf);
-            OleDbCommand cmd = new OleDbCommand("update AF3F06 set USCLAV='PASSWORD_PLACEHOLDER'", cn);
+            OleDbCommand cmd = new OleDbCommand("update AF3F06 set USCLAV=?", cn);
+            cmd.Parameters.AddWithValue("?", System.Configuration.ConfigurationManager.AppSettings["ClaveUsuarios"]);
             cn.Open();
             try
             {

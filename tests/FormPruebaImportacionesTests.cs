@@ -110,13 +110,14 @@ namespace Sistema_de_Control_de_Bancos.Tests
         }
 
         // The FTP stand-in (stubs/FtpServidor) on port 21; the hosts file names archivos.example as this machine (README).
+        // Its account is the one of the tests' App.config.
         [Fact]
         public void Label30SubeElArchivoPorFtp()
         {
             FormPrueba F = Prueba.Abre();
             File.WriteAllBytes("respaldo.zip", new byte[] { 80, 75, 0, 1, 255, 13, 10 });
             string Exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(FormPruebaImportacionesTests).Assembly.CodeBase).LocalPath), "FtpServidor.exe");
-            Process Servidor = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" Carpeta=ftp") { UseShellExecute = false, RedirectStandardOutput = true });
+            Process Servidor = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" Carpeta=ftp Usuario=prueba@archivos.example Clave=clave-de-prueba") { UseShellExecute = false, RedirectStandardOutput = true });
             Servidor.StandardOutput.ReadLine();
             try
             {

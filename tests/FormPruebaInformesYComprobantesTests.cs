@@ -124,7 +124,7 @@ namespace Sistema_de_Control_de_Bancos.Tests
 
             Prueba.Graba(ClassParametros.ConexionDbf, "CREATE TABLE AF3F06 (USNOMB CHAR(10), USCLAV CHAR(20))", "INSERT INTO AF3F06 VALUES ('ANA', 'x1')");
             Ayuda.Evento(Ayuda.Campo<Control>(F, "label1"), "OnClick");
-            Assert.Equal("PASSWORD_PLACEHOLDER", new Subruti().Tabla("AF3F06", "", ClassParametros.ConexionDbf).Rows[0]["USCLAV"].ToString().Trim());
+            Assert.Equal("CLAVE-NUEVA", new Subruti().Tabla("AF3F06", "", ClassParametros.ConexionDbf).Rows[0]["USCLAV"].ToString().Trim());
 
             Ayuda.Pulsa(F, "button7");
             Assert.Equal(System.Net.Dns.GetHostName(), Ayuda.Campo<ListBox>(F, "listBox1").Items[0]);
