@@ -1359,8 +1359,8 @@ namespace Sistema_de_Control_de_Bancos
             Matriz[12, 1] = "CcCodigo";
             Matriz[12, 2] = "CcNombre";
             Matriz[13, 0] = Tablas.BancosConfig.ToString();
-            Matriz[13, 1] = "CcCodigo";
-            Matriz[13, 2] = "CcNombre";
+            Matriz[13, 1] = "BcCtaContable";
+            Matriz[13, 2] = "BcNroCta";
 
             string[,] Campos = new string[Matriz.GetLength(0) + TbVir.Length, 3];
 

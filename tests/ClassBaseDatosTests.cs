@@ -49,5 +49,17 @@ namespace Sistema_de_Control_de_Bancos.Tests
             Assert.False(Bd.SiFaltanCampos("CARPETAS"));
             Assert.True(Bd.TablaConFiltro("CARPETAS", "SELECT TOP 1 * FROM CARPETAS").Columns.Contains("RUTEMPRESA"));
         }
+
+        // The combo fields of BancosConfig are its own: the ledger account is the code, the account number the name.
+        [Fact]
+        public void TablaComboDeCuentasBancariasDaCuentaContableYNumero()
+        {
+            Ayuda.Inicio();
+            ClassBaseDatos Bd = Ayuda.BaseConTablas("BancosConfig");
+            Assert.True(Bd.Graba("INSERT INTO BancosConfig (BcEmpresa, BcNroCta, BcCtaContable) VALUES (76086428, '123-45', 1101002)"));
+            DataTable Dt = Bd.TablaCombo("BancosConfig", "");
+            Assert.Equal("1101002", Dt.Rows[0]["COD"]);
+            Assert.Equal("123-45", Bd.NombresCbo("BancosConfig", "1101002"));
+        }
     }
 }
