@@ -65,7 +65,7 @@ namespace Sistema_de_Control_de_Bancos
                     break;
                 case "SQL":
                     Cmt.Append("Data Source=");
-                    Cmt.Append(Servidor);
+                    Cmt.Append(new SqlConnectionStringBuilder(ClassParametros.ConexionSqlServer).DataSource);
                     Cmt.Append(";Initial Catalog=" + BaseDatos);
                     Cmt.Append(";Integrated Security=True");
                     SqlConex.ConnectionString = Cmt.ToString();
@@ -150,10 +150,12 @@ namespace Sistema_de_Control_de_Bancos
                             OleConex.Close();
                             break;
                         case "SQL":
-                            Cm = new System.Text.StringBuilder("ALTER TABLE [" + Cual + "] ");
-                            OleConex.Open();
-
-                            try { CmdOle.ExecuteNonQuery(); CmdOle.CommandText = Sb.DevuelveSql(Cual, false, true, new string[0]); try { CmdOle.ExecuteNonQuery(); } catch (Exception Ex) { MessageBox.Show(Ex.Message); } OleConex.Close(); } catch (Exception Ex) { MessageBox.Show(Ex.Message); OleConex.Close(); }
+                            Cm = new System.Text.StringBuilder("ALTER TABLE [" + Cual + "] ADD ");
+                            string Crea = Sb.DevuelveSql(Cual, false, true, new string[0]);
+                            Cm.Append(string.Join(",", Campositos.Select(C => System.Text.RegularExpressions.Regex.Match(Crea, "[(,]\\s*(" + C + "\\s+[^,()]+(\\(\\d+\\))?)").Groups[1].Value.Trim())));
+                            SqlCommand CmdAlter = new SqlCommand(Cm.ToString(), SqlConex);
+                            try { SqlConex.Open(); CmdAlter.ExecuteNonQuery(); } catch (Exception Ex) { MessageBox.Show(Ex.Message); }
+                            SqlConex.Close();
                             break;
                     }
                 }
@@ -178,7 +180,8 @@ namespace Sistema_de_Control_de_Bancos
 
         public string[] CamposFaltantes(string[] Campos, ref System.Data.DataTable Dt)
         {            
-            return new String[]{};
+            DataColumnCollection Cols = Dt.Columns;
+            return Campos.Where(C => !Cols.Contains(C)).ToArray();
         }
 
         public bool SiFaltanCampos(string[] Campos, ref System.Data.DataTable Dt)
